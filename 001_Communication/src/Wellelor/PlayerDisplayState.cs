@@ -1,0 +1,16 @@
+namespace Communication.Wellelor
+{
+using System.Linq.Expressions;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using WebNotifications.Messaging.InboundMessages;
+/// <summary>
+/// Player view state.
+/// </summary>
+public enum PlayerDisplayState
+{
+	Invisible,
+	Minimized,
+	Maximized
+}
+}

@@ -1,0 +1,16 @@
+namespace Communication.Wellelor
+{
+using System.Linq.Expressions;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using WebNotifications.Messaging.InboundMessages;
+/// <summary>
+/// The kind of premium trial.
+/// </summary>
+public enum PremiumTrialType
+{
+	None,
+	Interval,
+	Fixed
+}
+}

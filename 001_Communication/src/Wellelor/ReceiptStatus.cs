@@ -1,0 +1,12 @@
+namespace Communication.Wellelor
+{
+using com.cyrodor.ExportApi.proto;
+public enum ReceiptStatus
+{
+	/// <summary>
+	/// Valid means the receipt changed the session, which must then be refreshed.
+	/// </summary>
+	ValidNoSessionModification,
+	Valid
+}
+}

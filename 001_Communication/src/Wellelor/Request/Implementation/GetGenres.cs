@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using System.Linq;
+
+using com.cyrodor.wellelor.api.proto;
+
+namespace Communication.Wellelor.Request.Implementation
+{
+    /// <summary>
+    /// Builds the GetGenres request, which carries the session token and optional data options.
+    /// </summary>
+    internal class GetGenres : BaseRequest
+    {
+        public virtual IEnumerable<DataOption> DataOptions { private get; set; }
+
+        public override Exclusivity Exclusivity
+        {
+            get { return Request.Exclusivity.None; }
+        }
+
+        public override string Path
+        {
+            get { return "GetGenres"; }
+        }
+
+        public override SequentialType SequentialType
+        {
+            get { return Request.SequentialType.NotSequential; }
+        }
+
+        public override ProtoBuf.IExtensible GetData()
+        {
+            var request = new GetGenresRequest
+            {
+                session_token = Token
+            };
+            // A null DataOptions sends no data options.
+            if (DataOptions != null)
+            {
+                request.data_option.AddRange(DataOptions.Select(value => value.ToProtoDataOption()));
+            }
+            return request;
+        }
+    }
+}

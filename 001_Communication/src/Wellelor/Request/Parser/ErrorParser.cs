@@ -1,0 +1,6 @@
+namespace Communication.Wellelor.Request.Parser
+{
+	internal class ErrorParser
+	{
+	}
+}

@@ -1,0 +1,17 @@
+using Communication.Wellelor.Model.Parser;
+using Communication.Wellelor.Model;
+using com.cyrodor.wellelor.api.proto;
+
+namespace Communication.Wellelor.Request.Parser
+{
+	/// <summary>
+	/// The reply's item field holds the paginated list.
+	/// </summary>
+	internal class GetChannelsByChannelListIdParser : ProtoParser<GetChannelsByChannelListIdResponse>
+	{
+		protected override DataModel Parse(GetChannelsByChannelListIdResponse response)
+		{
+			return  new PaginatedList().Parse(response.item);
+		}
+	} 
+}

@@ -1,0 +1,28 @@
+using com.cyrodor.wellelor.api.proto;
+using com.cyrodor.wellelor;
+using Communication.Wellelor.Model;
+using System.Collections.Generic;
+using Communication.Wellelor.Model.Parser;
+
+namespace Communication.Wellelor.Request.Parser
+{
+	/// <summary>
+	/// Every channel of the genre is parsed and kept in server order.
+	/// </summary>
+	internal class GetChannelsByGenre : ProtoParser<GetChannelsByGenreResponse>
+	{
+		protected override DataModel Parse(GetChannelsByGenreResponse response)
+		{
+			List<GChannel> channelInfos = response.channel;
+			
+			Channel channelInfoParser = new Channel();
+			
+			ChannelCollection channelCollection = new ChannelCollection();
+			foreach (GChannel channelInfo in channelInfos)
+			{
+				channelCollection.Channels.Add(channelInfoParser.Parse(channelInfo));
+			}
+			return channelCollection;
+		}
+	}
+}

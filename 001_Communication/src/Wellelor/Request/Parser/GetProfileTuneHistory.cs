@@ -1,0 +1,17 @@
+using com.cyrodor.wellelor.api.proto;
+using Communication.Wellelor.Model;
+using Communication.Wellelor.Model.Parser;
+
+namespace Communication.Wellelor.Request.Parser
+{
+	/// <summary>
+	/// Tune history arrives as one paginated list.
+	/// </summary>
+	internal class GetProfileTuneHistory : ProtoParser<GetProfileTuneHistoryResponse>
+	{
+		protected override DataModel Parse(GetProfileTuneHistoryResponse response)
+		{
+			return new PaginatedList().Parse(response.list);
+		}
+	}
+}

@@ -1,0 +1,22 @@
+namespace Communication.Wellelor
+{
+using System.Linq.Expressions;
+using com.cyrodor.ExportApi.proto;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using WebNotifications.Messaging.InboundMessages;
+//Maps with domain.userdata.thrift.clientTypes.DataMatcherType
+public enum SearchDataMatcherType
+{
+	/// <summary>
+	/// Maps to server DataMatcherType; the order must match it, and the values narrow search
+	/// matches.
+	/// </summary>
+	None,
+	ArtistWithVideo,
+	ArtistWithStation,
+	ArtistWithKaraoke,
+	VibeChannel,
+	StandardChannel
+}
+}

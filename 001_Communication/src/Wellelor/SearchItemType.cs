@@ -1,0 +1,19 @@
+using Newtonsoft.Json;
+using com.cyrodor.ExportApi.proto;
+
+namespace Communication.Wellelor
+{
+	/// <summary>
+	/// The item kinds that search can return.
+	/// </summary>
+	public enum SearchItemType
+	{
+		Video,
+		Track,
+		Artist,
+		Concert,
+		Channel,
+		ChannelFilterTag,
+		MetaChannel
+	}
+}

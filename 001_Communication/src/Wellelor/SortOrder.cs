@@ -1,0 +1,11 @@
+namespace Communication.Wellelor
+{
+	/// <summary>
+	/// The sort direction used with SortCriteria.
+	/// </summary>
+	public enum SortOrder
+	{
+		Ascending,
+		Descending
+	}
+}

@@ -1,0 +1,41 @@
+namespace Communication.Wellelor
+{
+using Newtonsoft.Json;
+using com.cyrodor.ExportApi.proto;
+using Communication.Wellelor.Model.Extensions;
+using domain.external.thrift;
+
+public enum SubscriptionType
+{
+	/// <summary>
+	/// Maps to server values, so keep the order. None and Unknown are kept apart: no subscription,
+	/// or a server value the client does not recognise.
+	/// </summary>
+	None,
+	Unknown,
+	OperatorSso,
+	OperatorAccount,
+	Watermark,
+	GracePeriod,
+	InternalStore,
+	AdobePass,
+	AppStore,
+	PlayStore,
+	CyrodorTrial,
+	Cms,
+	Guest,
+	VipFixedTrial,
+	VipIntervalTrial,
+	PromoCode,
+	OperatorDevice,
+	SecuredToken,
+	Anonymous,
+	Preauthorized,
+	OperatorOAuth,
+	Softslate,
+	SelfServe,
+	Recurly,
+	Goodie,
+	AccessCode
+}
+}

@@ -1,0 +1,15 @@
+using Newtonsoft.Json;
+using com.cyrodor.ExportApi.proto;
+
+namespace Communication.Wellelor
+{
+	public enum TagCode
+	{
+		/// <summary>
+		/// The result code for a tag selection.
+		/// </summary>
+		AllGoodVibes,
+		NoChannelFound,
+		MaxTagSelected
+	}
+}

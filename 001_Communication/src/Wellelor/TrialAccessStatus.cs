@@ -1,0 +1,20 @@
+namespace Communication.Wellelor
+{
+using System.Linq.Expressions;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using WebNotifications.Messaging.InboundMessages;
+public enum TrialAccessStatus
+{
+	/// <summary>
+	/// Whether the trial can be offered; every value except HasAccess gives a reason it cannot.
+	/// </summary>
+	HasAccess,
+	IncompatibleSubscriptionPlan,
+	NotOfferedByOperator,
+	HasStarted,
+	HasEnded,
+	HasBeenCanceledByUser,
+	HasBeenInPreviousSubscription
+}
+}

@@ -1,0 +1,9 @@
+namespace Cyrodor.UI.Animation
+{
+	public enum RotateStrategy
+	{
+		By,
+		To,
+		FromTo,
+	}
+}

@@ -1,0 +1,8 @@
+namespace Cyrodor.UI.Behavior
+{
+    public enum SplitViewSizeOptions
+    {
+        FixWidth,
+        Ratio
+    }
+}

@@ -1,0 +1,11 @@
+namespace Cyrodor.UI.Controller
+{
+	public enum AnimationDirection
+	{
+		None,
+		LeftToRight,
+		RightToLeft,
+		BottomToTop,
+		TopToBottom,
+	}
+}

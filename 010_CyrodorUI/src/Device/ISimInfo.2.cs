@@ -1,0 +1,10 @@
+namespace Cyrodor.UI.Device
+{
+    public interface ISimInfo
+    {
+        /// <summary>
+        /// Name of the carrier of the SIM card.
+        /// </summary>
+        string SimCarrier { get; }
+    }
+}

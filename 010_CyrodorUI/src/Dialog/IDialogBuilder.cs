@@ -1,0 +1,16 @@
+using System.Drawing;
+using Cyrodor.UI.Factory;
+using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Widget;
+using Point = Cyrodor.UI.Graphic.Point;
+
+namespace Cyrodor.UI.Dialog
+{
+    public interface IDialogBuilder
+    {
+        /// <summary>
+        /// Returns the finished dialog.
+        /// </summary>
+        IDialog Build();
+    }
+}

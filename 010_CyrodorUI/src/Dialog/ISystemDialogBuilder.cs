@@ -1,0 +1,16 @@
+using System.Drawing;
+using Cyrodor.UI.Factory;
+using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Widget;
+using Point = Cyrodor.UI.Graphic.Point;
+
+namespace Cyrodor.UI.Dialog
+{
+    public interface ISystemDialogBuilder
+    {
+        /// <summary>
+        /// Takes the builder holding the settings of the system dialog.
+        /// </summary>
+        IDialog Build(SystemDialogBuilder systemDialogBuilder);
+    }
+}

@@ -1,0 +1,12 @@
+namespace Cyrodor.UI.Network
+{
+    /// <summary>
+    /// Other covers any connection that is neither Wifi nor Cellular.
+    /// </summary>
+    public enum NetworkConnectionType
+    {
+        Wifi,
+        Cellular,
+        Other
+    }
+}
