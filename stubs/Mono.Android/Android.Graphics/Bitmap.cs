@@ -1,7 +1,7 @@
 // Stand-in for Android.Graphics.Bitmap: a width and height, no pixels are drawn here.
 namespace Android.Graphics
 {
-    public class Bitmap : Java.Lang.Object
+    public partial class Bitmap : Java.Lang.Object
     {
         public Bitmap() { }
         public Bitmap(int width, int height) { Width = width; Height = height; }

@@ -1,7 +1,7 @@
 // Stand-in for Android.Graphics.PointF (a pair of floats).
 namespace Android.Graphics
 {
-    public class PointF : Java.Lang.Object
+    public partial class PointF : Java.Lang.Object
     {
         public PointF() { }
         public PointF(float x, float y) { X = x; Y = y; }

@@ -1,7 +1,7 @@
 // Stand-in for Android.Views.View: holds the state code sets on it; nothing is drawn.
 namespace Android.Views
 {
-    public class View : Java.Lang.Object
+    public partial class View : Java.Lang.Object
     {
     }
 }

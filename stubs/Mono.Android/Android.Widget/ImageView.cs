@@ -1,7 +1,7 @@
 // Stand-in for Android.Widget.ImageView: holds the image set on it; nothing is drawn.
 namespace Android.Widget
 {
-    public class ImageView : Android.Views.View
+    public partial class ImageView : Android.Views.View
     {
     }
 }

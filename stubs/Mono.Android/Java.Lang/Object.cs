@@ -7,7 +7,7 @@ using Java.Interop;
 
 namespace Java.Lang
 {
-    public class Object : IJavaObject, IJavaPeerable
+    public partial class Object : IJavaObject, IJavaPeerable
     {
         static long nextHandle;
         static readonly JniPeerMembers members = new XAPeerMembers("java/lang/Object", typeof(Object));
