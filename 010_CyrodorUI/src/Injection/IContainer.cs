@@ -3,8 +3,8 @@ using System;
 namespace Cyrodor.UI.Injection
 {
     /// <summary>
-    /// Dependency injection container; registrations default to Transient, so every request makes a
-    /// new instance unless Singleton is passed.
+    /// Dependency injection container; registrations without a scope default to Singleton, so they
+    /// share one instance unless Transient is passed.
     /// </summary>
     public interface IContainer : IMyServiceProvider
     {
@@ -23,29 +23,29 @@ namespace Cyrodor.UI.Injection
         /// <summary>
         /// scope controls whether one shared instance or a new one is returned for each request.
         /// </summary>
-        void Register<TService, TImplementation>(Scope scope = Scope.Transient) where TService : class where TImplementation : class, TService;
+        void Register<TService, TImplementation>(Scope scope = Scope.Singleton) where TService : class where TImplementation : class, TService;
 
         /// <summary>
         /// The factory is called to build each instance, or only once when the scope is Singleton.
         /// </summary>
-        void Register<TService>(Func<TService> factory, Scope scope = Scope.Transient) where TService : class;
+        void Register<TService>(Func<TService> factory, Scope scope = Scope.Singleton) where TService : class;
 
         /// <summary>
         /// Registers a concrete type as its own service.
         /// </summary>
-        void Register<TService>(Scope scope = Scope.Transient) where TService : class;
+        void Register<TService>(Scope scope = Scope.Singleton) where TService : class;
 
         /// <summary>
         /// The implementation is chosen according to TCondition.
         /// </summary>
-        void RegisterConditional<TCondition, TService, TImplementation>(Scope scope = Scope.Transient)
+        void RegisterConditional<TCondition, TService, TImplementation>(Scope scope = Scope.Singleton)
             where TService : class
             where TImplementation : class, TService;
 
         /// <summary>
         /// The predicate gets a Type and returns true when this implementation should be used.
         /// </summary>
-        void RegisterConditional<TService, TImplementation>(Func<Type, bool> predicate, Scope scope = Scope.Transient)
+        void RegisterConditional<TService, TImplementation>(Func<Type, bool> predicate, Scope scope = Scope.Singleton)
             where TService : class
             where TImplementation : class, TService;
 

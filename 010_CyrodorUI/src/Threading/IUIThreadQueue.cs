@@ -1,0 +1,9 @@
+namespace Cyrodor.UI.Threading
+{
+    /// <summary>
+    /// The queue of the UI thread.
+    /// </summary>
+    public interface IUIThreadQueue : IThreadQueue
+    {
+    }
+}
