@@ -12,6 +12,11 @@ namespace Cyrodor.UI.Injection
             return (container ?? throw new InvalidOperationException("No container has been created yet")).GetService<T>();
         }
 
+        public static object GetService(Type serviceType)
+        {
+            return (container ?? throw new InvalidOperationException("No container has been created yet")).GetService(serviceType);
+        }
+
         internal static void SetContainer(IContainer value)
         {
             container = value;

@@ -7,15 +7,19 @@ namespace Cyrodor.UI.Utils
     /// </summary>
     public static class AndroidUtils
     {
-        public static float ConvertDpToPixels(float dp)
+        public static float ConvertDpToPixels(this float dp)
         {
             return dp * Density;
         }
 
-        public static float ConvertPixelsToDp(float pixels)
+        public static float ConvertPixelsToDp(this float pixels)
         {
             return pixels / Density;
         }
+
+        public static float ConvertDpToPixels(this int dp) => ConvertDpToPixels((float)dp);
+
+        public static float ConvertPixelsToDp(this int pixels) => ConvertPixelsToDp((float)pixels);
 
         public static bool IsPortrait(Configuration configuration)
         {

@@ -6,6 +6,8 @@ namespace Cyrodor.UI.Widget
     public enum Axis
     {
         Horizontal,
-        Vertical
+        Vertical,
+        XAxis = Horizontal,
+        YAxis = Vertical
     }
 }

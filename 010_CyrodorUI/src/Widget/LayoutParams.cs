@@ -1,5 +1,4 @@
 using Cyrodor.UI.Property.Interface;
-using Size = Cyrodor.UI.Property.Interface.Size;
 
 namespace Cyrodor.UI.Widget
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Immutable;
 using System.Linq;
 using Cyrodor.UI.Injection;
+using Cyrodor.UI.Property.Interface;
 using Cyrodor.UI.Threading;
 
 namespace Cyrodor.UI.Widget

@@ -46,7 +46,7 @@ namespace Cyrodor.UI.Widget
             {
                 // Each shape gets a fresh native Path per draw. It is disposed at once, so no Java
                 // object is left waiting for the finalizer.
-                Path path = new Path(shape.Path.ToNative());
+                Android.Graphics.Path path = new Android.Graphics.Path(shape.Path.ToNative());
                 canvas.DrawPath(path, shape.Paint.ToNative());
                 path.Dispose();
             }

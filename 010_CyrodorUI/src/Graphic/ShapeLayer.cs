@@ -1,0 +1,8 @@
+namespace Cyrodor.UI.Graphic
+{
+    public class ShapeLayer
+    {
+        public Path Path { get; set; }
+        public Paint Paint { get; set; }
+    }
+}

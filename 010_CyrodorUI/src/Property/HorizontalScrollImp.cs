@@ -1,0 +1,25 @@
+using Cyrodor.UI.Widget;
+
+namespace Cyrodor.UI.Property
+{
+    public class HorizontalScrollImp : ScrollImpBase
+    {
+        public override bool ScrollEnabled
+        {
+            get => ScrollView.ScrollEnabled;
+            set => ScrollView.ScrollEnabled = value;
+        }
+
+        protected override bool Horizontal => true;
+
+        private PercentHorizontalScrollView ScrollView => (PercentHorizontalScrollView)NativeView;
+
+        protected override void ScrollToPixels(int x, int y, bool smoothScroll)
+        {
+            if (smoothScroll)
+                ScrollView.SmoothScrollTo(x, y);
+            else
+                ScrollView.ScrollTo(x, y);
+        }
+    }
+}

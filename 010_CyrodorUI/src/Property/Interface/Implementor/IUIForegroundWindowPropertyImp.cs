@@ -1,0 +1,6 @@
+namespace Cyrodor.UI.Property.Interface.Implementor
+{
+    public interface IUIForegroundWindowPropertyImp : IUIForegroundWindowProperty, IPropertyImplementor
+    {
+    }
+}

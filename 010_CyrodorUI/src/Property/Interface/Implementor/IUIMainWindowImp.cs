@@ -1,0 +1,8 @@
+using Cyrodor.UI.Widget;
+
+namespace Cyrodor.UI.Property.Interface.Implementor
+{
+    public interface IUIMainWindowImp : IUIMainWindow
+    {
+    }
+}

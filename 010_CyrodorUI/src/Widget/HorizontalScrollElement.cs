@@ -1,0 +1,9 @@
+namespace Cyrodor.UI.Widget
+{
+    public class HorizontalScrollElement : ScrollElement
+    {
+        public HorizontalScrollElement()
+        {
+        }
+    }
+}

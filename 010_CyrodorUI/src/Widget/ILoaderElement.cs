@@ -1,0 +1,7 @@
+using Cyrodor.UI.Widget.Style.Interface;
+namespace Cyrodor.UI.Widget
+{
+    public interface ILoaderElement : IUIElement, ILoaderStyle
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Cyrodor.UI.Property.Interface;
+using Cyrodor.UI.Widget.Style.Interface;
+namespace Cyrodor.UI.Widget
+{
+    public interface ITextElement : IUIElement, ITextStyle, ITextProperty
+    {
+    }
+}

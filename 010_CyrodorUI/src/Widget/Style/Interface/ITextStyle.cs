@@ -1,0 +1,6 @@
+namespace Cyrodor.UI.Widget.Style.Interface
+{
+    public interface ITextStyle : IUIElementStyle, ITextFormat, ITextCharacterProperty
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Cyrodor.UI.Widget.Style.Interface.Implementor
+{
+    public interface IScrollStyleImplementor : IUIElementStyleImplementor, IScrollStyle
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Cyrodor.UI.Widget.Style.Interface.Implementor
+{
+    public interface ISeekBarStyleImplementor : IUIElementStyleImplementor, ISeekBarStyle
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for AndroidX.RecyclerView.Widget.DefaultItemAnimator.
+namespace AndroidX.RecyclerView.Widget
+{
+    public partial class DefaultItemAnimator : SimpleItemAnimator
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for FFImageLoading.Work.ITransformation.
+namespace FFImageLoading.Work
+{
+    public partial interface ITransformation
+    {
+        string Key { get; }
+    }
+}

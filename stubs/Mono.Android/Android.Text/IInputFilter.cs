@@ -1,0 +1,7 @@
+// Stand-in for Android.Text.IInputFilter.
+namespace Android.Text
+{
+    public partial interface IInputFilter : Android.Runtime.IJavaObject
+    {
+    }
+}

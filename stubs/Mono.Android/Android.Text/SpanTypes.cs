@@ -1,0 +1,5 @@
+// Stand-in for Android.Text.SpanTypes.
+namespace Android.Text
+{
+    public enum SpanTypes { InclusiveExclusive = 17, InclusiveInclusive = 18, ExclusiveExclusive = 33, ExclusiveInclusive = 34 }
+}

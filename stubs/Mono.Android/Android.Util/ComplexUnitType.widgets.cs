@@ -1,0 +1,5 @@
+// Stand-in for Android.Util.ComplexUnitType (enum the widget layer uses).
+namespace Android.Util
+{
+    public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }
+}

@@ -1,0 +1,5 @@
+// Stand-in for Android.Views.ImportantForAccessibility.
+namespace Android.Views
+{
+    public enum ImportantForAccessibility { Auto = 0, Yes = 1, No = 2, NoHideDescendants = 4 }
+}

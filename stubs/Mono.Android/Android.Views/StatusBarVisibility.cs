@@ -1,0 +1,8 @@
+// Stand-in for Android.Views.StatusBarVisibility.
+using System;
+
+namespace Android.Views
+{
+    [Flags]
+    public enum StatusBarVisibility { Visible = 0, Hidden = 1 }
+}
