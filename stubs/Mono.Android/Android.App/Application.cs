@@ -22,5 +22,7 @@ namespace Android.App
         public override Context ApplicationContext => this;
 
         public virtual void OnCreate() { }
+
+        public virtual void OnConfigurationChanged(Android.Content.Res.Configuration newConfig) { }
     }
 }

@@ -1,0 +1,58 @@
+// Stand-in for Android.App.Activity: records the activities it starts (with request codes), keeps
+// its requested orientation and window, and answers runtime-permission requests as a user who
+// grants them: the result arrives on the main looper through OnRequestPermissionsResult.
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Content.PM;
+
+namespace Android.App
+{
+    public partial class Activity : Android.Views.ContextThemeWrapper
+    {
+        static readonly HashSet<string> grantedPermissions = new HashSet<string>();
+
+        /// <summary>Intents passed to StartActivityForResult, with their request codes.</summary>
+        public List<KeyValuePair<Intent, int>> StartedForResult { get; } = new List<KeyValuePair<Intent, int>>();
+
+        public ScreenOrientation RequestedOrientation { get; set; } = ScreenOrientation.Unspecified;
+
+        public Android.Views.Window Window { get; } = new Android.Views.Window();
+
+        public bool IsFinishing { get; private set; }
+
+        public virtual void StartActivityForResult(Intent intent, int requestCode)
+        {
+            StartedForResult.Add(new KeyValuePair<Intent, int>(intent, requestCode));
+        }
+
+        public virtual void Finish()
+        {
+            IsFinishing = true;
+        }
+
+        public void RunOnUiThread(Action action)
+        {
+            new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(action);
+        }
+
+        public Permission CheckSelfPermission(string permission)
+        {
+            lock (grantedPermissions)
+                return grantedPermissions.Contains(permission) ? Permission.Granted : Permission.Denied;
+        }
+
+        public void RequestPermissions(string[] permissions, int requestCode)
+        {
+            var results = new Permission[permissions.Length];
+            lock (grantedPermissions)
+            {
+                foreach (string permission in permissions)
+                    grantedPermissions.Add(permission);
+            }
+            new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => OnRequestPermissionsResult(requestCode, permissions, results));
+        }
+
+        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for Android.Views.Window (the services layer's part: the window flags an activity sets).
+namespace Android.Views
+{
+    public partial class Window : Java.Lang.Object
+    {
+        WindowManagerFlags flags;
+
+        public void AddFlags(WindowManagerFlags value) => flags |= value;
+
+        public void ClearFlags(WindowManagerFlags value) => flags &= ~value;
+
+        public void SetFlags(WindowManagerFlags value, WindowManagerFlags mask) => flags = (flags & ~mask) | (value & mask);
+    }
+}
