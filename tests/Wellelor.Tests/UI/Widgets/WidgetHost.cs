@@ -1,0 +1,54 @@
+using System.Reflection;
+using System.Threading;
+using Android.App;
+using Cyrodor.UI.App;
+using Cyrodor.UI.Factory;
+using Cyrodor.UI.Injection;
+using Cyrodor.UI.Threading;
+using Cyrodor.UI.Utils;
+using Xunit;
+
+namespace Wellelor.Tests.UI.Widgets
+{
+    /// <summary>
+    /// Starts the toolkit as WellelorApplication.OnCreate does: one container with the application
+    /// context, ComponentImplementorFactoryImp, the toolkit bindings, and a current activity.
+    /// </summary>
+    internal static class WidgetHost
+    {
+        private static SimpleContainer container;
+
+        public static Activity Activity { get; private set; }
+
+        public static void Start()
+        {
+            if (container == null)
+            {
+                container = new SimpleContainer(new SimpleContainerOptions { AllowOverriding = true, ResolveUnregisteredConcreteTypes = true });
+                var application = new HostApplication(System.IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer);
+                container.Register<AndroidApplicationContext>(() => new AndroidApplicationContext(application));
+                ComponentImplementorFactory.Instance = new ComponentImplementorFactoryImp(container);
+                WidgetBindings.Register(container);
+                Activity = new Activity();
+                container.GetService<IActivityService>().Activity = Activity;
+            }
+            // Other tests build their own containers; hand this one back to the service locator.
+            typeof(ServiceLocator).GetMethod("SetContainer", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { container });
+        }
+
+        /// <summary>Waits until everything posted to the UI queue so far has run.</summary>
+        public static void DrainUi()
+        {
+            var done = new ManualResetEventSlim();
+            ServiceLocator.GetService<IUIThreadQueue>().Post(done.Set);
+            Assert.True(done.Wait(5000));
+        }
+
+        private sealed class HostApplication : CyrodorApplication
+        {
+            public HostApplication(System.IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+            public override Cyrodor.UI.ViewModel.Model CreateViewModel(string key, System.Type viewModelType) => null;
+        }
+    }
+}
