@@ -5,6 +5,10 @@ using Cyrodor.UI.Widget.Style.Interface.Implementor;
 
 namespace Cyrodor.UI.Widget.Style
 {
+    /// <summary>
+    /// Bar and scrubber sizes and track colours of a CyrodorSeekBar; a colour left null keeps the
+    /// seek bar's own.
+    /// </summary>
     public class SeekBarStyleImp : UIElementStyleImp, ISeekBarStyleImplementor
     {
         private Color bufferingTrackColor;
@@ -23,7 +27,8 @@ namespace Cyrodor.UI.Widget.Style
             set
             {
                 bufferingTrackColor = value;
-                NativeSeekBar.BufferTrackColor = value.ToNative();
+                if (value != null)
+                    NativeSeekBar.BufferTrackColor = value.ToNative();
             }
         }
 
@@ -33,7 +38,8 @@ namespace Cyrodor.UI.Widget.Style
             set
             {
                 maximumTrackColor = value;
-                NativeSeekBar.MaximumTrackColor = value.ToNative();
+                if (value != null)
+                    NativeSeekBar.MaximumTrackColor = value.ToNative();
             }
         }
 
@@ -43,7 +49,8 @@ namespace Cyrodor.UI.Widget.Style
             set
             {
                 minimumTrackColor = value;
-                NativeSeekBar.MinimumTrackColor = value.ToNative();
+                if (value != null)
+                    NativeSeekBar.MinimumTrackColor = value.ToNative();
             }
         }
 
