@@ -2,7 +2,6 @@ using System.Drawing;
 using Cyrodor.UI.Factory;
 using Cyrodor.UI.Property.Interface;
 using Cyrodor.UI.Widget;
-using Point = Cyrodor.UI.Graphic.Point;
 
 namespace Cyrodor.UI.Dialog
 {

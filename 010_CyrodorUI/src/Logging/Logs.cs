@@ -1,11 +1,10 @@
 using System;
-using Cyrodor.UI.Injection;
 
 namespace Cyrodor.UI.Logging
 {
     /// <summary>
-    /// Static entry point for logging. Forwards to one ILogsImpl, taken from the container when it
-    /// has one registered and a LogsImpl otherwise. Calls without a channel log to the UI channel.
+    /// Static entry point for logging. Forwards to one LogsImpl. Calls without a channel log to the
+    /// UI channel.
     /// </summary>
     public static class Logs
     {
@@ -29,27 +28,8 @@ namespace Cyrodor.UI.Logging
 
         public static void Warning(Func<string> messageFunction, string channel = LogChannels.UI_CHANNEL) => Impl.Warning(messageFunction, channel);
 
-        private static ILogsImpl Impl
-        {
-            get
-            {
-                if (impl == null)
-                {
-                    ILogsImpl resolved = null;
-                    try
-                    {
-                        resolved = ServiceLocator.GetService<ILogsImpl>();
-                    }
-                    catch (Exception)
-                    {
-                        // No container yet, or nothing registered: log through the default.
-                    }
-                    impl = resolved ?? new LogsImpl();
-                }
-                return impl;
-            }
-        }
-
-        private static ILogsImpl impl;
+        // Its own instance: resolving one from the container could lock the container while
+        // registrations are still being made.
+        private static readonly ILogsImpl Impl = new LogsImpl();
     }
 }

@@ -14,15 +14,22 @@ namespace Android.Provider
             {
                 lock (resolver.Settings)
                 {
-                    if (name == AndroidId && !resolver.Settings.ContainsKey(name))
+                    if (name == AndroidId && !resolver.Settings.ContainsKey("secure/" + name))
                         return "5c1f3e2a9b7d4e60";
                     return resolver.Settings.TryGetValue("secure/" + name, out string value) ? value : null;
                 }
             }
 
+            /// <summary>A null value removes the setting (android_id then reads as this device's own again).</summary>
             public static bool PutString(ContentResolver resolver, string name, string value)
             {
-                lock (resolver.Settings) resolver.Settings["secure/" + name] = value;
+                lock (resolver.Settings)
+                {
+                    if (value == null)
+                        resolver.Settings.Remove("secure/" + name);
+                    else
+                        resolver.Settings["secure/" + name] = value;
+                }
                 return true;
             }
         }
