@@ -35,7 +35,7 @@ namespace Cyrodor.UI.Widget
             constraintSetImp.ApplyTo(constraintContainer);
         }
 
-        public void CenterHorizontally(IUIElement element, IUIElement toElement)
+        public void CenterHorizontally(IUIElement element, IUIElement toElement = PARENT)
         {
             constraintSetImp.CenterHorizontally(element, toElement);
         }

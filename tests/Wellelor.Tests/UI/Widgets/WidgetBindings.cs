@@ -21,6 +21,9 @@ namespace Wellelor.Tests.UI.Widgets
             container.Register<Cyrodor.UI.Widget.IImageImplementor, Cyrodor.UI.Widget.ImageImp>(Scope.Transient);
             container.Register<Cyrodor.UI.Property.Interface.Implementor.IUIMainWindowImp, Cyrodor.UI.Property.UIMainWindowImp>(Scope.Transient);
             container.Register<Cyrodor.UI.Widget.IWebViewNavigation, Cyrodor.UI.Widget.WebViewNavigation>(Scope.Transient);
+            container.Register<Cyrodor.UI.Monitor.IActivityMonitor, Cyrodor.UI.Monitor.ActivityMonitor>();
+            container.Register<Cyrodor.UI.Dialog.ISystemDialogBuilder, Cyrodor.UI.Dialog.AndroidSystemDialogBuilder>();
+            container.Register<Cyrodor.UI.Dialog.IDialogPresenter, Cyrodor.UI.Dialog.AndroidDialogPresenter>();
             container.Register<Cyrodor.UI.Widget.ILottieAnimationPropertyImp, Cyrodor.UI.Widget.LottieAnimationImp>(Scope.Transient);
 
             container.Register<Cyrodor.UI.Property.Interface.Implementor.IClickablePropertyImp, Cyrodor.UI.Property.ClickableImp>(Scope.Transient);

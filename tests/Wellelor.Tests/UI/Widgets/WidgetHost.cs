@@ -29,7 +29,8 @@ namespace Wellelor.Tests.UI.Widgets
                 ComponentImplementorFactory.Instance = new ComponentImplementorFactoryImp(container);
                 WidgetBindings.Register(container);
                 Activity = new Activity();
-                container.GetService<IActivityService>().Activity = Activity;
+                // As the app's activities do on resume.
+                application.SetCurrentActivity(Activity);
             }
             // Other tests build their own containers; hand this one back to the service locator.
             ServiceLocator.SetContainer(container);

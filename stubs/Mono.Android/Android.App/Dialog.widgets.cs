@@ -1,0 +1,10 @@
+// Stand-in for Android.App.Dialog (the widget layer's part: the content view set on it).
+namespace Android.App
+{
+    public partial class Dialog
+    {
+        public Android.Views.View ContentView { get; private set; }
+
+        public void SetContentView(Android.Views.View view) => ContentView = view;
+    }
+}
