@@ -7,5 +7,7 @@ namespace Cyrodor.UI.Controller
 		RightToLeft,
 		BottomToTop,
 		TopToBottom,
+		Left,
+		Right,
 	}
 }

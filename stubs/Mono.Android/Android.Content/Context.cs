@@ -10,6 +10,7 @@ namespace Android.Content
     {
         public const string TelephonyService = "phone";
         public const string ConnectivityService = "connectivity";
+        public const string InputMethodService = "input_method";
 
         static readonly ContentResolver contentResolver = new ContentResolver();
         static readonly Dictionary<string, Java.Lang.Object> systemServices = new Dictionary<string, Java.Lang.Object>();
@@ -34,7 +35,9 @@ namespace Android.Content
             {
                 if (!systemServices.TryGetValue(name, out Java.Lang.Object service))
                 {
-                    service = name == TelephonyService ? new Android.Telephony.TelephonyManager() : null;
+                    service = name == TelephonyService ? new Android.Telephony.TelephonyManager()
+                        : name == InputMethodService ? new Android.Views.InputMethods.InputMethodManager()
+                        : (Java.Lang.Object)null;
                     systemServices[name] = service;
                 }
                 return service;

@@ -1,0 +1,8 @@
+// Stand-in for Android.Views.Animations.DecelerateInterpolator (the services layer's part: the interpolators animations take).
+namespace Android.Views.Animations
+{
+    public partial class DecelerateInterpolator : Java.Lang.Object, IInterpolator, Android.Animation.ITimeInterpolator
+    {
+        public float GetInterpolation(float input) => input;
+    }
+}
