@@ -12,6 +12,8 @@ using Cyrodor.UI.Monitor;
 using Cyrodor.UI.Property.Interface;
 using Cyrodor.UI.Widget;
 using Cyrodor.UI.Widget.Style;
+using Cyrodor.UI.Widget.Style.Interface;
+using Orientation = Cyrodor.UI.Property.Interface.Orientation;
 
 namespace Cyrodor.UI.Dialog
 {

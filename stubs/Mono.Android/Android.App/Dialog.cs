@@ -38,6 +38,13 @@ namespace Android.App
 
         public bool IsShowing { get; private set; }
 
+        public Android.Views.View ContentView { get; private set; }
+
+        public void SetContentView(Android.Views.View view)
+        {
+            ContentView = view;
+        }
+
         public bool Cancelable { get; private set; } = true;
 
         public Android.Views.Window Window { get; } = new Android.Views.Window();

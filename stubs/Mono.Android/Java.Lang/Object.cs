@@ -42,6 +42,14 @@ namespace Java.Lang
 
         public override string ToString() => base.ToString();
 
+        public static implicit operator Object(int value) => new Integer(value);
+
+        public static implicit operator Object(float value) => new Float(value);
+
+        public static explicit operator int(Object value) => ((Integer)value).Value;
+
+        public static explicit operator float(Object value) => ((Float)value).Value;
+
         public void Dispose()
         {
             Dispose(true);
