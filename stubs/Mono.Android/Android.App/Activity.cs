@@ -21,6 +21,13 @@ namespace Android.App
 
         public bool IsFinishing { get; private set; }
 
+        public Android.Views.View ContentView { get; private set; }
+
+        public virtual void SetContentView(Android.Views.View view)
+        {
+            ContentView = view;
+        }
+
         public virtual void StartActivityForResult(Intent intent, int requestCode)
         {
             StartedForResult.Add(new KeyValuePair<Intent, int>(intent, requestCode));

@@ -20,6 +20,8 @@ namespace Android.Content
 
         public virtual Context ApplicationContext => this;
 
+        public virtual Android.Content.Res.Resources.Theme Theme { get; } = new Android.Content.Res.Resources.Theme();
+
         public virtual string PackageName => "com.cyrodor.wellelor";
 
         public virtual ContentResolver ContentResolver => contentResolver;
