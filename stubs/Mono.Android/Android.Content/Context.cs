@@ -10,6 +10,7 @@ namespace Android.Content
     {
         public const string TelephonyService = "phone";
         public const string ConnectivityService = "connectivity";
+        public const string InputMethodService = "input_method";
 
         static readonly ContentResolver contentResolver = new ContentResolver();
         static readonly Dictionary<string, Java.Lang.Object> systemServices = new Dictionary<string, Java.Lang.Object>();
@@ -18,6 +19,8 @@ namespace Android.Content
         public virtual Android.Content.Res.Resources Resources { get; } = new Android.Content.Res.Resources();
 
         public virtual Context ApplicationContext => this;
+
+        public virtual Android.Content.Res.Resources.Theme Theme { get; } = new Android.Content.Res.Resources.Theme();
 
         public virtual string PackageName => "com.cyrodor.wellelor";
 
@@ -34,7 +37,9 @@ namespace Android.Content
             {
                 if (!systemServices.TryGetValue(name, out Java.Lang.Object service))
                 {
-                    service = name == TelephonyService ? new Android.Telephony.TelephonyManager() : null;
+                    service = name == TelephonyService ? new Android.Telephony.TelephonyManager()
+                        : name == InputMethodService ? new Android.Views.InputMethods.InputMethodManager()
+                        : (Java.Lang.Object)null;
                     systemServices[name] = service;
                 }
                 return service;
