@@ -56,6 +56,11 @@ namespace Cyrodor.UI.Widget
 
         public static IUIElementStyleProxy Style { get; } = new UIElementStyle();
 
+        /// <summary>
+        /// While false (user interaction disabled), click actions of every element are not run.
+        /// </summary>
+        public static bool ExecuteAction { get; set; } = true;
+
         public IDisposable NativeElement { get; private set; }
 
         public IUIElementContainer Parent { get; private set; }
@@ -360,24 +365,20 @@ namespace Cyrodor.UI.Widget
 
         public void SetClickAction(Action clickAction, bool useGlobalDebouncer = true)
         {
-            clickableImp.SetClickAction(useGlobalDebouncer && clickAction != null
-                ? () =>
-                {
-                    if (ClickDebouncer.TryClick())
-                        clickAction();
-                }
-                : clickAction);
+            clickableImp.SetClickAction(clickAction == null ? null : () =>
+            {
+                if (ExecuteAction && (!useGlobalDebouncer || ClickDebouncer.TryClick()))
+                    clickAction();
+            });
         }
 
         public void SetClickAction(Action<IUIElement, EventArgs> clickAction, bool useGlobalDebouncer = true)
         {
-            clickableImp.SetClickAction(useGlobalDebouncer && clickAction != null
-                ? (element, args) =>
-                {
-                    if (ClickDebouncer.TryClick())
-                        clickAction(element, args);
-                }
-                : clickAction);
+            clickableImp.SetClickAction(clickAction == null ? null : (element, args) =>
+            {
+                if (ExecuteAction && (!useGlobalDebouncer || ClickDebouncer.TryClick()))
+                    clickAction(element, args);
+            });
         }
 
         public float X

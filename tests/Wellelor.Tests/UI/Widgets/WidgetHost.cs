@@ -1,5 +1,6 @@
 using System.Threading;
 using Android.App;
+using Cyrodor.UI;
 using Cyrodor.UI.App;
 using Cyrodor.UI.Factory;
 using Cyrodor.UI.Injection;
@@ -11,7 +12,7 @@ namespace Wellelor.Tests.UI.Widgets
 {
     /// <summary>
     /// Starts the toolkit as WellelorApplication.OnCreate does: one container with the application
-    /// context, ComponentImplementorFactoryImp, the toolkit bindings, and a current activity.
+    /// context, ComponentImplementorFactoryImp, UIFactory.Setup's bindings, and a current activity.
     /// </summary>
     internal static class WidgetHost
     {
@@ -27,7 +28,10 @@ namespace Wellelor.Tests.UI.Widgets
                 var application = new HostApplication(System.IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer);
                 container.Register<AndroidApplicationContext>(() => new AndroidApplicationContext(application));
                 ComponentImplementorFactory.Instance = new ComponentImplementorFactoryImp(container);
-                WidgetBindings.Register(container);
+                // WellelorCoreFactory.Setup sets the device kind and platform before UIFactory.Setup.
+                Cyrodor.UI.Device.DeviceUtils.InitIsTablet(false);
+                Cyrodor.UI.Device.DeviceUtils.InitPlatform(Cyrodor.UI.Device.Platform.Android);
+                UIFactory.Setup(container);
                 Activity = new Activity();
                 // As the app's activities do on resume.
                 application.SetCurrentActivity(Activity);
