@@ -81,11 +81,11 @@ namespace Cyrodor.UI.Animation
                         isRunning = true;
                         ConstraintAnimation?.OnAnimationStartAction?.Invoke();
                     },
-                    OnAnimationEndAction = (finished) =>
+                    OnAnimationEndAction = (cancelled) =>
                     {
                         isRunning = false; 
-                        // The end action expects isCancelled, so the finished flag is inverted.
-                        ConstraintAnimation?.OnAnimationEndAction?.Invoke(!finished);
+                        // TransitionListener already passes isCancelled, as the end action expects.
+                        ConstraintAnimation?.OnAnimationEndAction?.Invoke(cancelled);
                     }
                 });
 

@@ -50,7 +50,8 @@ namespace Cyrodor.UI.Dialog
 
             var dialog = new AndroidSystemDialog(activity, Resource.Style.CustomAlertDialog)
             {
-                OnCancel = builder.DefaultCancelAction
+                OnCancel = builder.DefaultCancelAction,
+                IsDismissible = builder.IsDismissible
             };
             dialog.SetCanceledOnTouchOutside(builder.IsDismissible);
 
