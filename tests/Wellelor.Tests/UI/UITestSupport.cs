@@ -23,6 +23,12 @@ namespace Wellelor.Tests.UI
         }
     }
 
+    /// <summary>Tests that go through the process-wide ServiceLocator run alone.</summary>
+    [Xunit.CollectionDefinition("UI", DisableParallelization = true)]
+    public class UICollection
+    {
+    }
+
     static class UIQueues
     {
         /// <summary>Waits until everything posted to the queue so far has run.</summary>
