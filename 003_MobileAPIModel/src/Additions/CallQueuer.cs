@@ -42,7 +42,7 @@ namespace MobileAPI.Additions
                 if (timer == null)
                 {
                     var period = TimeSpan.FromMilliseconds(CallFrequencyMillis);
-                    timer = new Timer(_ => _ = SendAsync(), null, period, period);
+                    timer = new Timer(state => _ = SendAsync(), null, period, period);
                 }
             }
         }
