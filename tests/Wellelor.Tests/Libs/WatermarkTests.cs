@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Threading;
+using Android.Media;
+using Cyrodor.UI.Injection;
+using Cyrodor.Watermark;
+using Xunit;
+using static Cyrodor.Watermark.WatermarkEnum;
+
+namespace Wellelor.Tests.Libs
+{
+    public class WatermarkTests
+    {
+        static readonly IContainer Container = Setup();
+
+        static IContainer Setup()
+        {
+            var container = new SimpleContainer();
+            WatermarkFactory.Setup(container);
+            return container;
+        }
+
+        /// <summary>Writes 16-bit PCM noise with, when a code is given, the stand-in detector's mark in it.</summary>
+        static string Microphone(string code)
+        {
+            var random = new Random(7);
+            var samples = new short[9600];
+            for (var i = 0; i < samples.Length; i++)
+                samples[i] = (short)random.Next(-3000, 3000);
+            if (code != null)
+            {
+                new short[] { 0x4153, 0x504D, 0x4445, 0x5431 }.CopyTo(samples, 5000);
+                for (var i = 0; i < code.Length; i++)
+                    samples[5004 + i] = (short)Convert.ToInt32(code[i].ToString(), 16);
+            }
+            var path = Path.GetTempFileName();
+            var bytes = new byte[samples.Length * 2];
+            Buffer.BlockCopy(samples, 0, bytes, 0, bytes.Length);
+            File.WriteAllBytes(path, bytes);
+            return path;
+        }
+
+        static (BlockingCollection<string> codes, BlockingCollection<double> volumes, BlockingCollection<WatermarkError> errors) Listen(IWatermark watermark)
+        {
+            var result = (new BlockingCollection<string>(), new BlockingCollection<double>(), new BlockingCollection<WatermarkError>());
+            watermark.OnCodeFound = (code, confidence) => result.Item1.Add(code);
+            watermark.OnVolumeChange = volume => result.Item2.Add(volume);
+            watermark.OnError = error => result.Item3.Add(error);
+            return result;
+        }
+
+        [Fact]
+        public void StartRecordFindsTheCodeInTheMicrophoneAudioAndStopRecordEndsTheReading()
+        {
+            AudioRecord.MicrophoneFile = Microphone("00C0FFEE");
+            using var watermark = Container.GetService<IWatermark>();
+            var (codes, volumes, errors) = Listen(watermark);
+
+            watermark.StartRecord();
+
+            Assert.True(codes.TryTake(out var code, 5000));
+            Assert.Equal("00C0FFEE", code);
+            Assert.True(volumes.TryTake(out var volume, 1000) && volume > 1000);
+            watermark.StopRecord();
+            Thread.Sleep(300);
+            while (volumes.TryTake(out _)) { }
+            Assert.False(volumes.TryTake(out _, 400));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void AudioWithoutACodeRaisesOnlyVolumes()
+        {
+            AudioRecord.MicrophoneFile = Microphone(null);
+            using var watermark = Container.GetService<IWatermark>();
+            var (codes, volumes, errors) = Listen(watermark);
+
+            watermark.StartRecord();
+            for (var i = 0; i < 3; i++)
+                Assert.True(volumes.TryTake(out _, 2000));
+            watermark.StopRecord();
+
+            Assert.Empty(codes);
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void AnUninitialisedRecorderRaisesAudioRecorderFailed()
+        {
+            AudioRecord.MicrophoneFile = null;
+            using var watermark = Container.GetService<IWatermark>();
+            var (codes, volumes, errors) = Listen(watermark);
+
+            watermark.StartRecord();
+
+            Assert.True(errors.TryTake(out var error, 5000));
+            Assert.Equal(WatermarkError.AudioRecorderFailed, error);
+            Assert.Empty(codes);
+        }
+    }
+}
