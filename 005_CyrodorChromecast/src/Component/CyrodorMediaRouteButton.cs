@@ -32,17 +32,17 @@ namespace Cyrodor.Chromecast.Component
             }
         }
 
-        public CyrodorMediaRouteButton(Context context)
+        public CyrodorMediaRouteButton(global::Android.Content.Context context)
             : base(context)
         {
         }
 
-        public CyrodorMediaRouteButton(Context context, IAttributeSet attrs)
+        public CyrodorMediaRouteButton(global::Android.Content.Context context, IAttributeSet attrs)
             : base(context, attrs)
         {
         }
 
-        public CyrodorMediaRouteButton(Context context, IAttributeSet attrs, int defStyleAttr)
+        public CyrodorMediaRouteButton(global::Android.Content.Context context, IAttributeSet attrs, int defStyleAttr)
             : base(context, attrs, defStyleAttr)
         {
         }

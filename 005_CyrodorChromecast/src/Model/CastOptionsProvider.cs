@@ -17,13 +17,13 @@ namespace Cyrodor.Chromecast.Model
         /// </summary>
         public static string ReceiverAppId { get; set; }
 
-        public IList<SessionProvider> GetAdditionalSessionProviders(Context appContext)
+        public IList<SessionProvider> GetAdditionalSessionProviders(global::Android.Content.Context appContext)
         {
             // Null means no extra session providers.
             return null;
         }
 
-        public CastOptions GetCastOptions(Context appContext)
+        public CastOptions GetCastOptions(global::Android.Content.Context appContext)
         {
             var builder = new CastOptions.Builder();
             builder
