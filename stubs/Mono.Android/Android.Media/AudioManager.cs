@@ -7,6 +7,8 @@ namespace Android.Media
 {
     public partial class AudioManager : Java.Lang.Object
     {
+        public const string ActionAudioBecomingNoisy = "android.media.AUDIO_BECOMING_NOISY";
+
         readonly Dictionary<Stream, int> volumes = new Dictionary<Stream, int>();
 
         public bool FocusGrantable { get; set; } = true;
