@@ -176,10 +176,10 @@ namespace Communication.AppServer
                 {
                     // Any connection type other than None or Cellular, such as Wi-Fi, is reported
                     // as Unknown.
-                    var currentNetwork = ConnectionType.Unknown;
-                    if (connectivityService.CurrentConnectionType == NetworkConnectionType.None)
+                    var currentNetwork = ConnectionType.Other;
+                    if (!connectivityService.IsConnected)
                     {
-                        currentNetwork = ConnectionType.None;
+                        currentNetwork = ConnectionType.Other;
                     }
                     else if (connectivityService.CurrentConnectionType == NetworkConnectionType.Cellular)
                     {

@@ -14,6 +14,8 @@ namespace Communication.Wellelor
         /// <summary>
         /// Specialized channels include FM radio, HD favorites, and Vibes.
         /// </summary>
-        Specialized
+        Specialized,
+
+        Category
     }
 }

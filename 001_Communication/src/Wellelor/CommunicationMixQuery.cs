@@ -29,6 +29,7 @@ namespace Communication.Wellelor
 			{
 				Name = name,
 				ChannelsInMix = channelsInMix,
+				DataOptions = dataOptions,
 			};
 
 			Promise<DataModel, Model.Error> requestPromise = requestManager.QueueRequest(request);
@@ -58,6 +59,7 @@ namespace Communication.Wellelor
 				Name = name,
 				ChannelsInMix = channelsInMix,
 				ChannelMixId = channelMixId,
+				DataOptions = dataOptions,
 			};
 
 			Promise<DataModel, Model.Error> requestPromise = requestManager.QueueRequest(request);

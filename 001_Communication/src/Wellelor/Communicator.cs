@@ -1,12 +1,5 @@
 using Android;
-using Android.Gms.Common;
-using Android.Graphics.Drawables;
-using Android.Printservice;
-using Communication.App;
-using DataModel.Configuration;
-using DataModel.Solutions.Configuration;
 using Java.Lang;
-using static Java.Security.Cert.CertificateRevokedException;
 
 namespace Communication.Wellelor
 {

@@ -27,8 +27,8 @@ public static class ErrorHelper
         return new Error
                {
                    ErrorType = exception.ErrorCode == SSL_HANDSHAKE_FAILED_STATUS_CODE
-                                   ? Model.ErrorType.NetworkSslCertificateException
-                                   : Model.ErrorType.GenericException,
+                                   ? ErrorType.NetworkSslCertificateException
+                                   : ErrorType.GenericException,
                    Message      = logErrorInfo.GetErrorDetailString(),
                    LogErrorInfo = logErrorInfo
                };
@@ -58,8 +58,8 @@ public static class ErrorHelper
         var error = new Error
                     {
                         ErrorType = isSslException
-                                        ? Model.ErrorType.NetworkSslCertificateException
-                                        : Model.ErrorType.GenericException,
+                                        ? ErrorType.NetworkSslCertificateException
+                                        : ErrorType.GenericException,
                         Message      = logErrorInfo.GetErrorDetailString(),
                         LogErrorInfo = logErrorInfo
                     };

@@ -700,6 +700,20 @@ namespace Communication.Wellelor
         /// <summary>
         /// Artificial client error indicating music stopped. It implies a request to load the next track failed and resulted in the user hearing dead air. 
         /// </summary>
-        MusicStopped
+        MusicStopped,
+
+        UnendingProfileDeleted,
+        UnendingProfileReset,
+        WellelorMarkedForDeletion,
+        WellelorProfilesMarkedForDeletion,
+        WellelorAccountMarkedForDeletion,
+        NetworkUnavailable,
+        NetworkSslCertificateException,
+        GenericException,
+        ExpiredSession,
+        InvalidSession,
+        MidiaServerDown,
+        MidiaHasNoData,
+        NoData
     }
 }

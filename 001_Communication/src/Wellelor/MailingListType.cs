@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using com.cyrodor.ExportApi.proto;
 
 namespace Communication.Wellelor
 {

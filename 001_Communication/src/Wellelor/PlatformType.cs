@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using WebNotifications.Messaging.InboundMessages;
 
 namespace Communication.Wellelor
 {

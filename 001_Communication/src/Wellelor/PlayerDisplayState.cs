@@ -3,7 +3,6 @@ namespace Communication.Wellelor
 using System.Linq.Expressions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using WebNotifications.Messaging.InboundMessages;
 /// <summary>
 /// Player view state.
 /// </summary>

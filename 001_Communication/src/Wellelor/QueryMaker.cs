@@ -4,7 +4,6 @@ using Communication.Wellelor.Request.Implementation;
 using Communication.Wellelor.Request.Parameters;
 using Communication.Wellelor.Model;
 using Cyrodor.UI.Utils;
-using Cyrodor.UI.Utils.Interfaces;
 using Cyrodor.UI.Extension;
 
 namespace Communication.Wellelor
@@ -572,7 +571,7 @@ namespace Communication.Wellelor
 
 		public Promise<StoreAvailability, Error> GetStoreAvailability()
 		{
-			var storeAvailability = new GetStoreAvailability();
+			var storeAvailability = new GetStoreAvailability { Platform = serverConfig.Platform };
 			var promise = new Promise<StoreAvailability, Error>();
 			requestManager.QueueRequest(storeAvailability).ChainResultTo(promise);
 			return promise;

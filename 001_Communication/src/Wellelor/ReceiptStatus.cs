@@ -1,6 +1,5 @@
 namespace Communication.Wellelor
 {
-using com.cyrodor.ExportApi.proto;
 public enum ReceiptStatus
 {
 	/// <summary>

@@ -1,7 +1,6 @@
 namespace Communication.Wellelor
 {
 using Newtonsoft.Json;
-using com.cyrodor.ExportApi.proto;
 public enum ResponseError
 {
 	/// <summary>

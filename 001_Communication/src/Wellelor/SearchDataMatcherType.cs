@@ -1,10 +1,8 @@
 namespace Communication.Wellelor
 {
 using System.Linq.Expressions;
-using com.cyrodor.ExportApi.proto;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using WebNotifications.Messaging.InboundMessages;
 //Maps with domain.userdata.thrift.clientTypes.DataMatcherType
 public enum SearchDataMatcherType
 {

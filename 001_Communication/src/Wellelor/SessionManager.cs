@@ -1641,7 +1641,7 @@ namespace Communication.Wellelor
                 for (var i = 0; i < sequentialCount; i++)
                 {
                     var type = (SequentialType)i;
-                    if (type == SequentialType.None) continue;
+                    if (type == SequentialType.NotSequential) continue;
                     CancelSequence(type);
                 }
 
@@ -1704,7 +1704,7 @@ namespace Communication.Wellelor
                         exclusivePromises.Add(exclusivity, promise);
                     }
 
-                    if (sequentialType != SequentialType.None)
+                    if (sequentialType != SequentialType.NotSequential)
                     {
                         pair.Tail = promise;
 

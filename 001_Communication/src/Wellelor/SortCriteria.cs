@@ -1,7 +1,4 @@
 using Newtonsoft.Json;
-using com.cyrodor.ExportApi.proto;
-using domain.userdata.thrift.clientTypes;
-using jsonSerializable;
 
 namespace Communication.Wellelor
 {

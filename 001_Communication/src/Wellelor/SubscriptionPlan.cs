@@ -1,9 +1,6 @@
 namespace Communication.Wellelor
 {
 using Newtonsoft.Json;
-using com.cyrodor.ExportApi.proto;
-using Communication.Wellelor.Model.Extensions;
-using domain.external.thrift;
 
 public enum SubscriptionPlan
 {

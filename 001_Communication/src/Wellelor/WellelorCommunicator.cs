@@ -328,9 +328,9 @@ namespace Communication.Wellelor
 
             // The client is configured once per communicator, keyed by the Wellelor type, before
             // the reusable holder is created from it.
-            httpClientFactory.SetupClient<Wellelor>(setup);
+            httpClientFactory.SetupClient<WellelorCommunicator>(setup);
 
-            httpClientHolder = InstanceHolder.Hold(httpClientFactory.CreateReusableHolder<Wellelor>());
+            httpClientHolder = InstanceHolder.Hold(httpClientFactory.CreateReusableHolder<WellelorCommunicator>());
         }
 
         private DataModel ReceiveAnswer(RequestData requestData, HttpResponseMessage httpResponse)

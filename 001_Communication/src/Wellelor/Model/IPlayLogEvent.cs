@@ -1,8 +1,6 @@
 namespace Communication.Wellelor.Model
 {
 using System;
-using com.cyrodor.ExportApi.proto;
-using domain.userdata.thrift.clientTypes;
 /// <summary>
 /// A background play event; AddToProto appends it to a batched LogPlayEventsRequest.
 /// </summary>

@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using com.cyrodor.ExportApi.proto;
-using jsonSerializable;
 
 namespace Communication.Wellelor.Model
 {

@@ -67,9 +67,9 @@ namespace Communication.Wellelor.Model
 				duration_played = DurationPlayed,
 				expected_duration_played = ExpectedDurationPlayed,
 				is_messaging = IsMessaging,
-				next_song_action_type = ToProtoNextTracksAction(NextSongActionType),
-				playout_action = ToProtoPlayoutAction(PlayoutAction),
-				audio_quality = ToProtoAudioQuality(AudioQuality),
+				next_song_action_type = NextSongActionType.ToProtoNextTracksAction(),
+				playout_action = PlayoutAction.ToProtoPlayoutAction(),
+				audio_quality = AudioQuality.ToProtoAudioQuality(),
 				play_session_id = PlaySessionId
 			});
 		}

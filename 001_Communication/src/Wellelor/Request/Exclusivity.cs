@@ -3,7 +3,6 @@ namespace Communication.Wellelor.Request
 using System.Linq.Expressions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using WebNotifications.Messaging.InboundMessages;
 /// <summary>
 /// A RefreshSession request must run alone, with no other requests in flight.
 /// </summary>

@@ -3,7 +3,6 @@ namespace Communication.Wellelor.Request
 using System.Linq.Expressions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using WebNotifications.Messaging.InboundMessages;
 /// <summary>
 /// Lets the request queue set the tune token on tune-session requests before they are sent.
 /// </summary>

@@ -31,7 +31,7 @@ using GSubscriptionPlan = com.cyrodor.wellelor.api.proto.GSubscriptionPlan;
 using GSubscriptionType = com.cyrodor.wellelor.api.proto.GSubscriptionType;
 using GVibeCategoryTagCode = com.cyrodor.wellelor.api.proto.GVibeCategoryTagCode;
 using Option = Communication.Wellelor.Request.Parameters.PaginatedListOption;
-using DataType = com.cyrodor.wellelor.api.proto.GMetadataListQuery.Type;
+using MetadataType = com.cyrodor.wellelor.api.proto.GMetadataListQuery.Type;
 using DataMatcher = com.cyrodor.wellelor.api.proto.SearchMetadataRequest.ResultDataMatcher;
 using ChannelCataloType = com.cyrodor.wellelor.api.proto.GChannelCatalog.Type;
 using GChannelCatalogProto = com.cyrodor.wellelor.api.proto.GChannelCatalog;
@@ -1117,17 +1117,17 @@ namespace Communication.Wellelor.Request
         /// An unlisted filter is sent as the proto enum's default value, that is whichever member
         /// is zero, instead of a named fallback as in the other converters.
         /// </summary>
-        public virtual GChannelCatalog.Type.Enum ToProtoChannelFilterType(Parameters.ChannelFilterType filterType)
+        public virtual GChannelCatalog.Type.Enum ToProtoChannelFilterType(ChannelFilterType filterType)
         {
             switch (filterType)
             {
-                case Parameters.ChannelFilterType.AllChannels:
+                case ChannelFilterType.AllChannels:
                     return ChannelCataloType.Enum.all_channels;
-                case Parameters.ChannelFilterType.Premium:
+                case ChannelFilterType.Premium:
                     return ChannelCataloType.Enum.premium;
-                case Parameters.ChannelFilterType.Specialized:
+                case ChannelFilterType.Specialized:
                     return ChannelCataloType.Enum.specialized;
-                case Parameters.ChannelFilterType.Standard:
+                case ChannelFilterType.Standard:
                     return ChannelCataloType.Enum.standard;
                 default:
                     return default(ChannelCataloType.Enum);
@@ -1139,297 +1139,297 @@ namespace Communication.Wellelor.Request
         /// members. An unmapped model value is sent as album_artists, which requests different data
         /// without raising any error.
         /// </summary>
-        public virtual GDataOption.Enum ToProtoDataOption(Parameters.DataOption option)
+        public virtual GDataOption.Enum ToProtoDataOption(DataOption option)
         {
             switch (option)
             {
-                case Parameters.DataOption.AlbumReview:
+                case DataOption.AlbumReview:
                     return GDataOption.Enum.album_review;
-                case Parameters.DataOption.AlbumYear:
+                case DataOption.AlbumYear:
                     return GDataOption.Enum.album_year;
-                case Parameters.DataOption.AlbumLabel:
+                case DataOption.AlbumLabel:
                     return GDataOption.Enum.album_label;
-                case Parameters.DataOption.AlbumTrackCount:
+                case DataOption.AlbumTrackCount:
                     return GDataOption.Enum.album_track_count;
-                case Parameters.DataOption.AlbumArtists:
+                case DataOption.AlbumArtists:
                     return GDataOption.Enum.album_artists;
-                case Parameters.DataOption.AlbumLikeStatus:
+                case DataOption.AlbumLikeStatus:
                     return GDataOption.Enum.album_like_status;
-                case Parameters.DataOption.ArtistBio:
+                case DataOption.ArtistBio:
                     return GDataOption.Enum.artist_bio;
-                case Parameters.DataOption.ArtistRelatedArtists:
+                case DataOption.ArtistRelatedArtists:
                     return GDataOption.Enum.artist_related_artists;
-                case Parameters.DataOption.ArtistChannels:
+                case DataOption.ArtistChannels:
                     return GDataOption.Enum.artist_channels;
-                case Parameters.DataOption.ArtistLikeStatus:
+                case DataOption.ArtistLikeStatus:
                     return GDataOption.Enum.artist_like_status;
-                case Parameters.DataOption.ArtistVideoCount:
+                case DataOption.ArtistVideoCount:
                     return GDataOption.Enum.artist_video_count;
-                case Parameters.DataOption.ArtistSearchLink:
+                case DataOption.ArtistSearchLink:
                     return GDataOption.Enum.artist_search_link;
-                case Parameters.DataOption.ArtistRelatedKaraokeCount:
+                case DataOption.ArtistRelatedKaraokeCount:
                     return GDataOption.Enum.artist_related_karaoke_count;
-                case Parameters.DataOption.ArtistRelatedKaraokePackCount:
+                case DataOption.ArtistRelatedKaraokePackCount:
                     return GDataOption.Enum.artist_related_karaoke_pack_count;
-                case Parameters.DataOption.ArtistRelatedKaraokeIds:
+                case DataOption.ArtistRelatedKaraokeIds:
                     return GDataOption.Enum.artist_related_karaoke_ids;
-                case Parameters.DataOption.ArtistRelatedKaraokePackIds:
+                case DataOption.ArtistRelatedKaraokePackIds:
                     return GDataOption.Enum.artist_related_karaoke_pack_ids;
-                case Parameters.DataOption.ChannelDescription:
+                case DataOption.ChannelDescription:
                     return GDataOption.Enum.channel_description;
-                case Parameters.DataOption.ChannelShortDescription:
+                case DataOption.ChannelShortDescription:
                     return GDataOption.Enum.channel_short_description;
-                case Parameters.DataOption.ChannelArtistsDescription:
+                case DataOption.ChannelArtistsDescription:
                     return GDataOption.Enum.channel_artists_description;
-                case Parameters.DataOption.ChannelProgrammer:
+                case DataOption.ChannelProgrammer:
                     return GDataOption.Enum.channel_programmer;
-                case Parameters.DataOption.ChannelFavoritesSummary:
+                case DataOption.ChannelFavoritesSummary:
                     return GDataOption.Enum.channel_favorites_summary;
-                case Parameters.DataOption.ChannelRecentTracks:
+                case DataOption.ChannelRecentTracks:
                     return GDataOption.Enum.channel_recent_tracks;
-                case Parameters.DataOption.ChannelGenre:
+                case DataOption.ChannelGenre:
                     return GDataOption.Enum.channel_genre;
-                case Parameters.DataOption.ChannelLikeStatus:
+                case DataOption.ChannelLikeStatus:
                     return GDataOption.Enum.channel_like_status;
-                case Parameters.DataOption.ChannelSmartStatus:
+                case DataOption.ChannelSmartStatus:
                     return GDataOption.Enum.channel_smart_status;
-                case Parameters.DataOption.ChannelIsSmartEnabled:
+                case DataOption.ChannelIsSmartEnabled:
                     return GDataOption.Enum.channel_is_smart_enabled;
-                case Parameters.DataOption.CurrentChannel:
+                case DataOption.CurrentChannel:
                     return GDataOption.Enum.current_channel;
-                case Parameters.DataOption.VibeChannelTags:
+                case DataOption.VibeChannelTags:
                     return GDataOption.Enum.vibe_channel_tags;
-                case Parameters.DataOption.VideoArtists:
+                case DataOption.VideoArtists:
                     return GDataOption.Enum.video_artists;
-                case Parameters.DataOption.VideoLikeStatus:
+                case DataOption.VideoLikeStatus:
                     return GDataOption.Enum.video_like_status;
-                case Parameters.DataOption.VideoCoverSmall:
+                case DataOption.VideoCoverSmall:
                     return GDataOption.Enum.video_cover_small;
-                case Parameters.DataOption.VideoCoverMedium:
+                case DataOption.VideoCoverMedium:
                     return GDataOption.Enum.video_cover_medium;
-                case Parameters.DataOption.VideoCoverLarge:
+                case DataOption.VideoCoverLarge:
                     return GDataOption.Enum.video_cover_large;
-                case Parameters.DataOption.VideoPlaylistCoverSmall:
+                case DataOption.VideoPlaylistCoverSmall:
                     return GDataOption.Enum.video_playlist_cover_small;
-                case Parameters.DataOption.VideoPlaylistCoverMedium:
+                case DataOption.VideoPlaylistCoverMedium:
                     return GDataOption.Enum.video_playlist_cover_medium;
-                case Parameters.DataOption.VideoPlaylistCoverLarge:
+                case DataOption.VideoPlaylistCoverLarge:
                     return GDataOption.Enum.video_playlist_cover_large;
-                case Parameters.DataOption.GenreChannels:
+                case DataOption.GenreChannels:
                     return GDataOption.Enum.genre_channels;
-                case Parameters.DataOption.TrackArtists:
+                case DataOption.TrackArtists:
                     return GDataOption.Enum.track_artists;
-                case Parameters.DataOption.TrackAlbum:
+                case DataOption.TrackAlbum:
                     return GDataOption.Enum.track_album;
-                case Parameters.DataOption.TrackLikeStatus:
+                case DataOption.TrackLikeStatus:
                     return GDataOption.Enum.track_like_status;
-                case Parameters.DataOption.TrackLyricsAvailability:
+                case DataOption.TrackLyricsAvailability:
                     return GDataOption.Enum.track_lyrics_availability;
-                case Parameters.DataOption.TrackSearchLink:
+                case DataOption.TrackSearchLink:
                     return GDataOption.Enum.track_search_link;
-                case Parameters.DataOption.ProfileFavoritesSummary:
+                case DataOption.ProfileFavoritesSummary:
                     return GDataOption.Enum.profile_favorites_summary;
-                case Parameters.DataOption.AlbumCoverSmall:
+                case DataOption.AlbumCoverSmall:
                     return GDataOption.Enum.album_cover_small;
-                case Parameters.DataOption.AlbumCoverMedium:
+                case DataOption.AlbumCoverMedium:
                     return GDataOption.Enum.album_cover_medium;
-                case Parameters.DataOption.AlbumCoverLarge:
+                case DataOption.AlbumCoverLarge:
                     return GDataOption.Enum.album_cover_large;
-                case Parameters.DataOption.AlbumCoverBorderSmall:
+                case DataOption.AlbumCoverBorderSmall:
                     return GDataOption.Enum.album_cover_border_small;
-                case Parameters.DataOption.AlbumCoverBorderMedium:
+                case DataOption.AlbumCoverBorderMedium:
                     return GDataOption.Enum.album_cover_border_medium;
-                case Parameters.DataOption.AlbumCoverBorderLarge:
+                case DataOption.AlbumCoverBorderLarge:
                     return GDataOption.Enum.album_cover_border_large;
-                case Parameters.DataOption.ArtistPicSmall:
+                case DataOption.ArtistPicSmall:
                     return GDataOption.Enum.artist_pic_small;
-                case Parameters.DataOption.ArtistPicMedium:
+                case DataOption.ArtistPicMedium:
                     return GDataOption.Enum.artist_pic_medium;
-                case Parameters.DataOption.ArtistPicLarge:
+                case DataOption.ArtistPicLarge:
                     return GDataOption.Enum.artist_pic_large;
-                case Parameters.DataOption.ArtistPicBorderSmall:
+                case DataOption.ArtistPicBorderSmall:
                     return GDataOption.Enum.artist_pic_border_small;
-                case Parameters.DataOption.ArtistPicBorderMedium:
+                case DataOption.ArtistPicBorderMedium:
                     return GDataOption.Enum.artist_pic_border_medium;
-                case Parameters.DataOption.ArtistPicBorderLarge:
+                case DataOption.ArtistPicBorderLarge:
                     return GDataOption.Enum.artist_pic_border_large;
-                case Parameters.DataOption.ChannelIconSmall:
+                case DataOption.ChannelIconSmall:
                     return GDataOption.Enum.channel_icon_small;
-                case Parameters.DataOption.ChannelIconMedium:
+                case DataOption.ChannelIconMedium:
                     return GDataOption.Enum.channel_icon_medium;
-                case Parameters.DataOption.ChannelIconLarge:
+                case DataOption.ChannelIconLarge:
                     return GDataOption.Enum.channel_icon_large;
-                case Parameters.DataOption.ChannelIconLargeWide:
+                case DataOption.ChannelIconLargeWide:
                     return GDataOption.Enum.channel_icon_large_wide;
-                case Parameters.DataOption.GenreIconSmall:
+                case DataOption.GenreIconSmall:
                     return GDataOption.Enum.genre_icon_small;
-                case Parameters.DataOption.GenreIconMedium:
+                case DataOption.GenreIconMedium:
                     return GDataOption.Enum.genre_icon_medium;
-                case Parameters.DataOption.GenreIconLarge:
+                case DataOption.GenreIconLarge:
                     return GDataOption.Enum.genre_icon_large;
-                case Parameters.DataOption.GenreIconLabelSmall:
+                case DataOption.GenreIconLabelSmall:
                     return GDataOption.Enum.genre_icon_label_small;
-                case Parameters.DataOption.GenreIconLabelMedium:
+                case DataOption.GenreIconLabelMedium:
                     return GDataOption.Enum.genre_icon_label_medium;
-                case Parameters.DataOption.GenreIconLabelLarge:
+                case DataOption.GenreIconLabelLarge:
                     return GDataOption.Enum.genre_icon_label_large;
-                case Parameters.DataOption.GenreSilhouetteSmall:
+                case DataOption.GenreSilhouetteSmall:
                     return GDataOption.Enum.genre_silhouette_small;
-                case Parameters.DataOption.GenreSilhouetteMedium:
+                case DataOption.GenreSilhouetteMedium:
                     return GDataOption.Enum.genre_silhouette_medium;
-                case Parameters.DataOption.GenreSilhouetteLarge:
+                case DataOption.GenreSilhouetteLarge:
                     return GDataOption.Enum.genre_silhouette_large;
-                case Parameters.DataOption.ProgrammerPicBorderSmall:
+                case DataOption.ProgrammerPicBorderSmall:
                     return GDataOption.Enum.programmer_pic_border_small;
-                case Parameters.DataOption.ProgrammerPicBorderMedium:
+                case DataOption.ProgrammerPicBorderMedium:
                     return GDataOption.Enum.programmer_pic_border_medium;
-                case Parameters.DataOption.ProgrammerPicBorderLarge:
+                case DataOption.ProgrammerPicBorderLarge:
                     return GDataOption.Enum.programmer_pic_border_large;
-                case Parameters.DataOption.ProgrammerPicSmall:
+                case DataOption.ProgrammerPicSmall:
                     return GDataOption.Enum.programmer_pic_small;
-                case Parameters.DataOption.ProgrammerPicMedium:
+                case DataOption.ProgrammerPicMedium:
                     return GDataOption.Enum.programmer_pic_medium;
-                case Parameters.DataOption.ProgrammerPicLarge:
+                case DataOption.ProgrammerPicLarge:
                     return GDataOption.Enum.programmer_pic_large;
-                case Parameters.DataOption.ProgrammerChannels:
+                case DataOption.ProgrammerChannels:
                     return GDataOption.Enum.programmer_channels;
-                case Parameters.DataOption.ProgrammerFavoriteBands:
+                case DataOption.ProgrammerFavoriteBands:
                     return GDataOption.Enum.programmer_favorite_bands;
-                case Parameters.DataOption.ProgrammerInfluences:
+                case DataOption.ProgrammerInfluences:
                     return GDataOption.Enum.programmer_influences;
-                case Parameters.DataOption.ProgrammerInterests:
+                case DataOption.ProgrammerInterests:
                     return GDataOption.Enum.programmer_interests;
-                case Parameters.DataOption.ProgrammerShortDescription:
+                case DataOption.ProgrammerShortDescription:
                     return GDataOption.Enum.programmer_short_description;
-                case Parameters.DataOption.ProviderLogoColorSmall:
+                case DataOption.ProviderLogoColorSmall:
                     return GDataOption.Enum.provider_logo_color_small;
-                case Parameters.DataOption.ProviderLogoColorMedium:
+                case DataOption.ProviderLogoColorMedium:
                     return GDataOption.Enum.provider_logo_color_medium;
-                case Parameters.DataOption.ProviderLogoColorLarge:
+                case DataOption.ProviderLogoColorLarge:
                     return GDataOption.Enum.provider_logo_color_large;
-                case Parameters.DataOption.ProviderLogoWhiteSmall:
+                case DataOption.ProviderLogoWhiteSmall:
                     return GDataOption.Enum.provider_logo_white_small;
-                case Parameters.DataOption.ProviderLogoWhiteMedium:
+                case DataOption.ProviderLogoWhiteMedium:
                     return GDataOption.Enum.provider_logo_white_medium;
-                case Parameters.DataOption.ProviderLogoWhiteLarge:
+                case DataOption.ProviderLogoWhiteLarge:
                     return GDataOption.Enum.provider_logo_white_large;
-                case Parameters.DataOption.ConcertArtists:
+                case DataOption.ConcertArtists:
                     return GDataOption.Enum.concert_artists;
-                case Parameters.DataOption.ConcertFeaturedArtists:
+                case DataOption.ConcertFeaturedArtists:
                     return GDataOption.Enum.concert_featured_artists;
-                case Parameters.DataOption.ConcertCoverLarge:
+                case DataOption.ConcertCoverLarge:
                     return GDataOption.Enum.concert_cover_large;
-                case Parameters.DataOption.ConcertCoverMedium:
+                case DataOption.ConcertCoverMedium:
                     return GDataOption.Enum.concert_cover_medium;
-                case Parameters.DataOption.ConcertCoverPortraitLarge:
+                case DataOption.ConcertCoverPortraitLarge:
                     return GDataOption.Enum.concert_cover_portrait_large;
-                case Parameters.DataOption.ConcertCoverPortraitMedium:
+                case DataOption.ConcertCoverPortraitMedium:
                     return GDataOption.Enum.concert_cover_portrait_medium;
-                case Parameters.DataOption.ConcertCoverPortraitSmall:
+                case DataOption.ConcertCoverPortraitSmall:
                     return GDataOption.Enum.concert_cover_portrait_small;
-                case Parameters.DataOption.ConcertCoverSmall:
+                case DataOption.ConcertCoverSmall:
                     return GDataOption.Enum.concert_cover_small;
-                case Parameters.DataOption.ConcertLikeStatus:
+                case DataOption.ConcertLikeStatus:
                     return GDataOption.Enum.concert_like_status;
-                case Parameters.DataOption.ConcertWatchedInfo:
+                case DataOption.ConcertWatchedInfo:
                     return GDataOption.Enum.concert_watched_info;
-                case Parameters.DataOption.PairingQrCodeSmall:
+                case DataOption.PairingQrCodeSmall:
                     return GDataOption.Enum.pairing_qr_code_small;
-                case Parameters.DataOption.PairingQrCodeMedium:
+                case DataOption.PairingQrCodeMedium:
                     return GDataOption.Enum.pairing_qr_code_medium;
-                case Parameters.DataOption.PairingQrCodeLarge:
+                case DataOption.PairingQrCodeLarge:
                     return GDataOption.Enum.pairing_qr_code_large;
-                case Parameters.DataOption.VibeCategoryIconSmall:
+                case DataOption.VibeCategoryIconSmall:
                     return GDataOption.Enum.vibe_category_icon_small;
-                case Parameters.DataOption.VibeCategoryIconMedium:
+                case DataOption.VibeCategoryIconMedium:
                     return GDataOption.Enum.vibe_category_icon_medium;
-                case Parameters.DataOption.VibeCategoryIconLarge:
+                case DataOption.VibeCategoryIconLarge:
                     return GDataOption.Enum.vibe_category_icon_large;
-                case Parameters.DataOption.KaraokeArtists:
+                case DataOption.KaraokeArtists:
                     return GDataOption.Enum.karaoke_artists;
-                case Parameters.DataOption.KaraokeLikeStatus:
+                case DataOption.KaraokeLikeStatus:
                     return GDataOption.Enum.karaoke_like_status;
-                case Parameters.DataOption.KaraokePurchaseStatus:
+                case DataOption.KaraokePurchaseStatus:
                     return GDataOption.Enum.karaoke_purchase_status;
-                case Parameters.DataOption.KaraokeSample:
+                case DataOption.KaraokeSample:
                     return GDataOption.Enum.karaoke_sample;
-                case Parameters.DataOption.KaraokePackKaraokes:
+                case DataOption.KaraokePackKaraokes:
                     return GDataOption.Enum.karaoke_pack_karaokes;
-                case Parameters.DataOption.KaraokePackSavings:
+                case DataOption.KaraokePackSavings:
                     return GDataOption.Enum.karaoke_pack_savings;
-                case Parameters.DataOption.KaraokeRelatedKaraokePack:
+                case DataOption.KaraokeRelatedKaraokePack:
                     return GDataOption.Enum.karaoke_related_karaoke_pack;
-                case Parameters.DataOption.KaraokePackPosterArtSmall:
+                case DataOption.KaraokePackPosterArtSmall:
                     return GDataOption.Enum.karaoke_pack_poster_art_small;
-                case Parameters.DataOption.KaraokePackPosterArtLarge:
+                case DataOption.KaraokePackPosterArtLarge:
                     return GDataOption.Enum.karaoke_pack_poster_art_large;
-                case Parameters.DataOption.KaraokePreviewMimeTypeLink:
+                case DataOption.KaraokePreviewMimeTypeLink:
                     return GDataOption.Enum.karaoke_preview_mime_type_link;
-                case Parameters.DataOption.ProviderBackgroundSmall:
+                case DataOption.ProviderBackgroundSmall:
                     return GDataOption.Enum.provider_background_small;
-                case Parameters.DataOption.ProviderBackgroundMedium:
+                case DataOption.ProviderBackgroundMedium:
                     return GDataOption.Enum.provider_background_medium;
-                case Parameters.DataOption.ProviderBackgroundLarge:
+                case DataOption.ProviderBackgroundLarge:
                     return GDataOption.Enum.provider_background_large;
-                case Parameters.DataOption.ProviderSplashScreenSmall:
+                case DataOption.ProviderSplashScreenSmall:
                     return GDataOption.Enum.provider_splash_screen_small;
-                case Parameters.DataOption.ProviderSplashScreenMedium:
+                case DataOption.ProviderSplashScreenMedium:
                     return GDataOption.Enum.provider_splash_screen_medium;
-                case Parameters.DataOption.ProviderSplashScreenLarge:
+                case DataOption.ProviderSplashScreenLarge:
                     return GDataOption.Enum.provider_splash_screen_large;
-                case Parameters.DataOption.ProviderChannelsHaveNumbers:
+                case DataOption.ProviderChannelsHaveNumbers:
                     return GDataOption.Enum.provider_channels_have_numbers;
-                case Parameters.DataOption.PreauthorizedOfferSmall:
+                case DataOption.PreauthorizedOfferSmall:
                     return GDataOption.Enum.preauthorized_offer_small;
-                case Parameters.DataOption.PreauthorizedOfferMedium:
+                case DataOption.PreauthorizedOfferMedium:
                     return GDataOption.Enum.preauthorized_offer_medium;
-                case Parameters.DataOption.PreauthorizedOfferLarge:
+                case DataOption.PreauthorizedOfferLarge:
                     return GDataOption.Enum.preauthorized_offer_large;
-                case Parameters.DataOption.ObsoleteSongLyrics:
+                case DataOption.ObsoleteSongLyrics:
                     return GDataOption.Enum.song_lyrics;
-                case Parameters.DataOption.OperatorLogoSmall:
+                case DataOption.OperatorLogoSmall:
                     return GDataOption.Enum.operator_logo_small;
-                case Parameters.DataOption.OperatorLogoMedium:
+                case DataOption.OperatorLogoMedium:
                     return GDataOption.Enum.operator_logo_medium;
-                case Parameters.DataOption.OperatorLogoLarge:
+                case DataOption.OperatorLogoLarge:
                     return GDataOption.Enum.operator_logo_large;
-                case Parameters.DataOption.KaraokePartyMixCoverSmall:
+                case DataOption.KaraokePartyMixCoverSmall:
                     return GDataOption.Enum.karaoke_party_mix_cover_small;
-                case Parameters.DataOption.KaraokePartyMixCoverMedium:
+                case DataOption.KaraokePartyMixCoverMedium:
                     return GDataOption.Enum.karaoke_party_mix_cover_medium;
-                case Parameters.DataOption.KaraokePartyMixCoverLarge:
+                case DataOption.KaraokePartyMixCoverLarge:
                     return GDataOption.Enum.karaoke_party_mix_cover_large;
-                case Parameters.DataOption.KaraokeFilterArtSmall:
+                case DataOption.KaraokeFilterArtSmall:
                     return GDataOption.Enum.karaoke_filter_art_small;
-                case Parameters.DataOption.KaraokeFilterArtMedium:
+                case DataOption.KaraokeFilterArtMedium:
                     return GDataOption.Enum.karaoke_filter_art_medium;
-                case Parameters.DataOption.KaraokeFilterArtLarge:
+                case DataOption.KaraokeFilterArtLarge:
                     return GDataOption.Enum.karaoke_filter_art_large;
-                case Parameters.DataOption.KaraokeHeaderFilterArtSmall:
+                case DataOption.KaraokeHeaderFilterArtSmall:
                     return GDataOption.Enum.karaoke_header_filter_art_small;
-                case Parameters.DataOption.KaraokeHeaderFilterArtMedium:
+                case DataOption.KaraokeHeaderFilterArtMedium:
                     return GDataOption.Enum.karaoke_header_filter_art_medium;
-                case Parameters.DataOption.KaraokeHeaderFilterArtLarge:
+                case DataOption.KaraokeHeaderFilterArtLarge:
                     return GDataOption.Enum.karaoke_header_filter_art_large;
-                case Parameters.DataOption.KaraokeHeaderPartyMixSmall:
+                case DataOption.KaraokeHeaderPartyMixSmall:
                     return GDataOption.Enum.karaoke_header_party_mix_small;
-                case Parameters.DataOption.KaraokeHeaderPartyMixMedium:
+                case DataOption.KaraokeHeaderPartyMixMedium:
                     return GDataOption.Enum.karaoke_header_party_mix_medium;
-                case Parameters.DataOption.KaraokeHeaderPartyMixLarge:
+                case DataOption.KaraokeHeaderPartyMixLarge:
                     return GDataOption.Enum.karaoke_header_party_mix_large;
-                case Parameters.DataOption.KaraokeGetNotLicensedItems:
+                case DataOption.KaraokeGetNotLicensedItems:
                     return GDataOption.Enum.karaoke_get_not_licensed_items;
-                case Parameters.DataOption.VideoChannelIconSmall:
+                case DataOption.VideoChannelIconSmall:
                     return GDataOption.Enum.video_channel_icon_small;
-                case Parameters.DataOption.VideoChannelIconMedium:
+                case DataOption.VideoChannelIconMedium:
                     return GDataOption.Enum.video_channel_icon_medium;
-                case Parameters.DataOption.KaraokeGetPlayLinks:
+                case DataOption.KaraokeGetPlayLinks:
                     return GDataOption.Enum.karaoke_get_play_links;
-                case Parameters.DataOption.VibeCategoryBackgroundSmall:
+                case DataOption.VibeCategoryBackgroundSmall:
                     return GDataOption.Enum.vibe_category_background_small;
-                case Parameters.DataOption.VibeCategoryBackgroundMedium:
+                case DataOption.VibeCategoryBackgroundMedium:
                     return GDataOption.Enum.vibe_category_background_medium;
-                case Parameters.DataOption.VibeCategoryBackgroundLarge:
+                case DataOption.VibeCategoryBackgroundLarge:
                     return GDataOption.Enum.vibe_category_background_large;
 
                 default:
@@ -1440,22 +1440,22 @@ namespace Communication.Wellelor.Request
         /// <summary>
         /// An unknown metadata type is sent as album.
         /// </summary>
-        public virtual DataType.Enum ToProtoMetadataType(Parameters.DataType type)
+        public virtual MetadataType.Enum ToProtoMetadataType(DataType type)
         {
             switch (type)
             {
-                case Parameters.DataType.Album:
-                    return DataType.Enum.album;
-                case Parameters.DataType.Artist:
-                    return DataType.Enum.artist;
-                case Parameters.DataType.Channel:
-                    return DataType.Enum.channel;
-                case Parameters.DataType.Track:
-                    return DataType.Enum.track;
-                case Parameters.DataType.Related:
-                    return DataType.Enum.related;
+                case DataType.Album:
+                    return MetadataType.Enum.album;
+                case DataType.Artist:
+                    return MetadataType.Enum.artist;
+                case DataType.Channel:
+                    return MetadataType.Enum.channel;
+                case DataType.Track:
+                    return MetadataType.Enum.track;
+                case DataType.Related:
+                    return MetadataType.Enum.related;
                 default:
-                    return DataType.Enum.album;
+                    return MetadataType.Enum.album;
             }
         }
 
@@ -1496,7 +1496,7 @@ namespace Communication.Wellelor.Request
             // forwarded as given, and order is kept.
             if (option.DataOption != null)
             {
-                foreach (Parameters.DataOption dataOption in option.DataOption)
+                foreach (DataOption dataOption in option.DataOption)
                 {
                     param.data_option.Add(ToProtoDataOption(dataOption));
                 }
@@ -1509,65 +1509,65 @@ namespace Communication.Wellelor.Request
         /// Must stay in step with ToWellelorPlatform, because each listed member maps one to one in
         /// both directions. Anything unlisted is sent as web.
         /// </summary>
-        public virtual GPlatform.Enum ToProtoPlatform(Parameters.PlatformType platformType)
+        public virtual GPlatform.Enum ToProtoPlatform(PlatformType platformType)
         {
             switch (platformType)
             {
-                case Parameters.PlatformType.Ipad:
+                case PlatformType.Ipad:
                     return GPlatform.Enum.ipad;
-                case Parameters.PlatformType.Iphone:
+                case PlatformType.Iphone:
                     return GPlatform.Enum.iphone;
-                case Parameters.PlatformType.Android:
+                case PlatformType.Android:
                     return GPlatform.Enum.android;
-                case Parameters.PlatformType.AndroidTablet:
+                case PlatformType.AndroidTablet:
                     return GPlatform.Enum.android_tablet;
-                case Parameters.PlatformType.DreamGallery:
+                case PlatformType.DreamGallery:
                     return GPlatform.Enum.dream_gallery;
-                case Parameters.PlatformType.WellelorWebsite:
+                case PlatformType.WellelorWebsite:
                     return GPlatform.Enum.wellelor_website;
-                case Parameters.PlatformType.MusicWebsites:
+                case PlatformType.MusicWebsites:
                     return GPlatform.Enum.music_websites;
-                case Parameters.PlatformType.Mediaroom:
+                case PlatformType.Mediaroom:
                     return GPlatform.Enum.mediaroom;
-                case Parameters.PlatformType.Metrological:
+                case PlatformType.Metrological:
                     return GPlatform.Enum.metrological;
-                case Parameters.PlatformType.Web:
+                case PlatformType.Web:
                     return GPlatform.Enum.web;
-                case Parameters.PlatformType.Arris:
+                case PlatformType.Arris:
                     return GPlatform.Enum.arris;
-                case Parameters.PlatformType.Espial:
+                case PlatformType.Espial:
                     return GPlatform.Enum.espial;
-                case Parameters.PlatformType.SmartTvDemo:
+                case PlatformType.SmartTvDemo:
                     return GPlatform.Enum.smart_tv_demo;
-                case Parameters.PlatformType.PseudoGenerator:
+                case PlatformType.PseudoGenerator:
                     return GPlatform.Enum.pseudo_generator;
-                case Parameters.PlatformType.Sonos:
+                case PlatformType.Sonos:
                     return GPlatform.Enum.sonos;
-                case Parameters.PlatformType.Watermark:
+                case PlatformType.Watermark:
                     return GPlatform.Enum.watermark;
-                case Parameters.PlatformType.Tivo:
+                case PlatformType.Tivo:
                     return GPlatform.Enum.tivo;
-                case Parameters.PlatformType.Embed:
+                case PlatformType.Embed:
                     return GPlatform.Enum.embed;
-                case Parameters.PlatformType.SmcUsb:
+                case PlatformType.SmcUsb:
                     return GPlatform.Enum.smc_usb;
-                case Parameters.PlatformType.Adth:
+                case PlatformType.Adth:
                     return GPlatform.Enum.adth;
-                case Parameters.PlatformType.Chromecast:
+                case PlatformType.Chromecast:
                     return GPlatform.Enum.chromecast;
-                case Parameters.PlatformType.Teo:
+                case PlatformType.Teo:
                     return GPlatform.Enum.teo;
-                case Parameters.PlatformType.FuturePlatform1:
+                case PlatformType.FuturePlatform1:
                     return GPlatform.Enum.future_platform_1;
-                case Parameters.PlatformType.FuturePlatform2:
+                case PlatformType.FuturePlatform2:
                     return GPlatform.Enum.future_platform_2;
-                case Parameters.PlatformType.FuturePlatform3:
+                case PlatformType.FuturePlatform3:
                     return GPlatform.Enum.future_platform_3;
-                case Parameters.PlatformType.WebBusiness:
+                case PlatformType.WebBusiness:
                     return GPlatform.Enum.web_business;
-                case Parameters.PlatformType.Osecloud:
+                case PlatformType.Osecloud:
                     return GPlatform.Enum.osecloud;
-                case Parameters.PlatformType.KaraokeApi:
+                case PlatformType.KaraokeApi:
                     return GPlatform.Enum.karaoke_api;
                 default:
                     return GPlatform.Enum.web;
@@ -1577,23 +1577,23 @@ namespace Communication.Wellelor.Request
         /// <summary>
         /// An unknown search item type is searched as channel.
         /// </summary>
-        public virtual GSearchAssetType.Enum ToProtoSearchAssetType(Parameters.SearchItemType itemType)
+        public virtual GSearchAssetType.Enum ToProtoSearchAssetType(SearchItemType itemType)
         {
             switch (itemType)
             {
-                case Parameters.SearchItemType.Video:
+                case SearchItemType.Video:
                     return GSearchAssetType.Enum.video;
-                case Parameters.SearchItemType.Track:
+                case SearchItemType.Track:
                     return GSearchAssetType.Enum.track;
-                case Parameters.SearchItemType.Artist:
+                case SearchItemType.Artist:
                     return GSearchAssetType.Enum.artist;
-                case Parameters.SearchItemType.Concert:
+                case SearchItemType.Concert:
                     return GSearchAssetType.Enum.concert;
-                case Parameters.SearchItemType.Channel:
+                case SearchItemType.Channel:
                     return GSearchAssetType.Enum.channel;
-                case Parameters.SearchItemType.ChannelFilterTag:
+                case SearchItemType.ChannelFilterTag:
                     return GSearchAssetType.Enum.vibe_channel_tags;
-                case Parameters.SearchItemType.MetaChannel:
+                case SearchItemType.MetaChannel:
                     return GSearchAssetType.Enum.meta_channel;
                 default:
                     return GSearchAssetType.Enum.channel;
@@ -1604,30 +1604,30 @@ namespace Communication.Wellelor.Request
         /// Unknown criteria sort alphabetically, and ToProtoSortOrder likewise defaults to
         /// ascending, so an unset option gives an A to Z listing.
         /// </summary>
-        public virtual GSortCriteria.Enum ToProtoSortCriteria(Parameters.SortCriteria criteria)
+        public virtual GSortCriteria.Enum ToProtoSortCriteria(SortCriteria criteria)
         {
             switch (criteria)
             {
-                case Parameters.SortCriteria.Alphabetical:
+                case SortCriteria.Alphabetical:
                     return GSortCriteria.Enum.alphabetical;
-                case Parameters.SortCriteria.DateAdded:
+                case SortCriteria.DateAdded:
                     return GSortCriteria.Enum.date_added;
-                case Parameters.SortCriteria.Popularity:
+                case SortCriteria.Popularity:
                     return GSortCriteria.Enum.popularity;
-                case Parameters.SortCriteria.NaturalOrder:
+                case SortCriteria.NaturalOrder:
                     return GSortCriteria.Enum.natural_order;
                 default:
                     return GSortCriteria.Enum.alphabetical;
             }
         }
 
-        public virtual GSortOrder.Enum ToProtoSortOrder(Parameters.SortOrder order)
+        public virtual GSortOrder.Enum ToProtoSortOrder(SortOrder order)
         {
             switch (order)
             {
-                case Parameters.SortOrder.Ascending:
+                case SortOrder.Ascending:
                     return GSortOrder.Enum.ascending;
-                case Parameters.SortOrder.Descending:
+                case SortOrder.Descending:
                     return GSortOrder.Enum.descending;
                 default:
                     return GSortOrder.Enum.ascending;
@@ -1656,19 +1656,19 @@ namespace Communication.Wellelor.Request
         /// <summary>
         /// Unknown matcher types fall back to standard_channel, the same as StandardChannel.
         /// </summary>
-        public SearchMetadataRequest.ResultDataMatcher.Enum ToProtoSearchDataMatcher(Parameters.SearchDataMatcherType type)
+        public SearchMetadataRequest.ResultDataMatcher.Enum ToProtoSearchDataMatcher(SearchDataMatcherType type)
         {
             switch (type)
             {
-                case Parameters.SearchDataMatcherType.ArtistWithVideo:
+                case SearchDataMatcherType.ArtistWithVideo:
                     return DataMatcher.Enum.artist_with_video;
-                case Parameters.SearchDataMatcherType.ArtistWithStation:
+                case SearchDataMatcherType.ArtistWithStation:
                     return DataMatcher.Enum.artist_with_station;
-                case Parameters.SearchDataMatcherType.ArtistWithKaraoke:
+                case SearchDataMatcherType.ArtistWithKaraoke:
                     return DataMatcher.Enum.artist_with_karaoke;
-                case Parameters.SearchDataMatcherType.VibeChannel:
+                case SearchDataMatcherType.VibeChannel:
                     return DataMatcher.Enum.vibe_channel;
-                case Parameters.SearchDataMatcherType.StandardChannel:
+                case SearchDataMatcherType.StandardChannel:
                     return DataMatcher.Enum.standard_channel;
                 default:
                     return DataMatcher.Enum.standard_channel;

@@ -4,7 +4,6 @@ namespace Communication.Wellelor.Request
 	using System.Linq.Expressions;
 	using Newtonsoft.Json;
 	using Newtonsoft.Json.Linq;
-	using WebNotifications.Messaging.InboundMessages;
 
 	/// <summary>
 	/// Flags can be combined. All is (1&lt;&lt;4)-1 = 15, every bit so far; a new flag moves that

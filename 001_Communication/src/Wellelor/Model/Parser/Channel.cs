@@ -74,7 +74,7 @@ namespace Communication.Wellelor.Model.Parser
 			}
 
 			// Like Status
-			channel.LikeStatus = proto.like_statusSpecified ? Request.ProtobufUtil.ToWellelorLikeStatus(proto.like_status) : LikeStatus.Neutral;
+			channel.LikeStatus = proto.like_statusSpecified ? Request.ProtobufUtil.ToWellelorLikeStatus(proto.like_status) : LikeStatus.Unspecified;
 
 			// IsSmart
 			if (proto.is_smart_from_favoritesSpecified == true)

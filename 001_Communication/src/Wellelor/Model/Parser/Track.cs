@@ -25,7 +25,7 @@ namespace Communication.Wellelor.Model.Parser
 			model.Duration = new TimeSpan(0, 0, proto.duration_sec);
 			model.Label = proto.label;
 			// LikeStatus falls back to UNKNOWN when the server omitted it.
-			model.LikeStatus = proto.like_statusSpecified ? proto.like_status.ToWellelorLikeStatus() : LikeStatus.UNKNOWN;
+			model.LikeStatus = proto.like_statusSpecified ? proto.like_status.ToWellelorLikeStatus() : LikeStatus.Unspecified;
 			model.ArtistDisplayWithIds = proto.artist_display_with_ids;
 			model.ArtistDisplayWithNames = proto.artist_display_with_names;
 			model.InfoNotAvailable = proto.info_not_available;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Communication.Wellelor.Api;
 using com.cyrodor.wellelor.api.proto;
 using ProtoBuf;
 

@@ -1,5 +1,4 @@
 using System;
-using Communication.Wellelor.Api;
 using com.cyrodor.wellelor.api.proto;
 using ProtoBuf;
 

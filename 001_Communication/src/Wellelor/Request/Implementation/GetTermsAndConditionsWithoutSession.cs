@@ -1,4 +1,3 @@
-using Communication.Wellelor.Api;
 using com.cyrodor.wellelor.api.proto;
 using ProtoBuf;
 

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Collections.Generic;
-using Communication.Wellelor.Api;
 using com.cyrodor.wellelor.api.proto;
 using ProtoBuf;
 

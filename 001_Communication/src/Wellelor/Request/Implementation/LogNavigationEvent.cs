@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Globalization;
-using Communication.Wellelor.Api;
 using com.cyrodor.wellelor.api.proto;
 using ProtoBuf;
 

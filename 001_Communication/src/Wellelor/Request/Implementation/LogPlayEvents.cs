@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Communication.Wellelor.Api;
 using com.cyrodor.wellelor.api.proto;
 using Communication.Wellelor.Model;
 using ProtoBuf;

@@ -30,7 +30,7 @@ namespace Communication.Wellelor.Request.Parser
 		{
 			// A new Session is built for each reply, so no parsed state carries over between
 			// calls.
-			Session model = new Session(userPreference, timeProvider);
+			Model.Parser.Session model = new Model.Parser.Session(userPreference, timeProvider);
 
 			return model.Parse(response.session);
 		}

@@ -15,10 +15,10 @@ namespace Communication.Wellelor.Request.Parser
 			List<GPaginatedList> lists = response.list;
 
 			PaginatedListCollection model = new PaginatedListCollection();
-			ICollection<PaginatedList> modelLists = model.Lists;
+			ICollection<Model.PaginatedList> modelLists = model.Lists;
 			// One parser instance is reused for every list; each call to Parse returns the model
 			// it builds.
-			PaginatedList parser = new PaginatedList();
+			Model.Parser.PaginatedList parser = new Model.Parser.PaginatedList();
 			foreach (GPaginatedList list in lists)
 				modelLists.Add(parser.Parse(list));
 

@@ -29,7 +29,7 @@ namespace Communication.Wellelor.Request.Parser
 		{
 			GSession session = response.session;
 			
-			Session model = new Session(userPreference, timeProvider);
+			Model.Parser.Session model = new Model.Parser.Session(userPreference, timeProvider);
 
 			return model.Parse(session);
 		}

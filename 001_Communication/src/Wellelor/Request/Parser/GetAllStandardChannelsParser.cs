@@ -14,7 +14,7 @@ namespace Communication.Wellelor.Request.Parser
 		{
 			GPaginatedList paginatedListModel = response.list;
 
-			PaginatedList model = new PaginatedList();
+			Model.Parser.PaginatedList model = new Model.Parser.PaginatedList();
 
 			return model.Parse(paginatedListModel);
 		}

@@ -18,7 +18,7 @@ namespace Communication.Wellelor.Request.Parser
 				CanSelectMoreTag = response.can_select_more_tag
 			};
 			
-			ChannelFilterCategory vibeCategoryParser = new ChannelFilterCategory();
+			Model.Parser.ChannelFilterCategory vibeCategoryParser = new Model.Parser.ChannelFilterCategory();
 			// Categories keep the server's order.
 			foreach (GVibeCategory category in response.category)
 			{

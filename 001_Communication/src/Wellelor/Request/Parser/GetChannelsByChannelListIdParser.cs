@@ -11,7 +11,7 @@ namespace Communication.Wellelor.Request.Parser
 	{
 		protected override DataModel Parse(GetChannelsByChannelListIdResponse response)
 		{
-			return  new PaginatedList().Parse(response.item);
+			return  new Model.Parser.PaginatedList().Parse(response.item);
 		}
 	} 
 }

@@ -15,7 +15,7 @@ namespace Communication.Wellelor.Request.Parser
 		{
 			List<GChannel> channelInfos = response.channel;
 			
-			Channel channelInfoParser = new Channel();
+			Model.Parser.Channel channelInfoParser = new Model.Parser.Channel();
 			
 			ChannelCollection channelCollection = new ChannelCollection();
 			foreach (GChannel channelInfo in channelInfos)

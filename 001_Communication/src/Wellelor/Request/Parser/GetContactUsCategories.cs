@@ -15,8 +15,8 @@ namespace Communication.Wellelor.Request.Parser
 			List<GContactUsCategory> gContactUsCategories = response.category;
 
 			ContactUsCategoryCollection model = new ContactUsCategoryCollection();
-			ICollection<ContactUsCategory> categories = model.Categories;
-			ContactUsCategory parser = new ContactUsCategory();
+			ICollection<Model.ContactUsCategory> categories = model.Categories;
+			Model.Parser.ContactUsCategory parser = new Model.Parser.ContactUsCategory();
 			foreach (GContactUsCategory gContactUsCategory in gContactUsCategories)
 				categories.Add(parser.Parse(gContactUsCategory));
 

@@ -15,8 +15,8 @@ namespace Communication.Wellelor.Request.Parser
 			List<GExclusivity> gExclusivityList = response.exclusivities;
 
 			ExclusivitiesCollection model = new ExclusivitiesCollection();
-			ICollection<Exclusivities> genres = model.ExclusivitiesCol;
-			Exclusivities parser = new Exclusivities();
+			ICollection<Model.Exclusivities> genres = model.ExclusivitiesCol;
+			Model.Parser.Exclusivities parser = new Model.Parser.Exclusivities();
 			foreach (GExclusivity gExclusivity in gExclusivityList)
 				genres.Add(parser.Parse(gExclusivity));
 

@@ -11,7 +11,7 @@ namespace Communication.Wellelor.Request.Parser
 	{
 		protected override DataModel Parse(GetFeaturesResponse response)
 		{
-			Feature featureParser = new Feature();
+			Model.Parser.Feature featureParser = new Model.Parser.Feature();
 
 			FeatureList featureList = new FeatureList();
 			foreach (GFeature feature in response.valid_features)

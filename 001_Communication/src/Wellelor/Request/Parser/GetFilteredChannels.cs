@@ -15,7 +15,7 @@ namespace Communication.Wellelor.Request.Parser
 			{
 				CanSelectMoreTag = response.can_select_more_tag,
 				PerfectMatchCount = response.perfect_match_count,
-				PaginatedFilteredChannels = new PaginatedList().Parse(response.list)
+				PaginatedFilteredChannels = new Model.Parser.PaginatedList().Parse(response.list)
 			};
 		}
 	}

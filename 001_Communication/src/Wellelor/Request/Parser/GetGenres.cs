@@ -15,8 +15,8 @@ namespace Communication.Wellelor.Request.Parser
 			List<GGenre> gGenre = response.genre;
 
 			GenreCollection model = new GenreCollection();
-			ICollection<Genre> genres = model.Genres;
-			Genre parser = new Genre();
+			ICollection<Model.Genre> genres = model.Genres;
+			Model.Parser.Genre parser = new Model.Parser.Genre();
 			foreach (GGenre g in gGenre)
 				genres.Add(parser.Parse(g));
 

@@ -15,8 +15,8 @@ namespace Communication.Wellelor.Request.Parser
 			List<GPaginatedList> lists = response.list;
 
 			PaginatedListCollection model = new PaginatedListCollection();
-			ICollection<PaginatedList> modelLists = model.Lists;
-			PaginatedList parser = new PaginatedList();
+			ICollection<Model.PaginatedList> modelLists = model.Lists;
+			Model.Parser.PaginatedList parser = new Model.Parser.PaginatedList();
 			foreach (GPaginatedList list in lists)
 				modelLists.Add(parser.Parse(list));
 

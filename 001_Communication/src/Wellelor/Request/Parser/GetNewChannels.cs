@@ -11,7 +11,7 @@ namespace Communication.Wellelor.Request.Parser
 	{
 		protected override DataModel Parse(GetNewChannelsResponse response)
 		{
-			return new PaginatedList().Parse(response.list);
+			return new Model.Parser.PaginatedList().Parse(response.list);
 		}
 	} 
 }

@@ -30,7 +30,7 @@ namespace Communication.Wellelor.Request.Parser
 				TuneSession = tuneSession
 			};
 
-			Channel channelParser = new Channel();
+			Model.Parser.Channel channelParser = new Model.Parser.Channel();
 
 			// The channel is optional; CurrentChannel stays unset when it is missing.
 			if (response.channel != null)

@@ -11,7 +11,7 @@ namespace Communication.Wellelor.Request.Parser
 	{
 		protected override DataModel Parse(GetOperatorResponse response)
 		{
-			return new Provider().Parse(response.@operator);
+			return new Model.Parser.Provider().Parse(response.@operator);
 		}
 	}
 }

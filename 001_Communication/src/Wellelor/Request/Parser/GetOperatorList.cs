@@ -13,7 +13,7 @@ namespace Communication.Wellelor.Request.Parser
 		{
 			ProviderListCollection model = new ProviderListCollection();
 			
-			Provider parser = new Provider();
+			Model.Parser.Provider parser = new Model.Parser.Provider();
 			
 			foreach (GOperator gOperator in response.@operator)
 				model.Providers.Add(parser.Parse(gOperator));

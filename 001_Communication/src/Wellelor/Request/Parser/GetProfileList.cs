@@ -13,7 +13,7 @@ namespace Communication.Wellelor.Request.Parser
 		{
 			GProfileList profileList = response.profile_list;
 
-			ProfileCollection model = new ProfileCollection();
+			Model.Parser.ProfileCollection model = new Model.Parser.ProfileCollection();
 
 			return model.Parse(profileList);
 		}

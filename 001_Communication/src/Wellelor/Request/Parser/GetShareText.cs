@@ -11,7 +11,7 @@ namespace Communication.Wellelor.Request.Parser
 	{
 		protected override DataModel Parse(GetShareTextResponse response)
 		{
-			ShareText model = new ShareText();
+			Model.Parser.ShareText model = new Model.Parser.ShareText();
 			
 			return model.Parse(response);
 		}

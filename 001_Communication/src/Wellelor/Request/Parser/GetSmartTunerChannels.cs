@@ -16,7 +16,7 @@ namespace Communication.Wellelor.Request.Parser
 			
 			List<GChannel> channelInfos = response.smart_tuner_channels;
 			
-			Channel channelInfoParser = new Channel();
+			Model.Parser.Channel channelInfoParser = new Model.Parser.Channel();
 			
 			// Channels keep the order the server sent them in.
 			foreach (GChannel channelInfo in channelInfos)

@@ -16,7 +16,7 @@ namespace Communication.Wellelor.Request.Parser
 
 			List<GSong> trackList = response.song;
 
-			Track trackParser = new Track();
+			Model.Parser.Track trackParser = new Model.Parser.Track();
 
 			
 			

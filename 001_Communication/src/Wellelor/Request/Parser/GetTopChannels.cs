@@ -13,7 +13,7 @@ namespace Communication.Wellelor.Request.Parser
         protected override DataModel Parse(GetTopChannelsResponse response)
         {
             GPaginatedList paginatedListProto = response.list;
-            return new PaginatedList().Parse(paginatedListProto);
+            return new Model.Parser.PaginatedList().Parse(paginatedListProto);
         }
     }
 }

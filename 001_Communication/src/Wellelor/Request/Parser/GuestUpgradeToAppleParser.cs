@@ -30,7 +30,7 @@ namespace Communication.Wellelor.Request.Parser
         {
             return new GuestUpgradeAppleAnswer
             {
-                Session = new Session(userPreference, timeProvider).Parse(response.session),
+                Session = new Model.Parser.Session(userPreference, timeProvider).Parse(response.session),
                 AccountAction = response.account_action
             };
         }

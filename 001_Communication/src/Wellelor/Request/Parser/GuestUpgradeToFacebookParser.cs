@@ -29,7 +29,7 @@ namespace Communication.Wellelor.Request.Parser
         {
             return new GuestUpgradeFacebookAnswer
             {
-                Session = new Session(userPreference, timeProvider).Parse(response.session),
+                Session = new Model.Parser.Session(userPreference, timeProvider).Parse(response.session),
                 AccountAction = response.account_action
             };
         }

@@ -1,6 +1,5 @@
 using System.IO;
 using Communication.Wellelor.Model;
-using com.cyrodor.ExportApi.proto;
 
 namespace Communication.Wellelor.Request.Parser
 {

@@ -26,7 +26,7 @@ namespace Communication.Wellelor.Request.Parser
 
         protected override DataModel Parse(LoginResponse response)
         {
-            return new Session(userPreference, timeProvider).Parse(response.session);
+            return new Model.Parser.Session(userPreference, timeProvider).Parse(response.session);
         }
     }
 }

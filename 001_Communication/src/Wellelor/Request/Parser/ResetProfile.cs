@@ -37,7 +37,7 @@ namespace Communication.Wellelor.Request.Parser
         protected override DataModel Parse(ResetProfileResponse response)
         {
             GSession sessionProto = response.session;
-            return new Session(userPreference, timeProvider).Parse(sessionProto);
+            return new Model.Parser.Session(userPreference, timeProvider).Parse(sessionProto);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Communication.Wellelor.Request.Parser
         protected override DataModel Parse(SaveMetaChannelOptionsSelectionResponse response)
         {
             GChannel channelProto = response.meta_channel_info;
-            return new Channel().Parse(channelProto);
+            return new Model.Parser.Channel().Parse(channelProto);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Communication.Wellelor.Request.Parser
         {
             // One parser instance is reused for every list, so it must keep no state between
             // calls.
-            PaginatedList paginatedList = new PaginatedList();
+            Model.Parser.PaginatedList paginatedList = new Model.Parser.PaginatedList();
 
             SearchResultCollection searchResultCollection = new SearchResultCollection();
 

@@ -17,7 +17,7 @@ namespace Communication.Wellelor.Request.Parser
             {
                 ChannelCollection affectedChannels = new ChannelCollection();
                 // A single Channel parser is reused for every entry in the loop.
-                Channel channel = new Channel();
+                Model.Parser.Channel channel = new Model.Parser.Channel();
 
                 foreach (GChannel afectedChannelProto in response.affected_channel)
                 {

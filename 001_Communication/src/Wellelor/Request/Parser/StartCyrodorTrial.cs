@@ -36,7 +36,7 @@ namespace Communication.Wellelor.Request.Parser
 
         protected override DataModel Parse(StartCyrodorTrialResponse response)
         {
-            return new Session(userPreference, timeProvider).Parse(response.session);
+            return new Model.Parser.Session(userPreference, timeProvider).Parse(response.session);
         }
     }
 }

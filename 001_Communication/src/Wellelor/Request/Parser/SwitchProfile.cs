@@ -38,7 +38,7 @@ namespace Communication.Wellelor.Request.Parser
         protected override DataModel Parse(SwitchProfileResponse response)
         {
             GSession sessionProto = response.session;
-            return new Session(userPreference, timeProvider).Parse(sessionProto);
+            return new Model.Parser.Session(userPreference, timeProvider).Parse(sessionProto);
         }
     }
 }

@@ -31,7 +31,7 @@ namespace Communication.Wellelor.Request.Parser
             // The channel is optional, and CurrentChannel stays null when it is missing.
             if (response.channel != null)
             {
-                answer.CurrentChannel = new Channel().Parse(response.channel);
+                answer.CurrentChannel = new Model.Parser.Channel().Parse(response.channel);
             }
 
             return answer;

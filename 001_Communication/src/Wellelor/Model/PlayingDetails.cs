@@ -1,0 +1,9 @@
+namespace Communication.Wellelor.Model
+{
+    public class PlayingDetails : DataModel
+    {
+        public Channel Channel { get; set; }
+
+        public TrackLineup Playlist { get; set; }
+    }
+}
