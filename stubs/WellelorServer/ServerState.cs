@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using com.cyrodor.wellelor.api.proto;
 
-namespace WellelorServer
+namespace WellelorBackEnd
 {
     public class ServerState
     {
@@ -145,6 +145,7 @@ namespace WellelorServer
         public TuneEvent Event { get; set; }
         public int Position { get; set; }
         public int SkipsLeft { get; set; }
+        public DateTime SkipsBackAt { get; set; }
         public List<GPlaylistItem> Played { get; } = new();
     }
 

@@ -6,7 +6,7 @@ using System.Globalization;
 using System.Linq;
 using com.cyrodor.wellelor.api.proto;
 
-namespace WellelorServer
+namespace WellelorBackEnd
 {
     public partial class WellelorApi
     {
@@ -208,11 +208,9 @@ namespace WellelorServer
                 var items = perfect.Concat(r.add_suggestions_channels
                     ? Catalog.Channels.Except(perfect).Where(c => c.Tags.Intersect(r.current_selected_tag_id).Any())
                     : Enumerable.Empty<Channel>());
-                var code = r.current_selected_tag_id.Count >= Catalog.MaxSelectedTags ? GVibeCategoryTagCode.Enum.max_tag_selected
-                    : perfect.Count == 0 ? GVibeCategoryTagCode.Enum.no_channel_found_with_selected_tags : (GVibeCategoryTagCode.Enum?)null;
                 return new GetChannelsByTagsResponse
                 {
-                    can_select_more_tag = code != GVibeCategoryTagCode.Enum.max_tag_selected,
+                    can_select_more_tag = r.current_selected_tag_id.Count < Catalog.MaxSelectedTags,
                     perfect_match_count = perfect.Count,
                     list = Paged(items.Select(c => ChannelItem(c, s.Profile)), r.param),
                 };

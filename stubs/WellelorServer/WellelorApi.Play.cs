@@ -6,7 +6,7 @@ using System.Globalization;
 using System.Linq;
 using com.cyrodor.wellelor.api.proto;
 
-namespace WellelorServer
+namespace WellelorBackEnd
 {
     public partial class WellelorApi
     {
@@ -26,6 +26,10 @@ namespace WellelorServer
             {
                 var tune = state.TuneSessions.TryGetValue(r.tuned_token, out var found) && found.Session.Account == s.Account ? found : throw new ApiError("NoTuneSession", "No tune session " + r.tuned_token);
                 var reply = new GetNextSongsResponse { tuned_token = tune.Token };
+                if (tune.SkipsLeft == 0 && DateTime.UtcNow >= tune.SkipsBackAt)
+                {
+                    tune.SkipsLeft = Catalog.SkipLimit.Limit;
+                }
                 if (r.action_type == GNextSongActionType.Enum.skip || r.action_type.ToString().StartsWith("ban_"))
                 {
                     if (tune.SkipsLeft == 0)
@@ -46,7 +50,11 @@ namespace WellelorServer
                 reply.num_skips_left = tune.SkipsLeft;
                 if (tune.SkipsLeft == 0)
                 {
-                    reply.next_available_skip_time = DateTime.UtcNow.AddMinutes(Catalog.SkipLimit.DurationMin).ToString(TimeFormat, CultureInfo.InvariantCulture);
+                    if (tune.SkipsBackAt <= DateTime.UtcNow)
+                    {
+                        tune.SkipsBackAt = DateTime.UtcNow.AddMinutes(Catalog.SkipLimit.DurationMin);
+                    }
+                    reply.next_available_skip_time = tune.SkipsBackAt.ToString(TimeFormat, CultureInfo.InvariantCulture);
                 }
                 var (channel, tracks) = Tunable(s.Profile, tune.ChannelId);
                 reply.playlist = NextItems(tune, tracks, r.num_items_to_get, r.num_previous_items_to_get);

@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using com.cyrodor.wellelor.api.proto;
 
-namespace WellelorServer
+namespace WellelorBackEnd
 {
     public partial class WellelorApi
     {

@@ -9,7 +9,7 @@ using System.Linq;
 using com.cyrodor.wellelor.api.proto;
 using ProtoBuf;
 
-namespace WellelorServer
+namespace WellelorBackEnd
 {
     public class ApiError : Exception
     {
@@ -73,7 +73,7 @@ namespace WellelorServer
                 {
                     request = Serializer.Deserialize<TRequest>(body);
                 }
-                catch (ProtoException e)
+                catch (Exception e) when (e is ProtoException || e is EndOfStreamException || e is InvalidOperationException)
                 {
                     throw new ApiError("BadParameter", "The body is no " + typeof(TRequest).Name + ": " + e.Message);
                 }
