@@ -201,7 +201,7 @@ namespace Cyrodor.QRScanner
 
         private Boolean HasCameraPermission()
         {
-            return this.permission.HasPermission(PermissionType.CAMERA);
+            return this.permission.HasPermission(PermissionType.Camera);
         }
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace Cyrodor.QRScanner
         /// </summary>
         private void RequestCameraPermission()
         {
-            this.permission.AskForPermission(PermissionType.CAMERA, this.ScanBarcode);
+            this.permission.AskForPermission(PermissionType.Camera, this.ScanBarcode);
         }
 
         #endregion

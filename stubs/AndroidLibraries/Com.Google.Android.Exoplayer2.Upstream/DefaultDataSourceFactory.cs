@@ -1,5 +1,5 @@
 // Stand-in for ExoPlayer 2.1x DefaultDataSourceFactory: its data sources read http(s) URIs over
-// HTTP and anything else as a local file path.
+// HTTP, asset:/// URIs from the app's Assets folder beside it, and anything else as a local file path.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -46,7 +46,8 @@ namespace Com.Google.Android.Exoplayer2.Upstream
                     stream = response.Content.ReadAsStream();
                     return response.Content.Headers.ContentLength ?? -1;
                 }
-                var path = uri.StartsWith("file://") ? new Uri(uri).LocalPath : uri;
+                var path = uri.StartsWith("file://") ? new Uri(uri).LocalPath
+                    : uri.StartsWith("asset:///") ? Path.Combine(AppContext.BaseDirectory, "Assets", uri.Substring(9)) : uri;
                 if (!File.Exists(path))
                     throw new Java.IO.IOException("File not found: " + path);
                 stream = File.OpenRead(path);
