@@ -1,6 +1,6 @@
 // Stand-in for Android.App.Activity: records the activities it starts (with request codes), keeps
 // its requested orientation and window, and answers runtime-permission requests as a user who
-// grants them: the result arrives on the main looper through OnRequestPermissionsResult.
+// grants them (unless told the user refuses one): the result arrives on the main looper through OnRequestPermissionsResult.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -47,8 +47,13 @@ namespace Android.App
             var results = new Permission[permissions.Length];
             lock (grantedPermissions)
             {
-                foreach (string permission in permissions)
-                    grantedPermissions.Add(permission);
+                for (int i = 0; i < permissions.Length; i++)
+                {
+                    if (refusedPermissions.Contains(permissions[i]))
+                        results[i] = Permission.Denied;
+                    else
+                        grantedPermissions.Add(permissions[i]);
+                }
             }
             new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => OnRequestPermissionsResult(requestCode, permissions, results));
         }

@@ -2,13 +2,11 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
-using Android.Runtime;
-using Com.Google.Android.Exoplayer2;
-using Cyrodor.UI.App;
+using Com.Google.Android.Exoplayer2.UI;
 using Cyrodor.UI.Injection;
 using Cyrodor.UI.Threading;
-using Cyrodor.UI.ViewModel;
 using Cyrodor.Video;
+using Wellelor.Tests.UI.Widgets;
 using Xunit;
 
 namespace Wellelor.Tests.Media
@@ -16,18 +14,23 @@ namespace Wellelor.Tests.Media
     public class VideoTests
     {
         [Fact]
-        public void PlayerPlaysALocalAssetPausesSeeksAndStopsAtItsEnd()
+        public void VideoElementPlaysALocalAssetThroughItsPlayerPausesSeeksAndStopsAtTheEnd()
         {
             File.WriteAllBytes(Asset("clip.wav"), Wav(1200));
-            using var queue = new UIThreadQueue();
-            using var player = NewPlayer(queue, out var states);
+            using var player = NewPlayer(out var states);
+            using var element = new VideoElement { UseDefaultControls = false, VideoContentMode = VideoContentMode.AspectFill };
+            element.SetPlayer(player);
+            var view = (PlayerView)element.NativeElement;
+            Assert.Same(((ExoVideoPlayer)player.NativePlayer).SimpleExoPlayer, view.Player);
+            Assert.Equal(AspectRatioFrameLayout.ResizeModeZoom, view.ResizeMode);
+            Assert.False(view.IsControllerVisible);
 
             player.PlayLocalAsset("clip", "wav");
             Assert.Equal(new[] { PlayerState.Buffering, PlayerState.Playing }, Take(states, 2));
             player.Pause();
             Assert.Equal(PlayerState.Paused, Take(states, 1)[0]);
             player.SeekTo(1000);
-            Assert.Equal(1000, ((ExoVideoPlayer)player.NativePlayer).SimpleExoPlayer.CurrentPosition);
+            Assert.Equal(1000, view.Player.CurrentPosition);
             player.Play();
             Assert.Equal(new[] { PlayerState.Playing, PlayerState.Stopped }, Take(states, 2));
         }
@@ -35,20 +38,19 @@ namespace Wellelor.Tests.Media
         [Fact]
         public void MissingAssetStopsThePlayer()
         {
-            using var queue = new UIThreadQueue();
-            using var player = NewPlayer(queue, out var states);
+            using var player = NewPlayer(out var states);
 
             player.PlayLocalAsset("absent", "mp4");
 
             Assert.Equal(new[] { PlayerState.Buffering, PlayerState.Stopped }, Take(states, 2));
         }
 
-        /// <summary>A player on the container the app builds, logging each State it reports.</summary>
-        static VideoPlayer NewPlayer(IUIThreadQueue queue, out BlockingCollection<PlayerState> states)
+        /// <summary>A player made on the toolkit the app starts (with the video element added), logging each State it reports.</summary>
+        static VideoPlayer NewPlayer(out BlockingCollection<PlayerState> states)
         {
-            var container = new SimpleContainer();
-            container.Register(() => new AndroidApplicationContext(new App()), Scope.Transient);
-            var player = new VideoPlayer(queue);
+            WidgetHost.Start();
+            VideoFactory.Setup(WidgetHost.Container);
+            var player = new VideoPlayer(ServiceLocator.GetService<IUIThreadQueue>());
             var log = states = new BlockingCollection<PlayerState>();
             player.PropertyChanged += (sender, e) => log.Add(player.State);
             return player;
@@ -78,13 +80,6 @@ namespace Wellelor.Tests.Media
             header.Write((short)1); header.Write((short)1); header.Write(8000); header.Write(16000);
             header.Write((short)2); header.Write((short)16); header.Write("data"u8); header.Write(data);
             return wav;
-        }
-
-        class App : CyrodorApplication
-        {
-            public App() : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer) { }
-
-            public override Model CreateViewModel(string key, Type viewModelType) => null;
         }
     }
 }

@@ -20,6 +20,8 @@ namespace Wellelor.Tests.UI.Widgets
 
         public static Activity Activity { get; private set; }
 
+        public static IContainer Container => container;
+
         public static void Start()
         {
             if (container == null)
