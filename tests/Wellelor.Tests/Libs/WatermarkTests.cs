@@ -10,6 +10,7 @@ using static Cyrodor.Watermark.WatermarkEnum;
 
 namespace Wellelor.Tests.Libs
 {
+    [Collection("UI")]
     public class WatermarkTests
     {
         static readonly IContainer Container = Setup();
