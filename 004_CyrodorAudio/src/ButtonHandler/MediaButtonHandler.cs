@@ -26,8 +26,8 @@ namespace Cyrodor.Audio.ButtonHandler
             // Get the keycode event
             var key = (KeyEvent)intent.GetParcelableExtra( Intent.ExtraKeyEvent );
 
-            // Process this key event?
-            if( key.Action != KeyEventActions.Down )
+            // Process this key event? An intent without a key event is not handled (it threw).
+            if( key?.Action != KeyEventActions.Down )
                 return false;
 
             // Only the key-down half of a press reaches this point, so each physical press yields

@@ -21,7 +21,7 @@ namespace Cyrodor.Audio.Session
         private AudioManager audioManager;
         private AudioManager.IOnAudioFocusChangeListener listener;
         /// <summary>
-        /// True from a request until release; keeps repeated requests and releases from reaching
+        /// True from a granted request until release; keeps repeated requests and releases from reaching
         /// the system twice.
         /// </summary>
         private bool registered;
@@ -126,20 +126,19 @@ namespace Cyrodor.Audio.Session
 
                 if( !registered )
                 {
-                    // Set before the system call, so a denied request still counts as registered
-                    // and later requests return true without asking again until ReleaseFocus runs.
-                    registered = true;
+                    // Set from the system's answer, so a denied request is asked again next time
+                    // (it was set before the call, and every request after a denial returned true).
 
                     if( Build.VERSION.SdkInt > Android.OS.BuildVersionCodes.O )
                     {
                         if( audioFocusRequest == null )
                             audioFocusRequest = MakeAudioFocusRequestClass();
 
-                        return MyAudioManager.RequestAudioFocus( audioFocusRequest ) == AudioFocusRequest.Granted;
+                        return registered = MyAudioManager.RequestAudioFocus( audioFocusRequest ) == AudioFocusRequest.Granted;
                     }
                     else
                     {
-                        return MyAudioManager.RequestAudioFocus( listener, Stream.Music, AudioFocus.Gain ) == AudioFocusRequest.Granted;
+                        return registered = MyAudioManager.RequestAudioFocus( listener, Stream.Music, AudioFocus.Gain ) == AudioFocusRequest.Granted;
                     }
                 }
 
