@@ -411,10 +411,11 @@ namespace Cyrodor.Payment
                     .Build();
 
                 BillingResult result = billingClient.LaunchBillingFlow(activityService.Activity, billingFlowParams);
-                // On any other launch code the pending task is left unused and the caller gets
-                // null, the same as an unknown product.
+                // Any other launch code (e.g. item already owned) fails the task with its error;
+                // it was dropped and reported as the store not being available.
                 if (result.ResponseCode == BillingResponseCode.Ok)
                     return tcs.Task;
+                return Task.FromException<Purchase>(BillingException.GetErrorCode(result.ResponseCode));
             }
             // Null means the flow was not started, not a cancel; cancels come through the task as
             // PaymentCanceled.

@@ -38,7 +38,7 @@ namespace GooglePlayBilling
                 () => listener.OnProductDetailsResponse(Disconnected(), null));
         }
 
-        public BillingResult LaunchBillingFlow(global::Android.Content.Context activity, BillingFlowParams flowParams)
+        public BillingResult LaunchBillingFlow(global::Android.App.Activity activity, BillingFlowParams flowParams)
         {
             if (!connected)
                 return Disconnected();
