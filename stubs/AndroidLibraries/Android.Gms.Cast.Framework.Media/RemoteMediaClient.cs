@@ -1,11 +1,12 @@
 // Stand-in for the Cast framework RemoteMediaClient: the media player of the stand-in receiver.
-// Its status follows the commands (load: loading, then playing or paused; play; pause; seek; stop:
-// idle, cancelled), the position moves with real time while playing and the media ends (idle,
-// finished) at its stream duration when one is given. Every change reaches the callbacks'
-// OnStatusUpdated; progress listeners get the position at their period.
+// Its status follows the commands (load: loading, then after a moment playing or paused; play;
+// pause; seek; stop: idle, cancelled), the position moves with real time while playing and the
+// media ends (idle, finished) at its stream duration when one is given. Every change reaches the
+// callbacks' OnStatusUpdated; progress listeners get the position at their period.
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
+using System.Threading.Tasks;
 using Android.Gms.Common.Apis;
 
 namespace Android.Gms.Cast.Framework.Media
@@ -71,10 +72,21 @@ namespace Android.Gms.Cast.Framework.Media
             {
                 mediaInfo = info;
                 Set(Cast.MediaStatus.PlayerStateLoading, Cast.MediaStatus.IdleReasonNone);
-                positionMs = options.PlayPosition;
-                Set(options.Autoplay ? Cast.MediaStatus.PlayerStatePlaying : Cast.MediaStatus.PlayerStatePaused, Cast.MediaStatus.IdleReasonNone);
-                return Answer(CastStatusCodes.Success);
             }
+            var pending = new PendingResult();
+            // The receiver takes a moment to load the media before it plays (or waits paused).
+            Task.Delay(100).ContinueWith(_ =>
+            {
+                lock (gate)
+                {
+                    if (mediaInfo != info || playerState != Cast.MediaStatus.PlayerStateLoading)
+                        return;
+                    positionMs = options.PlayPosition;
+                    Set(options.Autoplay ? Cast.MediaStatus.PlayerStatePlaying : Cast.MediaStatus.PlayerStatePaused, Cast.MediaStatus.IdleReasonNone);
+                    CastContext.Post(() => pending.SetResult(new MediaChannelResult(new Statuses(CastStatusCodes.Success))));
+                }
+            });
+            return pending;
         }
 
         public PendingResult Play() => Command(Cast.MediaStatus.PlayerStatePlaying, Cast.MediaStatus.IdleReasonNone);
