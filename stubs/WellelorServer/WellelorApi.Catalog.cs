@@ -287,7 +287,7 @@ namespace WellelorBackEnd
             On<GetFavoritesRequest>("GetFavorites", (r, s) =>
             {
                 var status = r.ShouldSerializelike_status() ? r.like_status : GLikeStatus.Enum.liked;
-                var channel = r.ShouldSerializechannel_id() ? RequireChannel(r.channel_id) : null;
+                var channel = !string.IsNullOrEmpty(r.channel_id) ? RequireChannel(r.channel_id) : null;
                 var items = s.Profile.Likes
                     .Where(l => l.Value == status && (r.likeable_type.Count == 0 || r.likeable_type.Contains(l.Key.Item1)))
                     .Select(l => l.Key.Item1 == GLikeableType.Enum.channel && channel == null ? ChannelItem(Catalog.FindChannel(l.Key.Item2), s.Profile)
