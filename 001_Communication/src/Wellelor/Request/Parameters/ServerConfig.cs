@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using Communication.AppServer;
 
 namespace Communication.Wellelor.Request.Parameters
@@ -30,9 +29,9 @@ namespace Communication.Wellelor.Request.Parameters
 		public string DeviceId { get; set; } = Guid.NewGuid().ToString();
 		public string DeviceModel { get; set; }
 		public string IpAddress { get; set; }
-		public string Language { get; set; } = CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
+		public string Language { get; set; } = "en";
 		public string OsType { get; set; } = "Android";
-		public string OsVersion { get; set; }
+		public string OsVersion { get; set; } = Environment.OSVersion.Version.ToString();
 		public PlatformType Platform { get; set; } = PlatformType.Android;
 		public string Product { get; set; } = "MUSIC";
 		public string SimCarrier { get; set; }
