@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Communication;
+using Communication.AppServer;
+using Communication.Segment;
+using Communication.Wellelor;
+using Communication.Wellelor.Model;
+using Communication.Wellelor.Request.Parameters;
+using Android.App;
+using Android.Content;
+using Cyrodor.UI.Network;
+using Cyrodor.UI.Threading;
+using Cyrodor.UI.UserPreference;
+using Cyrodor.UI.Injection;
+using Cyrodor.UI.Utils;
+using Xunit;
+
+namespace Wellelor.Tests.Communication
+{
+    /// <summary>
+    /// The server replacement on a free loopback port and a container set up as the app does: the
+    /// UI services, CommunicationFactory, then what the core registers (server config from the
+    /// environment, error notifier, build info, the Segment binding).
+    /// </summary>
+    sealed class CommunicationHost : IAsyncDisposable
+    {
+        static readonly object EnvironmentLock = new object();
+
+        public WellelorBackEnd.WellelorServer Server { get; private set; }
+
+        public SimpleContainer Container { get; private set; }
+
+        public RecordingSegmentBinding Segment { get; } = new RecordingSegmentBinding();
+
+        public static async Task<CommunicationHost> StartAsync(long sessionDurationMs = 0)
+        {
+            var host = new CommunicationHost { Server = await WellelorBackEnd.WellelorServer.StartAsync(0, sessionDurationMs) };
+            ServerConfig serverConfig;
+            lock (EnvironmentLock)
+            {
+                Environment.SetEnvironmentVariable(ServerConfig.API_BASE_VARIABLE, host.Server.ApiBase);
+                serverConfig = new ServerConfig();
+            }
+
+            var container = new SimpleContainer(new SimpleContainerOptions { AllowOverriding = true, ResolveUnregisteredConcreteTypes = true });
+            // The services UIFactory.Setup registers for this part (UIFactory waits for the widget
+            // layer); preferences get a file of their own, as each host is a fresh install.
+            container.Register<IUIThreadQueue, UIThreadQueue>();
+            container.Register<ISystemTimeProvider, DefaultSystemTimeProvider>();
+            container.Register<IHttpClientFactory, HttpClientFactory>();
+            container.Register<IConnectivityService, ConnectivityService>();
+            var preferencesFile = "userSettings-" + Guid.NewGuid();
+            container.Register<IUserPreference>(() =>
+            {
+                var userPreferences = new AndroidUserPreferences();
+                userPreferences.SetUserPreferences(Application.Context.GetSharedPreferences(preferencesFile, FileCreationMode.Private));
+                return userPreferences;
+            });
+            CommunicationFactory.Setup(container);
+            container.Register<IServerConfig>(() => serverConfig, Scope.ApplicationSingleton);
+            container.Register<IErrorNotifier, ErrorNotifier>(Scope.ApplicationSingleton);
+            container.Register<IProductionBuild>(() => new ProductionBuild { IsProductionBuild = true }, Scope.ApplicationSingleton);
+            container.Register<IAppServerHeaders, AppServerHeaders>(Scope.ApplicationSingleton);
+            container.Register<ISegmentLoggerImp>(() => host.Segment, Scope.ApplicationSingleton);
+            host.Container = container;
+            return host;
+        }
+
+        public T Get<T>() where T : class => Container.GetService<T>();
+
+        public Task<Session> LogOnDemoAsync() => Get<ILogin>().LogOnUser("demo@example.com", "demo-password").Result();
+
+        public async ValueTask DisposeAsync() => await Server.DisposeAsync();
+    }
+
+    static class PromiseExtensions
+    {
+        /// <summary>
+        /// The outcome of a promise as a task; a failure throws a PromiseFailedException with the error.
+        /// </summary>
+        public static async Task<T> Result<T>(this Promise<T, Error> promise)
+        {
+            var outcome = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
+            promise.OnThen += value => outcome.TrySetResult(value);
+            promise.OnOtherwise += error => outcome.TrySetException(new PromiseFailedException(error));
+            var done = await Task.WhenAny(outcome.Task, Task.Delay(TimeSpan.FromSeconds(20)));
+            Assert.True(done == outcome.Task, "the promise was not resolved in time");
+            return await outcome.Task;
+        }
+
+        public static async Task<Error> Failure<T>(this Promise<T, Error> promise)
+        {
+            var e = await Assert.ThrowsAsync<PromiseFailedException>(() => promise.Result());
+            return e.Error;
+        }
+    }
+
+    sealed class PromiseFailedException : Exception
+    {
+        public PromiseFailedException(Error error) : base($"{error.ErrorType}: {error.Message}") => Error = error;
+
+        public Error Error { get; }
+    }
+
+    /// <summary>The Segment platform binding: records each call instead of reaching the SDK.</summary>
+    sealed class RecordingSegmentBinding : ISegmentLoggerImp
+    {
+        public List<(string Call, string Name, List<ISegmentLogProperty> Properties)> Calls { get; } = new();
+
+        public string AppsFlyerId => "appsflyer-id";
+
+        public void Alias(string newID) => Calls.Add(("Alias", newID, null));
+
+        public void Flush() => Calls.Add(("Flush", null, null));
+
+        public void Identify(string userID, List<ISegmentLogProperty> traits) => Calls.Add(("Identify", userID, traits));
+
+        public void Initialize(string key, string proxyAddress, bool debugEnabled) => Calls.Add(("Initialize", key, null));
+
+        public void Reset() => Calls.Add(("Reset", null, null));
+
+        public void Screen(string screenID, List<ISegmentLogProperty> properties) => Calls.Add(("Screen", screenID, properties));
+
+        public void Track(string eventName, List<ISegmentLogProperty> properties) => Calls.Add(("Track", eventName, properties));
+    }
+}
