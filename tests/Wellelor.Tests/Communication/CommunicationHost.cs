@@ -74,6 +74,15 @@ namespace Wellelor.Tests.Communication
         public async ValueTask DisposeAsync() => await Server.DisposeAsync();
     }
 
+    /// <summary>
+    /// Run alone: the hosts set the process environment, and parsers resolve through the
+    /// process-wide ServiceLocator, which the last container created holds.
+    /// </summary>
+    [CollectionDefinition("Communication", DisableParallelization = true)]
+    public class CommunicationCollection
+    {
+    }
+
     static class PromiseExtensions
     {
         /// <summary>
