@@ -56,6 +56,22 @@ namespace Wellelor.Tests.Libs
         }
 
         [Fact]
+        public void ALoopingItemRestartsWithoutEnding()
+        {
+            using var player = Container.GetService<IAudioPlayer>();
+            var ended = new BlockingCollection<PlayableItem>();
+            player.Ended += (_, item) => ended.Add(item);
+            var loop = Item("loop.wav", 150);
+            player.Add(loop);
+            player.LoopEnabled = true;
+
+            player.Play();
+
+            Assert.False(ended.TryTake(out _, 700));
+            Assert.Equal(new[] { loop }, player.Queue);
+        }
+
+        [Fact]
         public void AnHttpErrorRaisesErrorWithTheItem()
         {
             using var player = Container.GetService<IAudioPlayer>();
