@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Threading;
 using Android.App;
 using Cyrodor.UI.App;
@@ -35,7 +34,7 @@ namespace Wellelor.Tests.UI.Widgets
                 container.GetService<IActivityService>().Activity = Activity;
             }
             // Other tests build their own containers; hand this one back to the service locator.
-            typeof(ServiceLocator).GetMethod("SetContainer", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { container });
+            ServiceLocator.SetContainer(container);
         }
 
         /// <summary>Waits until everything posted to the UI queue so far has run.</summary>
