@@ -39,6 +39,7 @@ namespace Android.Content
                 {
                     service = name == TelephonyService ? new Android.Telephony.TelephonyManager()
                         : name == InputMethodService ? new Android.Views.InputMethods.InputMethodManager()
+                        : name == AudioService ? new Android.Media.AudioManager()
                         : (Java.Lang.Object)null;
                     systemServices[name] = service;
                 }
