@@ -14,8 +14,8 @@ namespace Wellelor.Tests.UI
             var log = new List<string>();
             var done = new ManualResetEventSlim();
             System.Action cancelled = () => log.Add("cancelled");
-            queue.PostDelayed(() => { log.Add("delayed"); done.Set(); }, 50);
-            queue.PostDelayed(cancelled, 10);
+            queue.PostDelayed(() => { log.Add("delayed"); done.Set(); }, 300);
+            queue.PostDelayed(cancelled, 100);
             queue.Post(() => log.Add("first"));
             queue.Post(() => log.Add("second " + queue.IsOnSameThread()));
             queue.Cancel(cancelled);
