@@ -16,7 +16,7 @@ namespace Wellelor.Tests.Media
         [Fact]
         public void VideoElementPlaysALocalAssetThroughItsPlayerPausesSeeksAndStopsAtTheEnd()
         {
-            File.WriteAllBytes(Asset("clip.wav"), Wav(1200));
+            File.WriteAllBytes(Asset("clip.wav"), Wav(3000));
             using var player = NewPlayer(out var states);
             using var element = new VideoElement { UseDefaultControls = false, VideoContentMode = VideoContentMode.AspectFill };
             element.SetPlayer(player);
@@ -29,8 +29,8 @@ namespace Wellelor.Tests.Media
             Assert.Equal(new[] { PlayerState.Buffering, PlayerState.Playing }, Take(states, 2));
             player.Pause();
             Assert.Equal(PlayerState.Paused, Take(states, 1)[0]);
-            player.SeekTo(1000);
-            Assert.Equal(1000, view.Player.CurrentPosition);
+            player.SeekTo(2600);
+            Assert.Equal(2600, view.Player.CurrentPosition);
             player.Play();
             Assert.Equal(new[] { PlayerState.Playing, PlayerState.Stopped }, Take(states, 2));
         }
