@@ -1,0 +1,67 @@
+// Stand-in for android.media.session.MediaSession (the app's part): the session the system's remote
+// controls (lock screen, notification, car) talk to. It keeps the metadata and playback state the app
+// publishes and hands the commands sent through its token to the app's callback.
+namespace Android.Media.Session
+{
+    public partial class MediaSession : Java.Lang.Object
+    {
+        public MediaSession(global::Android.Content.Context context, string tag)
+        {
+            Tag = tag;
+            SessionToken = new Token(this);
+        }
+
+        public string Tag { get; }
+        public Token SessionToken { get; }
+        public MediaSessionFlags Flags { get; private set; }
+        public Callback SessionCallback { get; private set; }
+        public global::Android.Content.ComponentName MediaButtonBroadcastReceiver { get; private set; }
+        public global::Android.App.PendingIntent MediaButtonReceiver { get; private set; }
+        public MediaMetadata Metadata { get; private set; }
+        public PlaybackState PlaybackState { get; private set; }
+
+        public void SetFlags(MediaSessionFlags flags) => Flags = flags;
+        public void SetCallback(Callback callback) => SessionCallback = callback;
+        public void SetMediaButtonBroadcastReceiver(global::Android.Content.ComponentName receiver) => MediaButtonBroadcastReceiver = receiver;
+        public void SetMediaButtonReceiver(global::Android.App.PendingIntent receiver) => MediaButtonReceiver = receiver;
+        public void SetMetadata(MediaMetadata metadata) => Metadata = metadata;
+        public void SetPlaybackState(PlaybackState state) => PlaybackState = state;
+
+        public sealed partial class Token : Java.Lang.Object
+        {
+            internal Token(MediaSession session) { Session = session; }
+
+            internal MediaSession Session { get; }
+        }
+
+        /// <summary>
+        /// The commands a session receives. By default they do nothing, except a media button event,
+        /// which is turned into the command of its key.
+        /// </summary>
+        public abstract partial class Callback : Java.Lang.Object
+        {
+            public virtual void OnCustomAction(string action, global::Android.OS.Bundle extras) { }
+            public virtual void OnPause() { }
+            public virtual void OnPlay() { }
+            public virtual void OnPlayFromMediaId(string mediaId, global::Android.OS.Bundle extras) { }
+            public virtual void OnPlayFromSearch(string query, global::Android.OS.Bundle extras) { }
+            public virtual void OnSkipToNext() { }
+            public virtual void OnStop() { }
+
+            public virtual bool OnMediaButtonEvent(global::Android.Content.Intent mediaButtonIntent)
+            {
+                switch (mediaButtonIntent?.GetLongExtra(MediaButtonActionExtra, 0) ?? 0)
+                {
+                    case PlaybackState.ActionPlay: OnPlay(); return true;
+                    case PlaybackState.ActionPause: OnPause(); return true;
+                    case PlaybackState.ActionStop: OnStop(); return true;
+                    case PlaybackState.ActionSkipToNext: OnSkipToNext(); return true;
+                    default: return false;
+                }
+            }
+        }
+
+        /// <summary>The extra of a media button intent naming the playback action of its key.</summary>
+        public const string MediaButtonActionExtra = "android.media.session.extra.ACTION";
+    }
+}
