@@ -1,30 +1,38 @@
-// Stand-in for android.app.PendingIntent: an intent handed to someone else (the notification, the
-// system) to start an activity or send a broadcast later, as the app.
+// Stand-in for Android.App.PendingIntent: a broadcast (or activity start) sent later on behalf of
+// the app, with the sender's fill-in extras added.
+using Android.Content;
+
 namespace Android.App
 {
     public sealed partial class PendingIntent : Java.Lang.Object
     {
-        public global::Android.Content.Context Context { get; private set; }
-        public global::Android.Content.Intent Intent { get; private set; }
-        public int RequestCode { get; private set; }
-        public PendingIntentFlags Flags { get; private set; }
-        public bool IsBroadcast { get; private set; }
+        readonly Context context;
+        readonly Intent intent;
+        readonly bool broadcast;
 
-        public static PendingIntent GetActivity(global::Android.Content.Context context, int requestCode, global::Android.Content.Intent intent, PendingIntentFlags flags)
-            => new PendingIntent { Context = context, RequestCode = requestCode, Intent = intent, Flags = flags };
+        PendingIntent(Context context, Intent intent, bool broadcast)
+        {
+            this.context = context;
+            this.intent = intent;
+            this.broadcast = broadcast;
+            IntentSender = new IntentSender(this);
+        }
 
-        public static PendingIntent GetBroadcast(global::Android.Content.Context context, int requestCode, global::Android.Content.Intent intent, PendingIntentFlags flags)
-            => new PendingIntent { Context = context, RequestCode = requestCode, Intent = intent, Flags = flags, IsBroadcast = true };
-    }
+        public IntentSender IntentSender { get; }
 
-    [System.Flags]
-    public enum PendingIntentFlags
-    {
-        OneShot = 0x40000000,
-        NoCreate = 0x20000000,
-        CancelCurrent = 0x10000000,
-        UpdateCurrent = 0x08000000,
-        Immutable = 0x04000000,
-        Mutable = 0x02000000
+        public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, intent, true);
+
+        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, intent, false);
+
+        public void Send(Context sender, int code, Intent fillIn)
+        {
+            var sent = new Intent(intent);
+            if (fillIn != null)
+                sent.PutExtras(fillIn);
+            if (broadcast)
+                context.SendBroadcast(sent);
+            else
+                context.StartActivity(sent);
+        }
     }
 }
