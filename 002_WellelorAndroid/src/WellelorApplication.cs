@@ -142,7 +142,7 @@ namespace Wellelor.Android
         {
             // Duplicate enum values would make two request codes indistinguishable. For example,
             // values {1, 2, 2} give 2 distinct out of 3, so the method returns false.
-            var list = System.Enum.GetValues(typeof(IntentRequestCode)).Cast<int>().ToList();
+            var list = System.Enum.GetValues(typeof(Cyrodor.UI.Constants.IntentRequestCode)).Cast<int>().ToList();
             var isUnique = list.Distinct().Count() == list.Count();
             return isUnique;
         }
@@ -173,7 +173,7 @@ namespace Wellelor.Android
                 OsType = isTablet ? "Android_Tablet" : "Android",
                 OsName = "Android",
                 Platform = isTablet ? PlatformType.AndroidTablet : PlatformType.Android,
-                AppBrand = AppBrand.Wellelor,
+                AppBrand = AppBrand.Music,
                 ClientApp = "MUSIC_MOBILE",
                 Product = "MUSIC"
             };
@@ -293,7 +293,7 @@ namespace Wellelor.Android
         {
             var result = await ServiceLocator.GetService<IWellelorSessionInitializer>().InitWellelorSession();
 
-            if (result.Result == InitSessionResult.ResultType.Success)
+            if (result.Result == InitSessionResult.ResultType.OK)
             {
                 SegmentUtils.TrackIfAnalyticsDataIsValid(SegmentLogger, new LogCarSessionStarted());    
             } 

@@ -28,6 +28,8 @@ namespace Communication.Wellelor
         /// <summary>
         /// Smart channels are a meta-channel
         /// </summary>
-        Meta
+        Meta,
+
+        Podcast
     }
 }

@@ -501,5 +501,18 @@ namespace Communication.Wellelor
         VibeCategoryBackgroundMedium,
 
         VibeCategoryBackgroundLarge,
+
+        // Sizes and covers named by the app (002) from another version of the API.
+        Low,
+
+        Medium,
+
+        LocalisedAlbumCover1WideSmall,
+
+        LocalisedAlbumCover1WideLarge,
+
+        ContentCoverCover1WideSmall,
+
+        ContentCoverCover1WideLarge,
     }
 }

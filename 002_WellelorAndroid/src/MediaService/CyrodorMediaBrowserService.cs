@@ -169,7 +169,7 @@ public class CyrodorMediaBrowserService : MediaBrowserService
             result.SendResult(new JavaList<MediaBrowser.MediaItem>());
         } catch (Exception e) {
             phoenixLogger.Log(new LogErrorInfo {
-                ErrorType = LogErrorType.AndroidAuto,
+                ErrorType = LogErrorType.CyrodorMediaBrowserServiceOnLoadChildren,
                 Message = "MediaBrowserService load childrend failed",
                 Info = $"{e.Message}  >>>  {e.StackTrace}"
             });

@@ -39,9 +39,9 @@ namespace Wellelor.Android.MediaSessionCyrodor
       // Unknown action strings are ignored. Smart tune runs only when the lineup's TunedState is
       // Dirty.
       if(action == "CUSTOM_ACTION_LIKE") 
-        remotePlayerManager.CurrentTrackSetLikeStatus(LikeStatus.Like);
+        remotePlayerManager.CurrentTrackSetLikeStatus(LikeStatus.Liked);
       else if(action == "CUSTOM_ACTION_UNLIKE") 
-        remotePlayerManager.CurrentTrackSetLikeStatus(LikeStatus.Dislike);
+        remotePlayerManager.CurrentTrackSetLikeStatus(LikeStatus.Banned);
       else if(action == "CUSTOM_ACTION_SMART_TUNE")
         if (lineupManager.TunedState == TunedState.Dirty)
           remotePlayerManager.SmartTune();

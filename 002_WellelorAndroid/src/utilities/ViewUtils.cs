@@ -49,7 +49,7 @@ public static class ViewUtils
         }
     }
 
-    public static Uri GetAlbumCoverUri(IImmutableDictionary<DataOption, ImageData> covers, DataOption desiredCoverSize)
+    public static Uri GetAlbumCoverUri(this IImmutableDictionary<DataOption, ImageData> covers, DataOption desiredCoverSize)
     {
         Uri coverArtUri = null;
         // Returns null when the dictionary is null or has no entry for the requested size. There
@@ -62,7 +62,7 @@ public static class ViewUtils
         return coverArtUri;
     }
 
-    public static Uri GetChannelCoverUri(Channel channel, DataOption desiredCoverSize)
+    public static Uri GetChannelCoverUri(this Channel channel, DataOption desiredCoverSize)
     {
         Uri coverArtUri = null;
         ImageResource iconAndImage = channel?.Icons;

@@ -23,6 +23,7 @@ namespace Wellelor.Android.viewcomponents
 	using Wellelor.Core.Client.Service.Application;
 	using Wellelor.Core.Main.Storage;
 	using Wellelor.Core.Constant;
+	using UI = Wellelor.Core.Constant.UI;
 	using System.Linq;
 	using System.Threading.Tasks.Sources;
 

@@ -34,7 +34,7 @@ namespace Android.Content
             {
                 if (!systemServices.TryGetValue(name, out Java.Lang.Object service))
                 {
-                    service = name == TelephonyService ? new Android.Telephony.TelephonyManager() : null;
+                    service = name == TelephonyService ? new Android.Telephony.TelephonyManager() : systemServiceFactories.TryGetValue(name, out var create) ? create() : null;
                     systemServices[name] = service;
                 }
                 return service;

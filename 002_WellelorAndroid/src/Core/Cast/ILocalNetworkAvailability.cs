@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace Wellelor.Core.Cast
+{
+    public interface ILocalNetworkAvailability
+    {
+        Task<bool> Check();
+    }
+}

@@ -1,0 +1,9 @@
+namespace Wellelor.Core.utilities
+{
+    public interface IAppIdentifier
+    {
+        string BundleIdentifier { get; }
+
+        string GetAppIdentifier();
+    }
+}
