@@ -2,7 +2,6 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Views;
-using AndroidX.Fragment.App;
 using AndroidX.Media.Session;
 
 namespace Wellelor.Android.MediaSessionCyrodor

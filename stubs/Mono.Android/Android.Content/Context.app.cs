@@ -13,5 +13,14 @@ namespace Android.Content
         {
             [NotificationService] = () => new global::Android.App.NotificationManager(),
         };
+
+        /// <summary>Intents passed to StartService (the service itself is already running in this process).</summary>
+        public List<Intent> StartedServices { get; } = new List<Intent>();
+
+        public virtual ComponentName StartService(Intent service)
+        {
+            StartedServices.Add(service);
+            return service.Component;
+        }
     }
 }

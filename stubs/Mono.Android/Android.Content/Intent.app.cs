@@ -1,9 +1,15 @@
-// Stand-in for android.content.Intent (the app's part): the media button action and long extras.
+// Stand-in for android.content.Intent (the app's part): the media button action, the component setter and long extras.
 namespace Android.Content
 {
     public partial class Intent
     {
         public const string ActionMediaButton = "android.intent.action.MEDIA_BUTTON";
+
+        public Intent SetComponent(ComponentName component)
+        {
+            Component = component;
+            return this;
+        }
 
         public long GetLongExtra(string name, long defaultValue) => Extras.TryGetValue(name, out object value) && value is long l ? l : defaultValue;
     }

@@ -22,8 +22,20 @@ namespace Android.Media.Session
 
         public void SetFlags(MediaSessionFlags flags) => Flags = flags;
         public void SetCallback(Callback callback) => SessionCallback = callback;
-        public void SetMediaButtonBroadcastReceiver(global::Android.Content.ComponentName receiver) => MediaButtonBroadcastReceiver = receiver;
-        public void SetMediaButtonReceiver(global::Android.App.PendingIntent receiver) => MediaButtonReceiver = receiver;
+        /// <summary>The session media buttons go to: the last one that named its receiver.</summary>
+        public static MediaSession MediaButtonSession { get; private set; }
+
+        public void SetMediaButtonBroadcastReceiver(global::Android.Content.ComponentName receiver)
+        {
+            MediaButtonBroadcastReceiver = receiver;
+            MediaButtonSession = this;
+        }
+
+        public void SetMediaButtonReceiver(global::Android.App.PendingIntent receiver)
+        {
+            MediaButtonReceiver = receiver;
+            MediaButtonSession = this;
+        }
         public void SetMetadata(MediaMetadata metadata) => Metadata = metadata;
         public void SetPlaybackState(PlaybackState state) => PlaybackState = state;
 

@@ -77,6 +77,7 @@ namespace Java.Lang
         public bool Value { get; }
         public bool BooleanValue() => Value;
         public static implicit operator Boolean(bool value) => new Boolean(value);
+        public static Boolean ValueOf(bool value) => new Boolean(value);
         public static explicit operator bool(Boolean value) => value.Value;
     }
 }

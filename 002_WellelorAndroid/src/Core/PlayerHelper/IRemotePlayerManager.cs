@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using Communication.Wellelor;
+using Communication.Segment.SegmentLogs;
 using Communication.Wellelor.Model;
 using Wellelor.Core.Constant;
 using Wellelor.Core.Data.Model;

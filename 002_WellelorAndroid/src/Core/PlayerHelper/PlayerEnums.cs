@@ -1,8 +1,8 @@
 namespace Wellelor.Core.PlayerHelper
 {
     /// <summary>
-    /// Tuned: a channel is playing as tuned; Dirty: the listener moved off the tuned lineup, so smart
-    /// tune can bring it back; Post: the first track has started and the track buttons apply.
+    /// Tuned: a channel was tuned; Post: its first track has started and the track buttons apply;
+    /// Dirty (of the lineup): the listener skipped off the tuned lineup, so smart tune can bring it back.
     /// </summary>
     public enum TunedState
     {
@@ -27,11 +27,5 @@ namespace Wellelor.Core.PlayerHelper
         None,
         Like,
         Dislike
-    }
-
-    public enum SkipReason
-    {
-        ButtonSkip,
-        TrackEnded
     }
 }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Communication.Exceptions;
+using Communication.Segment.SegmentLogs;
 using Communication.Wellelor;
 using Communication.Wellelor.Model;
 using Communication.Wellelor.Request.Parameters;
@@ -48,6 +49,7 @@ namespace Wellelor.Core.PlayerHelper
         private RemoteLikeButtonState trackLikeStatus;
         private ITrackRequest trackRequest;
         private TunedState tunedState = TunedState.None;
+        private TunedState lineupState = TunedState.None;
 
         public RemotePlayerManager(ITrackRequestFactory trackRequestFactory, IAudioPlayer audioPlayer, IQueries queries, IUserPreference preferences)
         {
@@ -78,6 +80,9 @@ namespace Wellelor.Core.PlayerHelper
         public TimeSpan TrackDuration { get => trackDuration; private set => Set(ref trackDuration, value); }
         public RemoteLikeButtonState TrackLikeStatus { get => trackLikeStatus; private set => Set(ref trackLikeStatus, value); }
         public TunedState TunedState { get => tunedState; private set => Set(ref tunedState, value); }
+
+        /// <summary>The lineup is Tuned as the server sent it, Dirty once the listener skipped off it.</summary>
+        TunedState ILineupManager.TunedState => lineupState;
 
         public bool LoadLastPlayedChannel()
         {
@@ -142,6 +147,7 @@ namespace Wellelor.Core.PlayerHelper
 
                 trackRequest = trackRequestFactory.CreateTrackRequest(channelId, AudioQuality.High, TrackOptions, TrackOptions);
                 TunedState = TunedState.Tuned;
+                lineupState = TunedState.Tuned;
                 CanSmartTune = ButtonState.Invisible;
                 await PlayNextAsync();
             }
@@ -162,6 +168,7 @@ namespace Wellelor.Core.PlayerHelper
             CurrentTrack = null;
             MustShowChannelCover = false;
             TunedState = TunedState.None;
+            lineupState = TunedState.None;
             CurrentChannelPosition = 0;
         }
 
@@ -185,23 +192,19 @@ namespace Wellelor.Core.PlayerHelper
 
         public void Skip(SkipReason reason)
         {
-            if (reason == SkipReason.ButtonSkip)
+            if (NbrAvailableSkip == 0 || trackRequest == null)
             {
-                if (NbrAvailableSkip == 0 || trackRequest == null)
-                {
-                    return;
-                }
-
-                if (NbrAvailableSkip > 0)
-                {
-                    NbrAvailableSkip--;
-                }
-
-                // Skipping off the lineup leaves the channel as tuned; smart tune brings it back.
-                TunedState = TunedState.Dirty;
-                CanSmartTune = ButtonState.Visible;
+                return;
             }
 
+            if (NbrAvailableSkip > 0)
+            {
+                NbrAvailableSkip--;
+            }
+
+            // Skipping leaves the lineup as tuned; smart tune brings it back.
+            lineupState = TunedState.Dirty;
+            CanSmartTune = ButtonState.Visible;
             _ = PlayNextAsync();
         }
 
