@@ -4,9 +4,9 @@ using global::Android.Gms.Ads;
 
 namespace Android.Gms.Ads.AdManager
 {
-    public partial class AdManagerAdView : global::Android.Views.View
+    public partial class AdManagerAdView : global::Android.Views.ViewGroup
     {
-        public AdManagerAdView(global::Android.Content.Context context) { }
+        public AdManagerAdView(global::Android.Content.Context context) : base(context) { }
 
         public string AdUnitId { get; set; }
         public AdListener AdListener { get; set; }

@@ -1,10 +1,8 @@
-// Stand-in for android.content.Intent (the app's part): the media button action, the component setter and long extras.
+// Stand-in for android.content.Intent (the app's part): the component setter and long extras.
 namespace Android.Content
 {
     public partial class Intent
     {
-        public const string ActionMediaButton = "android.intent.action.MEDIA_BUTTON";
-
         public Intent SetComponent(ComponentName component)
         {
             Component = component;
