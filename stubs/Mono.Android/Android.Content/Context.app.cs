@@ -14,6 +14,10 @@ namespace Android.Content
             [NotificationService] = () => new global::Android.App.NotificationManager(),
         };
 
+        static readonly global::Android.Content.PM.PackageManager packageManager = new global::Android.Content.PM.PackageManager();
+
+        public virtual global::Android.Content.PM.PackageManager PackageManager => packageManager;
+
         /// <summary>Intents passed to StartService (the service itself is already running in this process).</summary>
         public List<Intent> StartedServices { get; } = new List<Intent>();
 
