@@ -1,14 +1,8 @@
-// Stand-in for java.lang.Integer.
+// Stand-in for java.lang.Integer (the app's part): boxing through valueOf.
 namespace Java.Lang
 {
-    public sealed partial class Integer : Number
+    public sealed partial class Integer
     {
-        Integer(int value) { Value = value; }
-
-        public int Value { get; }
-
-        public int IntValue() => Value;
-
         public static Integer ValueOf(int value) => new Integer(value);
     }
 }
