@@ -1,0 +1,54 @@
+using Communication;
+using Communication.Wellelor;
+using Cyrodor.Audio;
+using Cyrodor.Chromecast;
+using Cyrodor.Payment;
+using Cyrodor.UI;
+using Cyrodor.UI.Device;
+using Cyrodor.UI.Injection;
+using Cyrodor.Watermark;
+using Wellelor.Core.Ads;
+using Wellelor.Core.Auto;
+using Wellelor.Core.Command;
+using Wellelor.Core.Data.Model;
+using Wellelor.Core.PlayerHelper;
+
+namespace Wellelor.Core.Setup
+{
+    /// <summary>
+    /// Sets up the core of the app: the device values the UI reads, every part's services, and the
+    /// core services the platform code resolves.
+    /// </summary>
+    public static class WellelorCoreFactory
+    {
+        public static void Setup(IContainer container, IProductionBuild productionBuild, IAppParamsProvider appParams)
+        {
+            // Read by UIFactory and the views it registers, so they are set before it runs.
+            DeviceUtils.InitIsTablet(appParams.IsTablet);
+            DeviceUtils.InitPlatform(Platform.Android);
+
+            container.Register<IProductionBuild>(() => productionBuild, Scope.ApplicationSingleton);
+            container.Register<IAppParamsProvider>(() => appParams, Scope.ApplicationSingleton);
+
+            UIFactory.Setup(container);
+            CommunicationFactory.Setup(container);
+            AudioFactory.Setup(container);
+            ChromecastFactory.Setup(container);
+            PaymentFactory.Setup(container);
+            WatermarkFactory.Setup(container);
+
+            container.Register<IErrorNotifier, ErrorNotifier>(Scope.ApplicationSingleton);
+            container.Register<IAccount, Account>(Scope.ApplicationSingleton);
+            container.Register<IWellelorSessionInitializer, WellelorSessionInitializer>(Scope.ApplicationSingleton);
+            container.Register<ICommandManager, CommandManager>(Scope.ApplicationSingleton);
+
+            // One player serves the remote controls, the lineup and the player commands.
+            container.Register<RemotePlayerManager>(Scope.ApplicationSingleton);
+            container.Register<IRemotePlayerManager>(container.GetService<RemotePlayerManager>, Scope.ApplicationSingleton);
+            container.Register<ILineupManager>(container.GetService<RemotePlayerManager>, Scope.ApplicationSingleton);
+            container.Register<IPlayerCommands>(container.GetService<RemotePlayerManager>, Scope.ApplicationSingleton);
+            container.Register<IPrerollAdsManager, PrerollAdsManager>(Scope.ApplicationSingleton);
+            container.Register<CarManager>(Scope.ApplicationSingleton);
+        }
+    }
+}
