@@ -1,11 +1,16 @@
 using Communication;
+using Communication.AppServer;
+using Communication.Wellelor.Request.Parameters;
 using Communication.Wellelor;
+using Communication.Wellelor.TrackRequest;
 using Cyrodor.Audio;
+using Cyrodor.Audio.Media;
 using Cyrodor.Chromecast;
 using Cyrodor.Payment;
 using Cyrodor.UI;
 using Cyrodor.UI.Device;
 using Cyrodor.UI.Injection;
+using Cyrodor.UI.UserPreference;
 using Cyrodor.Watermark;
 using Wellelor.Core.Ads;
 using Wellelor.Core.Auto;
@@ -25,7 +30,7 @@ namespace Wellelor.Core.Setup
         {
             // Read by UIFactory and the views it registers, so they are set before it runs.
             DeviceUtils.InitIsTablet(appParams.IsTablet);
-            DeviceUtils.InitPlatform(Platform.Android);
+            DeviceUtils.InitPlatform(Cyrodor.UI.Device.Platform.Android);
 
             container.Register<IProductionBuild>(() => productionBuild, Scope.ApplicationSingleton);
             container.Register<IAppParamsProvider>(() => appParams, Scope.ApplicationSingleton);
@@ -37,13 +42,18 @@ namespace Wellelor.Core.Setup
             PaymentFactory.Setup(container);
             WatermarkFactory.Setup(container);
 
+            // The server addresses come from the environment (see ServerConfig).
+            container.Register<IServerConfig, ServerConfig>(Scope.ApplicationSingleton);
+            container.Register<IAppServerHeaders, AppServerHeaders>(Scope.ApplicationSingleton);
             container.Register<IErrorNotifier, ErrorNotifier>(Scope.ApplicationSingleton);
             container.Register<IAccount, Account>(Scope.ApplicationSingleton);
             container.Register<IWellelorSessionInitializer, WellelorSessionInitializer>(Scope.ApplicationSingleton);
             container.Register<ICommandManager, CommandManager>(Scope.ApplicationSingleton);
 
             // One player serves the remote controls, the lineup and the player commands.
-            container.Register<RemotePlayerManager>(Scope.ApplicationSingleton);
+            // The player owns the audio player it is given (IAudioPlayer is one per user).
+            container.Register(() => new RemotePlayerManager(container.GetService<ITrackRequestFactory>(), container.GetService<IAudioPlayer>(),
+                                                             container.GetService<IQueries>(), container.GetService<IUserPreference>()), Scope.ApplicationSingleton);
             container.Register<IRemotePlayerManager>(container.GetService<RemotePlayerManager>, Scope.ApplicationSingleton);
             container.Register<ILineupManager>(container.GetService<RemotePlayerManager>, Scope.ApplicationSingleton);
             container.Register<IPlayerCommands>(container.GetService<RemotePlayerManager>, Scope.ApplicationSingleton);

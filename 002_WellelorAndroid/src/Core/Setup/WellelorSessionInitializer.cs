@@ -6,7 +6,7 @@ namespace Wellelor.Core.Setup
 {
     /// <summary>
     /// Makes sure the app has a valid session: a valid one is kept, otherwise it is refreshed
-    /// through the server, or a new one is made when there was none. The server's answer decides
+    /// through the server, or the device logs on when there is none to refresh. The server's answer decides
     /// the result.
     /// </summary>
     public class WellelorSessionInitializer : IWellelorSessionInitializer
@@ -30,7 +30,10 @@ namespace Wellelor.Core.Setup
                 return result.Task;
             }
 
-            var promise = login.RefreshSession(forceNewSession || string.IsNullOrEmpty(session.SessionToken), "InitWellelorSession");
+            // Without a session to refresh, the device logs on anew.
+            var promise = forceNewSession || string.IsNullOrEmpty(session.SessionToken)
+                ? login.LogOnUserDevice()
+                : login.RefreshSession(false, "InitWellelorSession");
             promise.OnThen += newSession =>
             {
                 forceNewSession = false;
@@ -53,6 +56,7 @@ namespace Wellelor.Core.Setup
             case ErrorType.InvalidCredentials:
                 type = InitSessionResult.ResultType.InvalidSubscriber;
                 break;
+            case ErrorType.NoValidSession:
             case ErrorType.InvalidSessionToken:
             case ErrorType.ExpiredSession:
                 // The old session can't be refreshed: the next attempt starts a new one.
