@@ -10,8 +10,6 @@ using Android.Runtime;
 using Android.Util;
 using AndroidX.Media.Session;
 using AndroidX.Annotations;
-using AndroidX.AppCompat.App;
-using AndroidX.Core.Graphics;
 using AndroidX.Media;
 using Com.Facebook;
 using Com.Facebook.Appevents;
@@ -21,91 +19,27 @@ using Communication.Segment.SegmentLogs;
 using Java.Interop;
 using Java.Lang;
 using FFImageLoading;
-using Wellelor.Android.AuthProvider;
-using Wellelor.Android.AndroidAuto;
-using Wellelor.Android.Cast.Factory;
-using Wellelor.Android.Controller;
 using Wellelor.Android.MarketingCloud;
 using Wellelor.Android.MediaService;
-using Wellelor.Android.Payment;
-using Wellelor.Android.Watermark;
-using Wellelor.Android.Watermark.Logic;
-using Wellelor.Android.Watermark.Logic.Types;
-using Wellelor.Android.Watermark.Repository;
 using Wellelor.Core.Command;
-using Wellelor.Core.Constant.Feature;
 using Wellelor.Core.Constant.UI;
 using Wellelor.Core.Data.Model;
-using Wellelor.Core.Data.Model.Providers;
 using Wellelor.Core.Resources;
 using Wellelor.Core.Setup;
-using Wellelor.Core.Ui.Model;
-using Wellelor.QrScan.ArgusController;
-using Wellelor.QrScan.ArgusController.Providers;
-using Microsoft.AppCenter;
-using Microsoft.AppCenter.Analytics;
-using Microsoft.AppCenter.Crashes;
-using Orchestration.Api.Client;
-using Orchestration.Api.Client.AuthProvider;
-using Orchestration.Api.Client.Communication;
-using Orchestration.Api.Client.Media;
-using Orchestration.Api.Client.Util;
 using Cyrodor.Audio;
-using Cyrodor.Business.Ad.Provider;
-using Cyrodor.Business.Complement;
-using Cyrodor.Business.Complement.Handlers.SkipVideoAd;
-using Cyrodor.Business.Consent;
-using Cyrodor.Business.ConsentManager;
-using Cyrodor.Business.DynamicUrlBuilder.Provider;
-using Cyrodor.Business.Environment;
-using Cyrodor.Business.Feature.Provider;
-using Cyrodor.Business.Gmi;
-using Cyrodor.Business.Interactors.Ads;
-using Cyrodor.Business.Models.ComplementExecutor;
-using Cyrodor.Business.MusicOnDemand.Handlers;
-using Cyrodor.Business.Payment.Provider;
-using Cyrodor.Business.Search.Provider;
-using Cyrodor.Business.Setup;
-using Cyrodor.Communication.Analytics;
-using Cyrodor.Payment.Factory;
-using Cyrodor.QRScanner;
-using Cyrodor.QRScanner.Managers;
 using Cyrodor.UI.App;
-using Cyrodor.UI.Audio;
-using Cyrodor.UI.Controls;
 using Cyrodor.UI.Dialog;
-using Cyrodor.UI.Events.Rating;
 using Cyrodor.UI.Injection;
 using Cyrodor.UI.Logging;
-using Cyrodor.UI.Orientation;
-using Cyrodor.UI.Presenters;
-using Cyrodor.UI.Presentation;
-using Cyrodor.UI.Presentation.Setup;
 using Cyrodor.UI.Threading;
 using Cyrodor.UI.Utils;
-using Cyrodor.UI.View;
-using Cyrodor.UI.View.Notification;
-using Cyrodor.UI.View.Settings;
-using Cyrodor.UI.View.Settings.AccountSettings;
-using Cyrodor.UI.View.Utils;
 using Cyrodor.UI.ViewModel;
-using Cyrodor.UI.ViewModel.Auth;
-using Cyrodor.UI.ViewModel.Widget;
-using Cyrodor.UI.ViewModel.Video;
-using Cyrodor.Video;
-using Cyrodor.Widget;
 using Cyrodor.Chromecast;
-using Wellelor.Android.ActivityLifeCycle;
-using Wellelor.Android.Notifications;
-using Wellelor.Core.Command.Handler;
-using Wellelor.SearchOverlay.Logic;
-using Wellelor.SearchOverlay.Logic.Types;
 using Java.Util;
 using Boolean = System.Boolean;
 using Exception = System.Exception;
 using String = System.String;
 using Task = System.Threading.Tasks.Task;
-using MarketingCloudArgs = Wellelor.Android.MarketingCloud.MarketingCloudArgs;
 
 namespace Wellelor.Android
 {
@@ -142,7 +76,7 @@ namespace Wellelor.Android
         {
             // Duplicate enum values would make two request codes indistinguishable. For example,
             // values {1, 2, 2} give 2 distinct out of 3, so the method returns false.
-            var list = System.Enum.GetValues(typeof(IntentRequestCode)).Cast<int>().ToList();
+            var list = System.Enum.GetValues(typeof(Cyrodor.UI.Constants.IntentRequestCode)).Cast<int>().ToList();
             var isUnique = list.Distinct().Count() == list.Count();
             return isUnique;
         }
@@ -173,7 +107,7 @@ namespace Wellelor.Android
                 OsType = isTablet ? "Android_Tablet" : "Android",
                 OsName = "Android",
                 Platform = isTablet ? PlatformType.AndroidTablet : PlatformType.Android,
-                AppBrand = AppBrand.Wellelor,
+                AppBrand = AppBrand.Music,
                 ClientApp = "MUSIC_MOBILE",
                 Product = "MUSIC"
             };
@@ -293,7 +227,7 @@ namespace Wellelor.Android
         {
             var result = await ServiceLocator.GetService<IWellelorSessionInitializer>().InitWellelorSession();
 
-            if (result.Result == InitSessionResult.ResultType.Success)
+            if (result.Result == InitSessionResult.ResultType.OK)
             {
                 SegmentUtils.TrackIfAnalyticsDataIsValid(SegmentLogger, new LogCarSessionStarted());    
             } 

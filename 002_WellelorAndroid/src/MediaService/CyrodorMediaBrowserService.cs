@@ -7,11 +7,9 @@ using Android.Service.Media;
 using Wellelor.Core.Auto;
 using Wellelor.Core.Data.Model;
 using Wellelor.Core.Page;
-using Wellelor.Core.Page.Model.Player;
 using Wellelor.Core.PlayerHelper;
 using Wellelor.Core.Service;
 using Wellelor.Android.MediaSessionCyrodor;
-using Wellelor.Core.Service.IMA;
 using Cyrodor.UI.Injection;
 using Strings = Wellelor.Core.Resources.Strings;
 using Cyrodor.UI.Utils;
@@ -169,7 +167,7 @@ public class CyrodorMediaBrowserService : MediaBrowserService
             result.SendResult(new JavaList<MediaBrowser.MediaItem>());
         } catch (Exception e) {
             phoenixLogger.Log(new LogErrorInfo {
-                ErrorType = LogErrorType.AndroidAuto,
+                ErrorType = LogErrorType.CyrodorMediaBrowserServiceOnLoadChildren,
                 Message = "MediaBrowserService load childrend failed",
                 Info = $"{e.Message}  >>>  {e.StackTrace}"
             });

@@ -40,7 +40,7 @@ namespace Android.Content
                     service = name == TelephonyService ? new Android.Telephony.TelephonyManager()
                         : name == InputMethodService ? new Android.Views.InputMethods.InputMethodManager()
                         : name == AudioService ? new Android.Media.AudioManager()
-                        : (Java.Lang.Object)null;
+                        : systemServiceFactories.TryGetValue(name, out var create) ? create() : null;
                     systemServices[name] = service;
                 }
                 return service;

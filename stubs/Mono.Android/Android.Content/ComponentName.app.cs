@@ -1,0 +1,10 @@
+// Stand-in for android.content.ComponentName (the app's part): a component named by its Java class.
+namespace Android.Content
+{
+    public sealed partial class ComponentName
+    {
+        public ComponentName(Context context, global::Java.Lang.Class cls) : this(context, cls.Type)
+        {
+        }
+    }
+}
