@@ -4,6 +4,7 @@ using Cyrodor.UI.Utils;
 using Cyrodor.UI.Widget;
 using System;
 using Wellelor.Core.Legacy.UIElement;
+using IViewHolder = Wellelor.Core.Legacy.UIElement.IViewHolder;
 
 namespace Wellelor.Android.Legacy;
 

@@ -7,7 +7,6 @@ using Cyrodor.UI.Utils;
 using System;
 using Android.Content;
 using AndroidX.AppCompat.View;
-using Xamarin.Essentials;
 
 namespace Wellelor.Android.Legacy
 {
@@ -36,13 +35,13 @@ namespace Wellelor.Android.Legacy
       get
       {
         if(!TimePicker.IsShowing)
-          return Visibility.Hide;
+          return Visibility.Gone;
 
-        return Visibility.Show;
+        return Visibility.Visible;
       }
       set
       {
-        if(value == Visibility.Show)
+        if(value == Visibility.Visible)
           TimePicker.Show();
         else
           TimePicker.Dismiss();

@@ -65,8 +65,8 @@ public class AndroidBackgroundManager : IBackgroundManager, IDisposable
            appBackgroundManager.IsInBackgroundChanged += IsInBackgroundChanged;
             videoElement = new VideoElement
             {
-                WidthMode = SizeMode.Fill,
-                HeightMode = SizeMode.Fill,
+                WidthMode = SizeMode.MatchParent,
+                HeightMode = SizeMode.MatchParent,
                 UseDefaultControls = false,
                 VideoContentMode = VideoContentMode.AspectFill
             };
@@ -77,7 +77,7 @@ public class AndroidBackgroundManager : IBackgroundManager, IDisposable
             videoPlayer.PropertyChanged += VideoPlayerOnPropertyChanged;
             videoElement.SetPlayer(videoPlayer);
             ((IContainerProperty)((WellelorMainLayerLayout)layerService.MainLayerLayout).BackgroundContainer).AddChild(videoElement);
-            videoPlayer.PlayLocalAsset(AppInformation.Brand == AppBrand.Wellelor ? "intro" : "business_intro", "mp4");
+            videoPlayer.PlayLocalAsset(AppInformation.Brand == AppBrand.Music ? "intro" : "business_intro", "mp4");
         }
         else
         {
@@ -298,7 +298,7 @@ public class AndroidBackgroundManager : IBackgroundManager, IDisposable
                 // With cross-fade on, the old layer fades out while the new one fades in, instead
                 // of the new one being drawn over an opaque old layer.
                 transitionDrawable.CrossFadeEnabled = true;
-                transitionDrawable.StartTransition(AnimationSettings.TransitionDurationMS);
+                transitionDrawable.StartTransition(Cyrodor.UI.Controller.AnimationSettings.TransitionDurationMS);
             }
         }
         else

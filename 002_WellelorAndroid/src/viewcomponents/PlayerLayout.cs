@@ -57,7 +57,7 @@ namespace Wellelor.Android.viewcomponents
             // The smart tuner takes priority over the player. A touch inside it is always
             // consumed, and isDown is left unchanged.
             if (this.layer.SmartTunerView != null &&
-                this.layer.SmartTunerView.Visibility == Visibility.Visible &&
+                this.layer.SmartTunerView.Visibility == Cyrodor.UI.Property.Interface.Visibility.Visible &&
                 this.layer.SmartTunerView.Frame.IsPointInside(point))
             {
                 ((View)this.layer.SmartTunerView.NativeElement).DispatchTouchEvent(e);
@@ -65,7 +65,7 @@ namespace Wellelor.Android.viewcomponents
             }
 
             if (this.layer.PlayerRoot != null &&
-                this.layer.PlayerRoot.Visibility == Visibility.Visible)
+                this.layer.PlayerRoot.Visibility == Cyrodor.UI.Property.Interface.Visibility.Visible)
             {
                 // isDown is only updated on Down. Without IsInsidePlayer, the previous gesture's
                 // value carries over.

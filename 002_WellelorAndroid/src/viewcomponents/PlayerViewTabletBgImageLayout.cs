@@ -7,14 +7,10 @@ using Android.Runtime;
 using Android.Util;
 using FFImageLoading.Drawables;
 using Wellelor.Android.utilities;
-using Wellelor.Core.Client.Injection;
-using Wellelor.Core.Client.Service.Application;
 using Wellelor.Core.Data.Model;
-using Wellelor.Core.Service.HTTP;
 using Cyrodor.UI.Threading;
 using Cyrodor.UI.Utils;
 using Cyrodor.UI.Widget;
-using Wellelor.Core.Data.Extension;
 using Cyrodor.UI.Injection;
 using Communication;
 

@@ -5,7 +5,6 @@ using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Text;
 using Android.Text.Style;
-using Wellelor.Core.Constant.UI.BrushStyleSheet;
 using Wellelor.Core.Page.Component;
 using Cyrodor.UI.Extension;
 using Cyrodor.UI.Injection;
@@ -218,12 +217,12 @@ namespace Wellelor.Android.viewcomponents
             if ((int)global::Android.OS.Build.VERSION.SdkInt >= 23)
             {
                 var builder = StaticLayout.Builder.Obtain(spanBuilder, 0, spanBuilder.Length(), TEXT_PAINT, maxWidth);
-                builder.SetAlignment(Layout.Alignment.AlignNormal);
+                builder.SetAlignment(global::Android.Text.Layout.Alignment.AlignNormal);
                 builder.SetIncludePad(false);
                 return builder.Build();
             }
 
-            return new StaticLayout(spanBuilder, TEXT_PAINT, maxWidth, Layout.Alignment.AlignNormal, 1, 0, false);
+            return new StaticLayout(spanBuilder, TEXT_PAINT, maxWidth, global::Android.Text.Layout.Alignment.AlignNormal, 1, 0, false);
         }
     }
 }

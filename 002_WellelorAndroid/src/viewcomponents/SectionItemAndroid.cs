@@ -18,10 +18,9 @@ namespace Wellelor.Android.viewcomponents
 	using Cyrodor.UI.Threading;
 	using FFImageLoading.Drawables;
 	using Object = Java.Lang.Object;
+	using Paint = global::Android.Graphics.Paint;
 	using Rectangle = Cyrodor.UI.Graphic.Rectangle;
 	using Wellelor.Core.Page.Component;
-	using Wellelor.Core.Client.Service.Application;
-	using Wellelor.Core.Main.Storage;
 	using Wellelor.Core.Constant;
 	using UI = Wellelor.Core.Constant.UI;
 	using System.Linq;

@@ -6,7 +6,6 @@ using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Text;
 using Android.Views;
-using Wellelor.Core.Constant.UI.BrushStyleSheet;
 using Wellelor.Core.Page.Component;
 using Cyrodor.UI.Device;
 using Cyrodor.UI.Extension;
@@ -163,7 +162,7 @@ namespace Wellelor.Android.viewcomponents
                     this.invalidateTitle = false;
                     var title = this.title ?? string.Empty;
                     this.layoutTitle = new StaticLayout(title, TITLE_PAINT, this.width,
-                        Layout.Alignment.AlignNormal, 1, 0, false);
+                        global::Android.Text.Layout.Alignment.AlignNormal, 1, 0, false);
                     this.titleHeigth = this.layoutTitle.Height;
                 }
 
@@ -172,7 +171,7 @@ namespace Wellelor.Android.viewcomponents
                     this.invalidateMore = false;
                     var title = this.viewMore ?? string.Empty;
                     this.layoutViewMore = new StaticLayout(title, VIEW_MORE_PAINT, this.width,
-                        Layout.Alignment.AlignOpposite, 1, 0, false);
+                        global::Android.Text.Layout.Alignment.AlignOpposite, 1, 0, false);
                     this.viewMoreHeigth = this.layoutViewMore.Height;
                 }
             }

@@ -20,6 +20,8 @@ namespace Cyrodor.UI.Graphic
         public Typeface NativeFont { get; }
         private FontType Type { get; set; }
 
+        public Font WithSize(int fontSize) => new Font(FontFamily, NativeFont, fontSize) { IsSystemFont = IsSystemFont, Type = Type };
+
         public static Font MakeSystemFont(FontType type, int size)
         {
             var font = new Font(FamilyOf(type), Typeface.Create(FamilyOf(type), StyleOf(type)), size)

@@ -6,7 +6,7 @@ namespace Android.Graphics
     public partial class Canvas : Java.Lang.Object
     {
         public Canvas() { }
-        public Canvas(Bitmap bitmap) { }
+        public Canvas(Bitmap bitmap) { target = bitmap; }
 
         public List<string> DrawnText { get; } = new List<string>();
         public int DrawCount { get; private set; }

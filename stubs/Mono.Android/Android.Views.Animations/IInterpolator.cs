@@ -9,7 +9,7 @@ namespace Android.Views.Animations
         float GetInterpolation(float input);
     }
 
-    public interface IInterpolator : ITimeInterpolator
+    public interface IInterpolator : ITimeInterpolator, global::Android.Animation.ITimeInterpolator
     {
     }
 }

@@ -25,7 +25,7 @@ namespace Android.Views
         public IViewParent Parent { get; internal set; }
         public ViewStates Visibility { get; set; }
         public float Alpha { get; set; } = 1f;
-        public bool Clickable { get; set; }
+        public virtual bool Clickable { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Focusable { get; set; }
         public string ContentDescription { get; set; }
@@ -177,7 +177,7 @@ namespace Android.Views
 
         protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
 
-        public void Draw(Canvas canvas) => OnDraw(canvas);
+        public virtual void Draw(Canvas canvas) => OnDraw(canvas);
 
         protected virtual void OnDraw(Canvas canvas) { }
 

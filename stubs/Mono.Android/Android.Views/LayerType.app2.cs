@@ -1,0 +1,10 @@
+// Stand-in for Android.Views.LayerType: how a view is rendered.
+namespace Android.Views
+{
+    public enum LayerType
+    {
+        None = 0,
+        Software = 1,
+        Hardware = 2,
+    }
+}
