@@ -56,7 +56,7 @@ public class VideoAdPlayerAdapter : Java.Lang.Object, IVideoAdPlayer, IAdProgres
     /// </summary>
     public VideoProgressUpdate AdProgress => new VideoProgressUpdate(this.videoPlayer.CurrentPosition, this.adDuration);
 
-    public int Volume => this.audioManager.GetStreamVolume(Stream.Music) / this.audioManager.GetStreamMaxVolume(Stream.Music);
+    public int Volume => this.audioManager.GetStreamVolume(Stream.Music) * 100 / this.audioManager.GetStreamMaxVolume(Stream.Music);
 
     public void AddCallback(IVideoAdPlayerVideoAdPlayerCallback videoAdPlayerCallback)
     {

@@ -1,6 +1,6 @@
 // Stand-in for com.salesforce.marketingcloud.sfmcsdk.SFMCSdk (Marketing Cloud SDK 8): Configure builds the
 // module config through the caller's builder function and reports the init status; RequestSdk hands the
-// configured SDK to the listener (queued until Configure ran).
+// configured SDK to the listener on a worker thread, as the SDK does (queued until Configure ran).
 using System.Collections.Generic;
 using Com.Salesforce.Marketingcloud.Sfmcsdk.Modules;
 using Com.Salesforce.Marketingcloud.Sfmcsdk.Modules.Push;
@@ -38,7 +38,7 @@ namespace Com.Salesforce.Marketingcloud.Sfmcsdk
             if (instance == null)
                 pending.Add(listener);
             else
-                listener.Ready(instance);
+                global::System.Threading.Tasks.Task.Run(() => listener.Ready(instance));
         }
 
         public void Mp(IPushModuleReadyListener listener)

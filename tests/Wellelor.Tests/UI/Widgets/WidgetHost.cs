@@ -26,7 +26,7 @@ namespace Wellelor.Tests.UI.Widgets
             if (container == null)
             {
                 container = new SimpleContainer(new SimpleContainerOptions { AllowOverriding = true, ResolveUnregisteredConcreteTypes = true });
-                var application = new HostApplication(System.IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer);
+                var application = new HostApplication(System.IntPtr.Zero, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
                 container.Register<AndroidApplicationContext>(() => new AndroidApplicationContext(application));
                 ComponentImplementorFactory.Instance = new ComponentImplementorFactoryImp(container);
                 WidgetBindings.Register(container);
@@ -47,7 +47,7 @@ namespace Wellelor.Tests.UI.Widgets
 
         private sealed class HostApplication : CyrodorApplication
         {
-            public HostApplication(System.IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
+            public HostApplication(System.IntPtr javaReference, global::Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
             public override Cyrodor.UI.ViewModel.Model CreateViewModel(string key, System.Type viewModelType) => null;
         }
