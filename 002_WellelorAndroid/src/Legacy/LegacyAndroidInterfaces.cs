@@ -22,18 +22,4 @@ namespace Wellelor.Android.Legacy
 
         Rect ComputeComponentPosition(Rect frame);
     }
-
-    /// <summary>
-    /// An arrow that follows the selected cell.
-    /// </summary>
-    public interface IArrowSelector
-    {
-        int ArrowHeight { get; set; }
-
-        int ArrowWidth { get; set; }
-
-        void SelectedCell(object cell);
-
-        void SetArrowColor(Cyrodor.UI.Graphic.Color arrowColor);
-    }
 }

@@ -22,7 +22,7 @@ namespace Wellelor.Tests.App.Jobs
     /// <summary>
     /// A container joined as WellelorApplication.OnCreate joins it. OnCreate and
     /// WellelorAndroidFactorySetup don't compile yet, so this makes the toolkit registrations the
-    /// widget tests use, then the lines of WellelorAndroidFactorySetup.Register and
+    /// widget tests use (and the two UIFactory lines the background manager needs), then the lines of WellelorAndroidFactorySetup.Register and
     /// LegacyFactorySetup.Setup that these jobs reach, then sets the current activity.
     /// </summary>
     internal static class AppJobHost
@@ -41,13 +41,15 @@ namespace Wellelor.Tests.App.Jobs
                 container.Register<AndroidApplicationContext>(() => context);
                 ComponentImplementorFactory.Instance = new ComponentImplementorFactoryImp(container);
                 WidgetBindings.Register(container);
+                container.Register<Cyrodor.UI.Monitor.IActivityMonitor, Cyrodor.UI.Monitor.ActivityMonitor>();
+                container.Register<IAppBackgroundManager, AppBackgroundManager>();
                 LegacyFactorySetup.Setup(container);
 
                 // WellelorAndroidFactorySetup.Register, the lines these jobs reach.
                 container.Register<IBackgroundManager, AndroidBackgroundManager>(Scope.ApplicationSingleton);
                 container.Register<IAdsConsentManager, AdsConsentManagerAndroid>(Scope.ApplicationSingleton);
                 container.Register<ICyrodorTimerPicker, CyrodorTimerPicker>(Scope.PageSingleton);
-                container.Register<IArrowSelector, PageIndicatorArrow>(Scope.PageSingleton);
+                container.Register<Cyrodor.UI.Widget.IArrowSelector, PageIndicatorArrow>(Scope.PageSingleton);
                 container.Register<ICollectionHeaderSynchronizedScrollingBehaviorImpl, CollectionHeaderSynchronizedScrollingBehaviorImpl>(Scope.PageSingleton);
                 container.Register<ISectionItemPropertyImp, SectionItemImp>(Scope.PageSingleton);
                 container.Register<IBannerAdPropertyImp, BannerAdAndroid>(Scope.PageSingleton);

@@ -1,0 +1,118 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Views;
+using Android.Widget;
+using Cyrodor.UI.Injection;
+using Cyrodor.UI.Widget;
+using FFImageLoading.Drawables;
+using Wellelor.Android.Legacy;
+using Wellelor.Android.utilities;
+using Wellelor.Android.viewcomponents;
+using Wellelor.Core.Legacy.Component;
+using Wellelor.Core.Legacy.UIElement;
+using Wellelor.Core.Page;
+using Wellelor.Core.Page.Component;
+using Xunit;
+
+namespace Wellelor.Tests.App.Jobs
+{
+    public class PageJobTests
+    {
+        [Fact]
+        public void BackgroundsFollowThePageTypeAndABlurredUrlImageCrossFadesIn()
+        {
+            var container = AppJobHost.Start();
+            var manager = (AndroidBackgroundManager)container.GetService<IBackgroundManager>();
+            var image = new ImageView(AppJobHost.Activity);
+            manager.BackgroundImageView = image;
+            manager.SetBackground(Background.Lobby);
+            var lobby = image.Drawable;
+            Assert.NotNull(lobby);
+            manager.SetBackground(Background.Search);
+            var fade = Assert.IsType<TransitionDrawable>(image.Drawable);
+            Assert.Same(lobby, fade.GetDrawable(0));
+            Assert.Equal(250, fade.TransitionDuration);
+
+            Libs.LibsHost.Files["covers/bg.png"] = Png(640, 360);
+            var loaded = new ManualResetEventSlim();
+            manager.SetBackgroundUrl(new Uri(Libs.LibsHost.BaseUrl + "covers/bg.png"), loaded.Set, blurred: true);
+            Assert.True(loaded.Wait(5000));
+            Assert.True(SpinWait.SpinUntil(() => image.Drawable is TransitionDrawable t && t.GetDrawable(1) is SelfDisposingBitmapDrawable, 5000));
+            var bitmap = ((SelfDisposingBitmapDrawable)((TransitionDrawable)image.Drawable).GetDrawable(1)).Bitmap;
+            Assert.Equal((640, 360), (bitmap.Width, bitmap.Height));
+            var filter = Assert.IsType<ColorMatrixColorFilter>(bitmap.AppliedFilters.Single());
+            Assert.Equal(0.35f, filter.Matrix[18], 3);
+        }
+
+        [Fact]
+        public void SectionViewsAreBuiltThroughTheComponentFactoryAndBound()
+        {
+            AppJobHost.Start();
+            var item = new SectionItemElement { Name = "Morning Jazz", ImageHeight = 100 };
+            var itemView = Assert.IsType<SectionItemAndroid>(item.NativeElement);
+            Assert.Equal("Morning Jazz", itemView.Name);
+            Assert.Same(item, itemView.Element);
+
+            var channel = new SectionChannelItemElement { Name = "Blues", IsLiked = true };
+            var channelView = Assert.IsType<SectionChannelItemAndroid>(channel.NativeElement);
+            Assert.True(channelView.IsLiked);
+
+            var title = new SectionTitleElement { Title = "Your mixes", ViewMore = "More", ShowViewMore = true };
+            var titleView = Assert.IsType<SectionTitleAndroid>(title.NativeElement);
+            titleView.Measure(View.MeasureSpec.MakeMeasureSpec(1000, MeasureSpecMode.Exactly), View.MeasureSpec.MakeMeasureSpec(120, MeasureSpecMode.Exactly));
+            var canvas = new Canvas();
+            titleView.Draw(canvas);
+            Assert.Equal(new[] { "Your mixes", "More" }, canvas.DrawnText);
+        }
+
+        [Fact]
+        public void LegacyWidgets()
+        {
+            var container = AppJobHost.Start();
+            var picker = container.GetService<ICyrodorTimerPicker>();
+            TimeSpan picked = default;
+            picker.TimerSetDelegate = time => picked = time;
+            picker.SetTime(new TimeSpan(1, 30, 45));
+            picker.VisibilityState = Cyrodor.UI.Property.Interface.Visibility.Visible;
+            var dialog = (global::Android.App.TimePickerDialog)typeof(CyrodorTimerPicker).GetField("timePicker", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(picker);
+            dialog.OnClick(dialog, global::Android.App.TimePickerDialog.ButtonPositive);
+            Assert.Equal(TimeSpan.FromMinutes(90), picked);
+            Assert.Equal(Cyrodor.UI.Property.Interface.Visibility.Gone, picker.VisibilityState);
+
+            var arrow = (PageIndicatorArrow)container.GetService<Cyrodor.UI.Widget.IArrowSelector>();
+            arrow.ArrowHeight = 10;
+            arrow.ArrowWidth = 6;
+            var first = new FrameLayout(AppJobHost.Activity);
+            first.Layout(0, 0, 300, 100);
+            var second = new FrameLayout(AppJobHost.Activity);
+            second.Layout(0, 100, 300, 200);
+            arrow.SelectedCell(first);
+            arrow.SelectedCell(second);
+            Assert.Same(second, arrow.Parent);
+            Assert.Equal(arrow.ComputeComponentPosition(new Rect(0, 0, 300, 100)).Top, arrow.AnimationRect.Top);
+
+            var text = new CyrodorTextView(AppJobHost.Activity) { TextValue = "Sleep timer" };
+            int clicks = 0;
+            text.SetClickAction(() => clicks++);
+            first.AddView(text);
+            text.PerformClick();
+            Assert.Equal(1, clicks);
+            var list = new FrameLayout(AppJobHost.Activity);
+            list.AddView(first);
+            container.GetService<IViewNativeImpl>().Dispose(first);
+            Assert.Equal(0, list.ChildCount);
+        }
+
+        static byte[] Png(int width, int height)
+        {
+            var png = new byte[33];
+            new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R' }.CopyTo(png, 0);
+            png[16 + 2] = (byte)(width >> 8); png[16 + 3] = (byte)width;
+            png[20 + 2] = (byte)(height >> 8); png[20 + 3] = (byte)height;
+            return png;
+        }
+    }
+}
