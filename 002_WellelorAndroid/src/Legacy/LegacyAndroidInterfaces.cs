@@ -22,4 +22,5 @@ namespace Wellelor.Android.Legacy
 
         Rect ComputeComponentPosition(Rect frame);
     }
+
 }

@@ -1,4 +1,4 @@
-// Stand-in for FFImageLoading.Work.TaskParameter: a source, its path and transformations; Into puts a drawable for it into the view at once (a null path clears the view).
+// Stand-in for FFImageLoading.Work.TaskParameter: a source, its path and transformations; Into puts a drawable for it into the view at once (a null path clears the view); AsBitmapDrawableAsync loads a URL's image.
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using FFImageLoading.Drawables;
@@ -35,7 +35,18 @@ namespace FFImageLoading.Work
             return new ScheduledWork();
         }
 
-        public Task<SelfDisposingBitmapDrawable> AsBitmapDrawableAsync() => Task.FromResult(new SelfDisposingBitmapDrawable(this));
+        /// <summary>A URL is downloaded and decoded (an answer that is no image fails the load); other sources give a drawable at once.</summary>
+        public async Task<SelfDisposingBitmapDrawable> AsBitmapDrawableAsync()
+        {
+            if (Source != ImageSource.Url)
+                return new SelfDisposingBitmapDrawable(this);
+            byte[] data = await Http.GetByteArrayAsync(Path).ConfigureAwait(false);
+            var bitmap = global::Android.Graphics.BitmapFactory.DecodeByteArray(data, 0, data.Length)
+                ?? throw new System.IO.InvalidDataException("Not an image: " + Path);
+            return new SelfDisposingBitmapDrawable(global::Android.Content.Res.Resources.System, bitmap);
+        }
+
+        private static readonly System.Net.Http.HttpClient Http = new System.Net.Http.HttpClient();
 
         private sealed class ScheduledWork : IScheduledWork
         {

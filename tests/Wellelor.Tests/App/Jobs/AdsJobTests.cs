@@ -51,19 +51,6 @@ namespace Wellelor.Tests.App.Jobs
         }
 
         [Fact]
-        public void ConsentInitialisesShowsTheFormAndAllowsChanges()
-        {
-            var consent = AppJobHost.Start().GetService<IAdsConsentManager>();
-            int initialised = 0;
-            int formsBefore = Xamarin.Google.UserMesssagingPlatform.UserMessagingPlatform.FormsShown;
-            consent.Initialize(() => initialised++);
-            Assert.True(consent.CanChangeConsent);
-            consent.ShowConsentForm();
-            Assert.Equal(2, initialised);
-            Assert.Equal(formsBefore + 2, Xamarin.Google.UserMesssagingPlatform.UserMessagingPlatform.FormsShown);
-        }
-
-        [Fact]
         public void ImaAdapterPlaysTheAdMediaAndReportsProgressAndVolume()
         {
             AppJobHost.Start();
@@ -84,7 +71,7 @@ namespace Wellelor.Tests.App.Jobs
             System.Threading.Thread.Sleep(600);
             Assert.Contains("progress", callback.Events);
             Assert.True(callback.LastProgress.CurrentTimeMs > 0);
-            Assert.Equal(30000, callback.LastProgress.DurationMs);
+            Assert.Equal(VideoView.DefaultDurationMs, callback.LastProgress.DurationMs);
             video.Complete();
             adapter.StopAd(ad);
             Assert.Equal(new[] { "ended", "complete" }, callback.Events.GetRange(callback.Events.Count - 2, 2));

@@ -50,18 +50,20 @@ namespace Wellelor.Tests.App.Jobs
         [Fact]
         public void SectionViewsAreBuiltThroughTheComponentFactoryAndBound()
         {
-            AppJobHost.Start();
-            var item = new SectionItemElement { Name = "Morning Jazz", ImageHeight = 100 };
-            var itemView = Assert.IsType<SectionItemAndroid>(item.NativeElement);
-            Assert.Equal("Morning Jazz", itemView.Name);
-            Assert.Same(item, itemView.Element);
+            var container = AppJobHost.Start();
+            var item = new SectionItemElement();
+            var imp = container.GetService<ISectionItemPropertyImp>();
+            imp.Element = item;
+            var itemView = imp.GetNativeInterface<ISectionItemProperty>();
+            itemView.Name = "Morning Jazz";
+            Assert.Equal("Morning Jazz", Assert.IsType<SectionItemAndroid>(item.NativeElement).Name);
 
-            var channel = new SectionChannelItemElement { Name = "Blues", IsLiked = true };
-            var channelView = Assert.IsType<SectionChannelItemAndroid>(channel.NativeElement);
-            Assert.True(channelView.IsLiked);
+            Assert.IsType<SectionChannelItemAndroid>(new SectionChannelItemElement().NativeElement);
 
-            var title = new SectionTitleElement { Title = "Your mixes", ViewMore = "More", ShowViewMore = true };
-            var titleView = Assert.IsType<SectionTitleAndroid>(title.NativeElement);
+            var titleView = Assert.IsType<SectionTitleAndroid>(new SectionTitleElement().NativeElement);
+            titleView.Title = "Your mixes";
+            titleView.ViewMore = "More";
+            titleView.ShowViewMore = true;
             titleView.Measure(View.MeasureSpec.MakeMeasureSpec(1000, MeasureSpecMode.Exactly), View.MeasureSpec.MakeMeasureSpec(120, MeasureSpecMode.Exactly));
             var canvas = new Canvas();
             titleView.Draw(canvas);

@@ -4,9 +4,10 @@ using Cyrodor.UI.Widget;
 namespace Wellelor.Core.Page.Behaviour
 {
     /// <summary>
-    /// Keeps a header in step with a collection's scroll; the ratio is the scrolled part of the viewport.
+    /// Follows how far a collection is scrolled (0 at the start, 1 one page on) so a header can move
+    /// with it.
     /// </summary>
-    public class CollectionHeaderSynchronizedScrollingBehavior
+    public class CollectionHeaderSynchronizedScrollingBehavior : IDisposable
     {
         private readonly ICollectionHeaderSynchronizedScrollingBehaviorImpl impl;
 
@@ -26,6 +27,20 @@ namespace Wellelor.Core.Page.Behaviour
             Scrolled?.Invoke(scrolledRatio);
         }
 
-        public void Destroy() => impl.Destroy();
+        public void Dispose()
+        {
+            impl.Destroy();
+        }
+    }
+
+    public interface ICollectionHeaderSynchronizedScrollingBehaviorImpl
+    {
+        void Attach(CollectionHeaderSynchronizedScrollingBehavior behavior, ICollectionElement collectionElement);
+
+        int CoerceScrollPosition(double position);
+
+        void Destroy();
+
+        void OnScrolled();
     }
 }
