@@ -13,7 +13,9 @@ using Wellelor.Android.utilities;
 using Wellelor.Android.viewcomponents;
 using Wellelor.Core.Legacy.Component;
 using Wellelor.Core.Legacy.UIElement;
+using Cyrodor.UI.Property.Interface;
 using Wellelor.Core.Page;
+using Wellelor.Core.Page.Behaviour;
 using Wellelor.Core.Page.Component;
 using Xunit;
 
@@ -68,6 +70,20 @@ namespace Wellelor.Tests.App.Jobs
             var canvas = new Canvas();
             titleView.Draw(canvas);
             Assert.Equal(new[] { "Your mixes", "More" }, canvas.DrawnText);
+        }
+
+        [Fact]
+        public void HeaderFollowsTheCollectionScrollAsAFractionOfItsViewport()
+        {
+            var container = AppJobHost.Start();
+            var collection = new CollectionElement { CollectionType = CollectionType.ListVertical };
+            using var behavior = new CollectionHeaderSynchronizedScrollingBehavior(
+                container.GetService<ICollectionHeaderSynchronizedScrollingBehaviorImpl>(), collection);
+            var recycler = (AndroidX.RecyclerView.Widget.RecyclerView)collection.NativeElement;
+            recycler.Layout(0, 0, 1080, 1080);
+            recycler.ScrollTo(0, 540);
+            collection.ScrollToPosition(3, false);
+            Assert.Equal(0.5, behavior.ScrolledRatio);
         }
 
         [Fact]
