@@ -22,7 +22,13 @@ namespace Android.Widget
         public bool IsPlaying => clock.IsRunning;
         public int CurrentPosition => System.Math.Min(startPosition + (int)clock.ElapsedMilliseconds, System.Math.Max(Duration, 0));
 
-        public void SetOnPreparedListener(global::Android.Media.MediaPlayer.IOnPreparedListener listener) => prepared = listener;
+        /// <summary>Preparing is asynchronous on Android: a listener set just after the URI still hears of it.</summary>
+        public void SetOnPreparedListener(global::Android.Media.MediaPlayer.IOnPreparedListener listener)
+        {
+            prepared = listener;
+            if (VideoUri != null && !clock.IsRunning && startPosition == 0)
+                listener?.OnPrepared(null);
+        }
         public void SetOnCompletionListener(global::Android.Media.MediaPlayer.IOnCompletionListener listener) => completion = listener;
         public void SetOnErrorListener(global::Android.Media.MediaPlayer.IOnErrorListener listener) => error = listener;
 
