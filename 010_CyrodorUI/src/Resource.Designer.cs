@@ -9,5 +9,11 @@ namespace Cyrodor.UI
         {
             public const int CustomAlertDialog = 0x7f0f0001;
         }
+
+        public partial class Styleable
+        {
+            public static int[] ConstantSizeLayout = new int[] { 0x7f030001 };
+            public const int ConstantSizeLayout_useRealScreenSize = 0;
+        }
     }
 }

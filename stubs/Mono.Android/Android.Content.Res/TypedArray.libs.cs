@@ -9,5 +9,7 @@ namespace Android.Content.Res
         public global::Android.Graphics.Drawables.Drawable GetDrawable(int index) => new global::Android.Graphics.Drawables.ColorDrawable();
 
         public void Recycle() => IsRecycled = true;
+
+        public bool GetBoolean(int index, bool defValue) => defValue;
     }
 }

@@ -11,6 +11,7 @@ namespace Android.Content
         public const string TelephonyService = "phone";
         public const string ConnectivityService = "connectivity";
         public const string InputMethodService = "input_method";
+        public const string WindowService = "window";
 
         static readonly ContentResolver contentResolver = new ContentResolver();
         static readonly Dictionary<string, Java.Lang.Object> systemServices = new Dictionary<string, Java.Lang.Object>();
@@ -40,6 +41,7 @@ namespace Android.Content
                     service = name == TelephonyService ? new Android.Telephony.TelephonyManager()
                         : name == InputMethodService ? new Android.Views.InputMethods.InputMethodManager()
                         : name == AudioService ? new Android.Media.AudioManager()
+                        : name == WindowService ? new Android.Views.WindowManagerImpl(Resources.DisplayMetrics)
                         : systemServiceFactories.TryGetValue(name, out var create) ? create() : null;
                     systemServices[name] = service;
                 }
