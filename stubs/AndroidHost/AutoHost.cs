@@ -8,6 +8,7 @@ using Android.Media.Browse;
 using Android.Media.Session;
 using Android.OS;
 using Android.Runtime;
+using Android.Service.Media;
 using Wellelor.Android;
 using Wellelor.Android.MediaService;
 

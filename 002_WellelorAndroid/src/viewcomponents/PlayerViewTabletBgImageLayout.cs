@@ -147,7 +147,7 @@ namespace Wellelor.Android.viewcomponents
 
 		private void SetDefaultBg()
 		{
-			SetCurrentImage(defaultPlayerBg);
+			SetCurrentImage(defaultPlayerBg, false);
 		}
 
 		private async void UpdateBackground(Bitmap bitmap)

@@ -22,6 +22,9 @@ namespace Cyrodor.UI.Injection
             // Building every registration on the first resolve would start services the app has
             // not asked for yet.
             container.Options.EnableAutoVerification = false;
+            // Page-scoped services resolve as transient here (see ToLifestyle); a singleton that holds
+            // one keeps it as it would keep its page's instance.
+            container.Options.SuppressLifestyleMismatchVerification = true;
             ServiceLocator.SetContainer(this);
         }
 

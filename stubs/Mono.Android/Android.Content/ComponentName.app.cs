@@ -6,5 +6,9 @@ namespace Android.Content
         public ComponentName(Context context, global::Java.Lang.Class cls) : this(context, cls.Type)
         {
         }
+
+        public ComponentName(Context context, string className) : this(context?.PackageName, className)
+        {
+        }
     }
 }

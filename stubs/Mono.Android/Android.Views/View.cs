@@ -21,6 +21,7 @@ namespace Android.Views
         protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public Context Context { get; }
+        public Android.Content.Res.Resources Resources => Context?.Resources;
         public virtual int Id { get; set; } = -1;
         public IViewParent Parent { get; internal set; }
         public ViewStates Visibility { get; set; }

@@ -7,6 +7,8 @@ namespace Java.Lang
 
         public System.Type Type { get; }
 
+        public string Name => Type.FullName;
+
         public static Class FromType(System.Type type) => new Class(type);
     }
 }
