@@ -14,6 +14,19 @@ namespace AndroidHost
             var host = AutoHost.Start();
             Console.WriteLine("WellelorApplication.OnCreate done");
 
+            // One service of each part, resolved from the container the app built.
+            var services = new[]
+            {
+                typeof(Cyrodor.UI.Threading.IUIThreadQueue), typeof(Communication.Wellelor.ILogin), typeof(Communication.Wellelor.IQueries),
+                typeof(Communication.Wellelor.TrackRequest.ITrackRequestFactory), typeof(Cyrodor.Audio.Session.IAudioSessionAndroid),
+                typeof(Cyrodor.Chromecast.Context.IChromecastContext), typeof(Cyrodor.Payment.IPaymentManager), typeof(Cyrodor.Watermark.IWatermark),
+                typeof(Wellelor.Core.Data.Model.IAccount), typeof(Wellelor.Core.Command.ICommandManager), typeof(Wellelor.Core.Setup.IWellelorSessionInitializer),
+                typeof(Wellelor.Core.PlayerHelper.IRemotePlayerManager), typeof(Wellelor.Core.Auto.CarManager),
+                typeof(Wellelor.Android.MediaSessionCyrodor.IMediaSessionManager), typeof(Wellelor.Android.MediaSessionCyrodor.IMediaSessionUpdater)
+            };
+            var unresolved = services.Where(type => host.Application.Container.GetService(type) == null).Select(type => type.Name).ToList();
+            Console.WriteLine($"services resolved: {services.Length - unresolved.Count}/{services.Length}" + (unresolved.Count > 0 ? " missing " + string.Join(", ", unresolved) : ""));
+
             var root = host.Connect();
             Console.WriteLine("root: " + root.RootId);
 
@@ -35,6 +48,8 @@ namespace AndroidHost
             if (toPlay == null)
             {
                 Console.WriteLine("nothing to play");
+                // After what the service posted to the main thread (an error it shows).
+                host.OnMain(() => PrintSession(host.Controller));
                 return 1;
             }
 
@@ -46,11 +61,16 @@ namespace AndroidHost
                 Thread.Sleep(200);
             }
 
+            PrintSession(controller);
+            return controller.PlaybackState?.State == Android.Media.Session.PlaybackStateCode.Playing ? 0 : 1;
+        }
+
+        static void PrintSession(Android.Media.Session.MediaController controller)
+        {
             var metadata = controller.Metadata;
             Console.WriteLine($"state: {controller.PlaybackState?.State}");
             Console.WriteLine($"title: {metadata?.GetString(MediaMetadata.MetadataKeyTitle)}");
             Console.WriteLine($"artist: {metadata?.GetString(MediaMetadata.MetadataKeyArtist)}");
-            return controller.PlaybackState?.State == Android.Media.Session.PlaybackStateCode.Playing ? 0 : 1;
         }
     }
 }

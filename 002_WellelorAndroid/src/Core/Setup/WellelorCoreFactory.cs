@@ -36,6 +36,8 @@ namespace Wellelor.Core.Setup
             container.Register<IAppParamsProvider>(() => appParams, Scope.ApplicationSingleton);
 
             UIFactory.Setup(container);
+            // The page backgrounds play their intro video through the video element.
+            Cyrodor.Video.VideoFactory.Setup(container);
             CommunicationFactory.Setup(container);
             AudioFactory.Setup(container);
             ChromecastFactory.Setup(container);
