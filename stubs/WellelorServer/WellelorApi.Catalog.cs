@@ -35,19 +35,19 @@ namespace WellelorBackEnd
                 reply.section_item.AddRange(section.Banners.Select(b => new GSectionItem
                 {
                     item_type = section.ItemType,
-                    hero_banner_item = new GHeroBannerItem { section_item_id = b.Id, label = b.Label, url_image = b.Image, url_link = b.Link },
+                    hero_banner_item = new GHeroBannerItem { section_item_id = b.Id, label = b.Label, url_image = MediaBase + b.Image, url_link = b.Link },
                 }));
                 reply.section_item.AddRange(section.Links.Select(l => new GSectionItem
                 {
                     item_type = section.ItemType,
-                    link_item = new GLinkItem { section_item_id = l.Id, label = l.Label, sub_label = l.SubLabel, url_image = l.Image, url_link = l.Link, custom_dimension = GLinkItem.GCustomDimension.Enum.standard },
+                    link_item = new GLinkItem { section_item_id = l.Id, label = l.Label, sub_label = l.SubLabel, url_image = MediaBase + l.Image, url_link = l.Link, custom_dimension = GLinkItem.GCustomDimension.Enum.standard },
                 }));
                 return reply;
             });
             On<GetCarouselItemsRequest>("GetCarouselItems", (r, _) =>
             {
                 var reply = new GetCarouselItemsResponse();
-                reply.carousel_items.AddRange(Catalog.Carousel.Select(c => new GCarouselItem { carousel_image = new GCarouselImage { id = c.Id, image_url = c.Image, link_url = c.Link } }));
+                reply.carousel_items.AddRange(Catalog.Carousel.Select(c => new GCarouselItem { carousel_image = new GCarouselImage { id = c.Id, image_url = MediaBase + c.Image, link_url = c.Link } }));
                 return reply;
             }, false);
             On<GetAllStandardChannelsRequest>("GetAllStandardChannels", (r, s) => new GetAllStandardChannelsResponse { list = ChannelList(c => c.Type == "standard", s, r.param) });

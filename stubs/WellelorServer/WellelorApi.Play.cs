@@ -138,10 +138,10 @@ namespace WellelorBackEnd
                 {
                     song = SongProto(track, tune.Session.Profile),
                     song_position = tune.Position.ToString(CultureInfo.InvariantCulture),
-                    song_link = "https://media.example/songs/" + track.Id + ".mp3",
+                    song_link = MediaBase + "songs/" + track.Id + ".wav",
                     start_time = DateTime.UtcNow.ToString(TimeFormat, CultureInfo.InvariantCulture),
                 };
-                item.mime_type_link.Add(new GMimeTypeLink { mime_type = "audio/mpeg", link = item.song_link, uncut_link = item.song_link });
+                item.mime_type_link.Add(new GMimeTypeLink { mime_type = "audio/wav", link = item.song_link, uncut_link = item.song_link });
                 playlist.item.Add(item);
                 tune.Played.Add(item);
                 tune.Event.SongIds.Add(track.Id);

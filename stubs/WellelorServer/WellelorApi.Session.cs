@@ -391,7 +391,7 @@ namespace WellelorBackEnd
             };
             proto.language.AddRange(op.Languages);
             proto.login_mode.AddRange(op.LoginModes.Select(Enum.Parse<GLoginMode.Enum>));
-            proto.logo.Add(Image(GDataOption.Enum.operator_logo_medium, "https://img.example/operators/" + op.Id + ".png"));
+            proto.logo.Add(Image(GDataOption.Enum.operator_logo_medium, MediaBase + "img/operators/" + op.Id + ".png"));
             if (op.LoginUrl != null)
             {
                 proto.login_url_with_redirect = op.LoginUrl;

@@ -43,6 +43,9 @@ namespace WellelorBackEnd
 
         private Catalog Catalog => state.Catalog;
 
+        /// <summary>Where this server serves songs and images (GET /media/...), set from each request's host.</summary>
+        public string MediaBase { get; set; } = "http://127.0.0.1/media/";
+
         /// <summary>The reply to a POST of path, and whether it is an error; null when the path is unknown.</summary>
         public (IExtensible Reply, bool IsError) Handle(string path, Stream body)
         {
@@ -194,7 +197,7 @@ namespace WellelorBackEnd
                 genre = new GGenre { id = genre.Id, name = genre.Name, vibe_code = genre.VibeCode },
                 resource = new GResource { name = channel.Id, version = 1 },
             };
-            proto.resource.resource_images.Add(Image(GDataOption.Enum.channel_icon_medium, "https://img.example/channels/" + channel.Id + ".png"));
+            proto.resource.resource_images.Add(Image(GDataOption.Enum.channel_icon_medium, MediaBase + "img/channels/" + channel.Id + ".png"));
             proto.vibeTag.AddRange(channel.Tags.Select(TagProto));
             if (channel.Exclusive)
             {
