@@ -39,7 +39,7 @@ namespace Android.Animation
         public virtual void SetInterpolator(ITimeInterpolator value) => Interpolator = value;
 
         /// <summary>The view interpolators are time interpolators on Android.</summary>
-        public void SetInterpolator(Android.Views.Animations.IInterpolator value) => Interpolator = value as ITimeInterpolator;
+        public void SetInterpolator(Android.Views.Animations.IInterpolator value) => Interpolator = value;
 
         public virtual void Start()
         {

@@ -21,7 +21,7 @@ namespace Android.Views.Animations
         public bool GetTransformation(float normalizedTime, Transformation outTransformation)
         {
             float time = Math.Clamp(normalizedTime, 0f, 1f);
-            ApplyTransformation(((ITimeInterpolator)Interpolator)?.GetInterpolation(time) ?? time, outTransformation);
+            ApplyTransformation(Interpolator?.GetInterpolation(time) ?? time, outTransformation);
             if (time >= 1f && !HasEnded)
             {
                 HasEnded = true;
