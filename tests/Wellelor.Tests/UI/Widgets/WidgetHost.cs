@@ -34,8 +34,6 @@ namespace Wellelor.Tests.UI.Widgets
                 Cyrodor.UI.Device.DeviceUtils.InitIsTablet(false);
                 Cyrodor.UI.Device.DeviceUtils.InitPlatform(Cyrodor.UI.Device.Platform.Android);
                 UIFactory.Setup(container);
-                // WellelorAndroidFactorySetup.Register's lines (the app's own container holds both).
-                App.Jobs.AppJobHost.Register(container);
                 Activity = new Activity();
                 // As the app's activities do on resume.
                 application.SetCurrentActivity(Activity);

@@ -5,35 +5,25 @@ using Com.Cyrodor.Musicnativebindingandroidlib;
 using Com.Salesforce.Marketingcloud.Messages.Iam;
 using Com.Salesforce.Marketingcloud.Notifications;
 using Com.Salesforce.Marketingcloud.Sfmcsdk;
-using Communication.Segment;
-using Cyrodor.UI.App;
-using Cyrodor.UI.Injection;
+using Cyrodor.UI.Utils;
 using Wellelor.Android;
 using Wellelor.Android.MarketingCloud;
-using Wellelor.Core.Data.Model;
 using Wellelor.Core.Service;
-using Wellelor.Tests.Communication;
 using Xunit;
 
-namespace Wellelor.Tests.App.Jobs
+namespace Wellelor.Tests.App
 {
     public class MarketingCloudJobTests
     {
         /// <summary>
-        /// Started as OnCreate starts it, with the app's Segment chain (SegmentLogger over
-        /// SegmentLoggerAndroid) and the account of a signed-in user from the server replacement.
+        /// As OnCreate started it, with the app's Segment chain (SegmentLogger over SegmentLoggerAndroid)
+        /// and the account of a user signed in on the server replacement.
         /// </summary>
         [Fact]
         public async Task ContactKeyInAppEventsAndPushTap()
         {
-            await using var host = await CommunicationHost.StartAsync();
-            var context = new AndroidApplicationContext(Libs.LibsHost.Application);
-            host.Container.Register<AndroidApplicationContext>(() => context);
-            host.Container.Register<ISegmentLoggerImp, SegmentLoggerAndroid>(Scope.ApplicationSingleton);
-            host.Container.Register<IMarketingCloudUtils, MarketingCloudUtilsAndroid>(Scope.ApplicationSingleton);
-            await host.LogOnDemoAsync();
-            MarketingCloudManagerAndroid.Initialize(Libs.LibsHost.Application, host.Get<ISegmentLogger>(), host.Get<Account>());
-            var utils = host.Get<IMarketingCloudUtils>();
+            await AppHost.Get<Communication.Wellelor.ILogin>().LogOnUser("demo@example.com", "demo-password").Result();
+            var utils = AppHost.Get<IMarketingCloudUtils>();
             SFMCSdk sdk = null;
             SFMCSdk.RequestSdk(new SdkListener(s => sdk = s));
             Assert.True(SpinWait.SpinUntil(() => sdk != null, 5000));
@@ -51,9 +41,9 @@ namespace Wellelor.Tests.App.Jobs
             Assert.True(SpinWait.SpinUntil(() => SegmentProxy.Calls.Any(call => call.Method == "track" && call.Name == "In App Message Displayed"), 5000));
 
             var options = sdk.PushModule.Config.NotificationCustomizationOptions;
-            options.LaunchIntentProvider.GetNotificationPendingIntent(Libs.LibsHost.Application, new NotificationMessage("wellelor://page/jazz"))
-                .Send(Libs.LibsHost.Application, 0, null);
-            var opened = Libs.LibsHost.Application.StartedActivities.Last();
+            options.LaunchIntentProvider.GetNotificationPendingIntent(AppHost.Application, new NotificationMessage("wellelor://page/jazz"))
+                .Send(AppHost.Application, 0, null);
+            var opened = AppHost.Application.StartedActivities.Last();
             Assert.Equal(typeof(MainActivity).FullName, opened.Component.ClassName);
             Assert.Equal("wellelor://page/jazz", opened.GetStringExtra("MarketingCloudOpenDirectKey"));
         }

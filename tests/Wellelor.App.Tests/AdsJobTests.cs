@@ -10,14 +10,14 @@ using Wellelor.Core.Ads;
 using Wellelor.Core.Page.Component;
 using Xunit;
 
-namespace Wellelor.Tests.App.Jobs
+namespace Wellelor.Tests.App
 {
     public class AdsJobTests
     {
         [Fact]
         public void BannerLoadsWithItsTargetingAndFailsWithoutAnAdUnit()
         {
-            var container = AppJobHost.Start();
+            var container = AppHost.Container;
             var events = new List<BannerAdEvent>();
             foreach (var adUnit in new[] { "/1234/music_banner", "" })
             {
@@ -38,7 +38,7 @@ namespace Wellelor.Tests.App.Jobs
         [Fact]
         public void InterstitialLoadsShowsAndReportsClosed()
         {
-            var interstitial = AppJobHost.Start().GetService<IInterstitialAdsNative>();
+            var interstitial = AppHost.Container.GetService<IInterstitialAdsNative>();
             var events = new List<InterstitialAdEvent>();
             interstitial.OnInterstitialAdEvent += events.Add;
             interstitial.Initialize("/1234/music_interstitial", new Dictionary<string, string> { ["genre"] = "jazz" });
@@ -53,8 +53,8 @@ namespace Wellelor.Tests.App.Jobs
         [Fact]
         public void ImaAdapterPlaysTheAdMediaAndReportsProgressAndVolume()
         {
-            AppJobHost.Start();
-            var context = Libs.LibsHost.Application;
+            _ = AppHost.Container;
+            var context = AppHost.Application;
             var audio = (AudioManager)context.GetSystemService(global::Android.Content.Context.AudioService);
             audio.SetStreamVolume(Stream.Music, 12, 0);
             var video = new VideoView(context);

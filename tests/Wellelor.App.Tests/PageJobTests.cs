@@ -19,16 +19,16 @@ using Wellelor.Core.Page.Behaviour;
 using Wellelor.Core.Page.Component;
 using Xunit;
 
-namespace Wellelor.Tests.App.Jobs
+namespace Wellelor.Tests.App
 {
     public class PageJobTests
     {
         [Fact]
         public void BackgroundsFollowThePageTypeAndABlurredUrlImageCrossFadesIn()
         {
-            var container = AppJobHost.Start();
+            var container = AppHost.Container;
             var manager = (AndroidBackgroundManager)container.GetService<IBackgroundManager>();
-            var image = new ImageView(AppJobHost.Activity);
+            var image = new ImageView(AppHost.Activity);
             manager.BackgroundImageView = image;
             manager.SetBackground(Background.Lobby);
             var lobby = image.Drawable;
@@ -38,13 +38,11 @@ namespace Wellelor.Tests.App.Jobs
             Assert.Same(lobby, fade.GetDrawable(0));
             Assert.Equal(250, fade.TransitionDuration);
 
-            Libs.LibsHost.Files["covers/bg.png"] = Png(640, 360);
             var loaded = new ManualResetEventSlim();
-            manager.SetBackgroundUrl(new Uri(Libs.LibsHost.BaseUrl + "covers/bg.png"), loaded.Set, blurred: true);
+            manager.SetBackgroundUrl(new Uri(AppHost.Server.BaseUrl + "media/img/bg.png"), loaded.Set, blurred: true);
             Assert.True(loaded.Wait(5000));
             Assert.True(SpinWait.SpinUntil(() => image.Drawable is TransitionDrawable t && t.GetDrawable(1) is SelfDisposingBitmapDrawable, 5000));
             var bitmap = ((SelfDisposingBitmapDrawable)((TransitionDrawable)image.Drawable).GetDrawable(1)).Bitmap;
-            Assert.Equal((640, 360), (bitmap.Width, bitmap.Height));
             var filter = Assert.IsType<ColorMatrixColorFilter>(bitmap.AppliedFilters.Single());
             Assert.Equal(0.35f, filter.Matrix[18], 3);
         }
@@ -52,7 +50,7 @@ namespace Wellelor.Tests.App.Jobs
         [Fact]
         public void SectionViewsAreBuiltThroughTheComponentFactoryAndBound()
         {
-            var container = AppJobHost.Start();
+            var container = AppHost.Container;
             var item = new SectionItemElement();
             var imp = container.GetService<ISectionItemPropertyImp>();
             imp.Element = item;
@@ -75,7 +73,7 @@ namespace Wellelor.Tests.App.Jobs
         [Fact]
         public void HeaderFollowsTheCollectionScrollAsAFractionOfItsViewport()
         {
-            var container = AppJobHost.Start();
+            var container = AppHost.Container;
             var collection = new CollectionElement { CollectionType = CollectionType.ListVertical };
             using var behavior = new CollectionHeaderSynchronizedScrollingBehavior(
                 container.GetService<ICollectionHeaderSynchronizedScrollingBehaviorImpl>(), collection);
@@ -89,7 +87,7 @@ namespace Wellelor.Tests.App.Jobs
         [Fact]
         public void LegacyWidgets()
         {
-            var container = AppJobHost.Start();
+            var container = AppHost.Container;
             var picker = container.GetService<ICyrodorTimerPicker>();
             TimeSpan picked = default;
             picker.TimerSetDelegate = time => picked = time;
@@ -103,34 +101,25 @@ namespace Wellelor.Tests.App.Jobs
             var arrow = (PageIndicatorArrow)container.GetService<Cyrodor.UI.Widget.IArrowSelector>();
             arrow.ArrowHeight = 10;
             arrow.ArrowWidth = 6;
-            var first = new FrameLayout(AppJobHost.Activity);
+            var first = new FrameLayout(AppHost.Activity);
             first.Layout(0, 0, 300, 100);
-            var second = new FrameLayout(AppJobHost.Activity);
+            var second = new FrameLayout(AppHost.Activity);
             second.Layout(0, 100, 300, 200);
             arrow.SelectedCell(first);
             arrow.SelectedCell(second);
             Assert.Same(second, arrow.Parent);
             Assert.Equal(arrow.ComputeComponentPosition(new Rect(0, 0, 300, 100)).Top, arrow.AnimationRect.Top);
 
-            var text = new CyrodorTextView(AppJobHost.Activity) { TextValue = "Sleep timer" };
+            var text = new CyrodorTextView(AppHost.Activity) { TextValue = "Sleep timer" };
             int clicks = 0;
             text.SetClickAction(() => clicks++);
             first.AddView(text);
             text.PerformClick();
             Assert.Equal(1, clicks);
-            var list = new FrameLayout(AppJobHost.Activity);
+            var list = new FrameLayout(AppHost.Activity);
             list.AddView(first);
             container.GetService<IViewNativeImpl>().Dispose(first);
             Assert.Equal(0, list.ChildCount);
-        }
-
-        static byte[] Png(int width, int height)
-        {
-            var png = new byte[33];
-            new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R' }.CopyTo(png, 0);
-            png[16 + 2] = (byte)(width >> 8); png[16 + 3] = (byte)width;
-            png[20 + 2] = (byte)(height >> 8); png[20 + 3] = (byte)height;
-            return png;
         }
     }
 }

@@ -9,7 +9,6 @@ using Xunit;
 
 namespace Wellelor.Tests.App
 {
-    [Collection("App")]
     public class LoginAndConsentTests
     {
         private sealed class LoginRecorder : IFacebookLoginDelegate
@@ -21,12 +20,10 @@ namespace Wellelor.Tests.App
             public void OnFacebookLogOnComplete(string accessToken) => Events.Add("token " + accessToken);
         }
 
-        private static ActivityService OnMainActivity() => new ActivityService { Activity = new MainActivity() };
-
         [Fact]
         public void FacebookLoginReportsTokenMissingEmailCancelAndError()
         {
-            var manager = new AndroidFacebookManager(OnMainActivity());
+            var manager = AppHost.Get<IFacebookManager>();
             var recorder = new LoginRecorder();
             manager.AddLoginDelegate(recorder);
 
@@ -46,7 +43,7 @@ namespace Wellelor.Tests.App
         [Fact]
         public void ConsentInitialisationShowsTheFormThenAllowsChangingIt()
         {
-            var consent = new AdsConsentManagerAndroid(OnMainActivity());
+            var consent = AppHost.Get<Wellelor.Core.Ads.IAdsConsentManager>();
             int completed = 0;
 
             consent.Initialize(() => completed++);
