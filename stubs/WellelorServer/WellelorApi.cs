@@ -145,6 +145,12 @@ namespace WellelorBackEnd
                 },
                 permanent_user_profile_version_id = VersionId(account.FindProfile(account.PermanentProfileId)),
                 current_login_source = account.LoginType,
+                // Sent by the app's analytics with every event of the session.
+                session_analytics_data =
+                {
+                    new GAnalyticsData { property_name = "subscriptionPlan", property_type = GAnalyticsPropertyType.Enum.text, string_value = account.Plan.ToString() },
+                    new GAnalyticsData { property_name = "countryCode", property_type = GAnalyticsPropertyType.Enum.text, string_value = "US" },
+                },
             };
             if (account.TrialEnd != null)
             {

@@ -1,5 +1,6 @@
 // Stand-in for androidx.media.session.MediaButtonReceiver: media button intents (headset, notification
 // buttons) go to the media session that registered for them, which turns the key into a command.
+using System.Linq;
 using global::Android.Content;
 using global::Android.Media.Session;
 
@@ -12,17 +13,26 @@ namespace AndroidX.Media.Session
             MediaSession.MediaButtonSession?.SessionCallback?.OnMediaButtonEvent(intent);
         }
 
-        /// <summary>A broadcast of the button for a playback action, to the receiver the session named.</summary>
+        /// <summary>A broadcast of the button for a playback action, to the receiver the app's manifest declares for media buttons.</summary>
         public static global::Android.App.PendingIntent BuildMediaButtonPendingIntent(Context context, long action)
         {
             var intent = new Intent(Intent.ActionMediaButton);
             intent.PutExtra(MediaSession.MediaButtonActionExtra, action);
-            var receiver = MediaSession.MediaButtonSession?.MediaButtonBroadcastReceiver;
+            var receiver = System.AppDomain.CurrentDomain.GetAssemblies().SelectMany(LoadableTypes).FirstOrDefault(type =>
+                typeof(BroadcastReceiver).IsAssignableFrom(type) && !type.IsAbstract &&
+                type.GetCustomAttributes(typeof(global::Android.App.IntentFilterAttribute), false).Cast<global::Android.App.IntentFilterAttribute>()
+                    .Any(filter => filter.Actions.Contains(Intent.ActionMediaButton)));
             if (receiver != null)
             {
-                intent.SetComponent(receiver);
+                intent.SetComponent(new ComponentName(context, receiver));
             }
             return global::Android.App.PendingIntent.GetBroadcast(context, (int)action, intent, global::Android.App.PendingIntentFlags.Immutable);
+        }
+
+        static System.Type[] LoadableTypes(System.Reflection.Assembly assembly)
+        {
+            try { return assembly.GetTypes(); }
+            catch (System.Reflection.ReflectionTypeLoadException e) { return e.Types.Where(type => type != null).ToArray(); }
         }
     }
 }

@@ -35,14 +35,16 @@ namespace FFImageLoading.Work
             return new ScheduledWork();
         }
 
-        /// <summary>A URL is downloaded and decoded (an answer that is no image fails the load); other sources give a drawable at once.</summary>
+        /// <summary>A URL is downloaded, or taken from the memory cache, and decoded (an answer that is no image fails the load); other sources give a drawable at once.</summary>
         public async Task<SelfDisposingBitmapDrawable> AsBitmapDrawableAsync()
         {
             if (Source != ImageSource.Url)
                 return new SelfDisposingBitmapDrawable(this);
-            byte[] data = await Http.GetByteArrayAsync(Path).ConfigureAwait(false);
+            if (!ImageService.Instance.MemoryCache.TryGetValue(Path, out byte[] data))
+                data = await Http.GetByteArrayAsync(Path).ConfigureAwait(false);
             var bitmap = global::Android.Graphics.BitmapFactory.DecodeByteArray(data, 0, data.Length)
                 ?? throw new System.IO.InvalidDataException("Not an image: " + Path);
+            ImageService.Instance.MemoryCache[Path] = data;
             return new SelfDisposingBitmapDrawable(global::Android.Content.Res.Resources.System, bitmap);
         }
 

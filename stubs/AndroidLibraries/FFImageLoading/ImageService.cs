@@ -1,4 +1,5 @@
-// Stand-in for FFImageLoading.ImageService: makes load tasks; nothing is downloaded or decoded here.
+// Stand-in for FFImageLoading.ImageService: makes load tasks and keeps the memory cache of the images
+// downloaded by URL (what the app's trim-memory handler clears).
 namespace FFImageLoading
 {
     public partial class ImageService
@@ -9,6 +10,11 @@ namespace FFImageLoading
         public Work.TaskParameter LoadFile(string filepath) => new Work.TaskParameter(Work.ImageSource.Filepath, filepath);
         public Work.TaskParameter LoadCompiledResource(string resourceName) => new Work.TaskParameter(Work.ImageSource.CompiledResource, resourceName);
 
-        public void InvalidateMemoryCache() { }
+        internal readonly System.Collections.Concurrent.ConcurrentDictionary<string, byte[]> MemoryCache = new System.Collections.Concurrent.ConcurrentDictionary<string, byte[]>();
+
+        /// <summary>The URLs whose images are held in memory.</summary>
+        public System.Collections.Generic.ICollection<string> CachedUrls => MemoryCache.Keys;
+
+        public void InvalidateMemoryCache() => MemoryCache.Clear();
     }
 }

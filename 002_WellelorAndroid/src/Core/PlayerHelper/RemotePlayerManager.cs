@@ -219,6 +219,8 @@ namespace Wellelor.Core.PlayerHelper
         public void Stop()
         {
             audioPlayer.Stop();
+            // Stopped, the channel is shown with its cover, ready to play again.
+            MustShowChannelCover = !string.IsNullOrEmpty(Channel?.Id);
         }
 
         public void CurrentTrackSetLikeStatus(LikeStatus likeStatus)

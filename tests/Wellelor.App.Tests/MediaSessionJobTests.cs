@@ -1,0 +1,70 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Android.App;
+using Android.Media;
+using Android.Media.Session;
+using Communication.Wellelor;
+using Wellelor.Core.PlayerHelper;
+using Xunit;
+
+namespace Wellelor.Tests.App
+{
+    /// <summary>
+    /// Android Auto and the lock screen, on the media browser service the system binds once the app
+    /// has started, against the server replacement's catalog.
+    /// </summary>
+    public class MediaSessionJobTests
+    {
+        private static MediaController Controller => AppHost.Host.Controller;
+
+        private static void WaitFor(Func<bool> condition, string what) => Assert.True(SpinWait.SpinUntil(condition, 10000), what);
+
+        private static string Title => Controller.Metadata?.GetString(MediaMetadata.MetadataKeyTitle);
+
+        [Fact]
+        public void AndroidAutoIsAdmittedAndOtherClientsAreRefused()
+        {
+            Assert.Null(AppHost.Host.Connect("com.example.other"));
+            var root = AppHost.Host.Connect();
+            Assert.Equal("__ROOT__", root.RootId);
+            Assert.True(root.Extras.GetBoolean("android.media.browse.AUTO_TABS_OPT_IN_HINT"));
+        }
+
+        [Fact]
+        public void PlayingPostsTheForegroundNotificationWhoseButtonsReachThePlayerThroughTheReceiver()
+        {
+            var host = AppHost.Host;
+            host.Connect();
+            Assert.NotEmpty(host.LoadChildren("__ROOT__", TimeSpan.FromSeconds(30)));
+            host.OnMain(() => Controller.GetTransportControls().PlayFromMediaId("c-classic-rock", null));
+            WaitFor(() => Controller.PlaybackState?.State == PlaybackStateCode.Playing && Title == "Highway Song", "the channel plays");
+            Assert.Equal("The Rollers", Controller.Metadata.GetString(MediaMetadata.MetadataKeyArtist));
+
+            // The service went to the foreground with the playing notification.
+            var service = host.Service;
+            var notifications = (NotificationManager)host.Application.GetSystemService(global::Android.Content.Context.NotificationService);
+            Notification Posted() => notifications.Posted.TryGetValue(1, out var posted) ? posted : null;
+            WaitFor(() => service.IsForeground && service.ForegroundNotification == Posted() && Posted()?.ContentTitle == "Highway Song", "the foreground notification");
+            Assert.Equal(new[] { "Stop", "Skip" }, Posted().Actions.Select(action => action.Title));
+            Assert.Equal("cyrodorMusic", Posted().ChannelId);
+
+            // The notification's buttons broadcast media button intents to MusicBroadcastReceiver.
+            void Press(string button) => host.OnMain(() => Posted().Actions.Single(action => action.Title == button).Intent.Send(host.Application, 0, null));
+            Press("Skip");
+            WaitFor(() => Title == "Stone Walls", "skip plays the next track");
+            WaitFor(() => Posted()?.ContentTitle == "Stone Walls", "the notification follows the track");
+            Press("Stop");
+            WaitFor(() => Controller.PlaybackState?.State != PlaybackStateCode.Playing, "stop");
+            WaitFor(() => Posted()?.Actions[0].Title == "Play", "the notification offers play");
+            Assert.False(service.IsForeground);
+            Press("Play");
+            WaitFor(() => Controller.PlaybackState?.State == PlaybackStateCode.Playing, "play again");
+
+            // Like and dislike from the car's custom actions go to the current track.
+            var player = AppHost.Get<IRemotePlayerManager>();
+            host.OnMain(() => Controller.GetTransportControls().SendCustomAction("CUSTOM_ACTION_LIKE", null));
+            WaitFor(() => player.TrackLikeStatus == RemoteLikeButtonState.Like, "liked");
+        }
+    }
+}
