@@ -137,6 +137,7 @@ namespace Wellelor.Android
                 info => new ConstraintLayout(container.GetService<AndroidApplicationContext>()));
 
             container.Register<ITransactionCleaner, EmptyTransactionCleaner>(Scope.PageSingleton);
+            container.Register<Cyrodor.QRScanner.IQRCodeScannerBehavior, Cyrodor.QRScanner.QRCodeScannerBehaviorAndroid>(Scope.PageSingleton);
         }
     }
 }

@@ -77,6 +77,29 @@ namespace Wellelor.Tests.App
             Assert.Equal(new[] { "ended", "complete" }, callback.Events.GetRange(callback.Events.Count - 2, 2));
         }
 
+        [Fact]
+        public void APrerollAdTakesTheLockScreenControlsUntilItEnds()
+        {
+            var ima = AppHost.Get<IImaManager>();
+            var video = new VideoView(AppHost.Application);
+            AppHost.Host.Connect();
+            var controls = AppHost.Host.Controller.GetTransportControls();
+            void Press(System.Action button) => AppHost.Host.OnMain(button);
+
+            Press(() => ima.RequestAds(AppHost.Server.BaseUrl + "media/songs/preroll.wav", video));
+            Assert.Equal(ImaManagerState.Playing, ima.State);
+            Press(controls.Pause);
+            Assert.Equal(ImaManagerState.Paused, ima.State);
+            Press(controls.SkipToNext);
+            Press(controls.Play);
+            Assert.Equal(ImaManagerState.Playing, ima.State);
+            Assert.True(video.IsPlaying);
+            video.Complete();
+            Assert.Equal(ImaManagerState.Completed, ima.State);
+            Press(controls.Pause);
+            Assert.Equal(ImaManagerState.Completed, ima.State);
+        }
+
         private sealed class Callback : Java.Lang.Object, IVideoAdPlayerVideoAdPlayerCallback
         {
             public List<string> Events { get; } = new List<string>();

@@ -65,6 +65,8 @@ namespace Wellelor.Tests.App
             var player = AppHost.Get<IRemotePlayerManager>();
             host.OnMain(() => Controller.GetTransportControls().SendCustomAction("CUSTOM_ACTION_LIKE", null));
             WaitFor(() => player.TrackLikeStatus == RemoteLikeButtonState.Like, "liked");
+            host.OnMain(() => Controller.GetTransportControls().SendCustomAction("CUSTOM_ACTION_UNLIKE", null));
+            WaitFor(() => player.TrackLikeStatus == RemoteLikeButtonState.Dislike, "disliked");
         }
     }
 }

@@ -31,7 +31,8 @@ namespace Wellelor.Tests.App
             var image = new ImageView(AppHost.Activity);
             manager.BackgroundImageView = image;
             manager.SetBackground(Background.Lobby);
-            var lobby = image.Drawable;
+            // Shown at once, or faded in when another page set a background before.
+            var lobby = image.Drawable is TransitionDrawable first ? first.GetDrawable(1) : image.Drawable;
             Assert.NotNull(lobby);
             manager.SetBackground(Background.Search);
             var fade = Assert.IsType<TransitionDrawable>(image.Drawable);
