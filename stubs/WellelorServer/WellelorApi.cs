@@ -204,6 +204,7 @@ namespace WellelorBackEnd
                 resource = new GResource { name = channel.Id, version = 1 },
             };
             proto.resource.resource_images.Add(Image(GDataOption.Enum.channel_icon_medium, MediaBase + "img/channels/" + channel.Id + ".png"));
+            proto.resource.resource_images.Add(Image(GDataOption.Enum.medium, MediaBase + "img/channels/" + channel.Id + "-cover.png"));
             proto.vibeTag.AddRange(channel.Tags.Select(TagProto));
             if (channel.Exclusive)
             {
@@ -243,7 +244,7 @@ namespace WellelorBackEnd
                 duration_sec = track.DurationSec,
                 artist_display_with_names = track.Artist,
                 artist_display_with_ids = Slug("artist", track.Artist),
-                album = new GAlbum { id = Slug("album", track.Album), title = track.Album },
+                album = new GAlbum { id = Slug("album", track.Album), title = track.Album, cover = { Image(GDataOption.Enum.low, MediaBase + "img/albums/" + Slug("album", track.Album) + ".png") } },
             };
             proto.artist.Add(new GArtist { id = Slug("artist", track.Artist), name = track.Artist });
             if (profile != null && profile.Likes.TryGetValue((GLikeableType.Enum.track, track.Id), out var like))

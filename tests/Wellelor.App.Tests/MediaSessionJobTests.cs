@@ -40,6 +40,8 @@ namespace Wellelor.Tests.App
             host.OnMain(() => Controller.GetTransportControls().PlayFromMediaId("c-classic-rock", null));
             WaitFor(() => Controller.PlaybackState?.State == PlaybackStateCode.Playing && Title == "Highway Song", "the channel plays");
             Assert.Equal("The Rollers", Controller.Metadata.GetString(MediaMetadata.MetadataKeyArtist));
+            // The album cover from the server (1x1) replaces the 32x32 placeholder.
+            WaitFor(() => Controller.Metadata.GetBitmap(MediaMetadata.MetadataKeyAlbumArt)?.Width == 1, "the cover");
 
             // The service went to the foreground with the playing notification.
             var service = host.Service;

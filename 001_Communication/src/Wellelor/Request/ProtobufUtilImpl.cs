@@ -446,6 +446,10 @@ namespace Communication.Wellelor.Request
                     return DataOption.VibeCategoryBackgroundMedium;
                 case GDataOption.Enum.vibe_category_background_large:
                     return DataOption.VibeCategoryBackgroundLarge;
+                case GDataOption.Enum.low:
+                    return DataOption.Low;
+                case GDataOption.Enum.medium:
+                    return DataOption.Medium;
 
                 default:
                     return DataOption.AlbumArtists;
@@ -1431,6 +1435,10 @@ namespace Communication.Wellelor.Request
                     return GDataOption.Enum.vibe_category_background_medium;
                 case DataOption.VibeCategoryBackgroundLarge:
                     return GDataOption.Enum.vibe_category_background_large;
+                case DataOption.Low:
+                    return GDataOption.Enum.low;
+                case DataOption.Medium:
+                    return GDataOption.Enum.medium;
 
                 default:
                     return GDataOption.Enum.album_artists;
