@@ -41,7 +41,7 @@ namespace Android.Gms.Cast.Framework
             {
                 if (instance == null)
                 {
-                    var providerType = AppDomain.CurrentDomain.GetAssemblies().SelectMany(LoadableTypes)
+                    var providerType = global::Android.Runtime.AppTypes.All
                         .FirstOrDefault(t => typeof(IOptionsProvider).IsAssignableFrom(t) && t.IsClass && !t.IsAbstract)
                         ?? throw new Java.Lang.IllegalStateException("The manifest names no cast OptionsProvider");
                     var provider = (IOptionsProvider)Activator.CreateInstance(providerType);
@@ -52,18 +52,6 @@ namespace Android.Gms.Cast.Framework
         }
 
         internal static void Post(Action callback) => callbacks.Add(callback);
-
-        static Type[] LoadableTypes(System.Reflection.Assembly assembly)
-        {
-            try
-            {
-                return assembly.GetTypes();
-            }
-            catch (System.Reflection.ReflectionTypeLoadException e)
-            {
-                return e.Types.Where(t => t != null).ToArray();
-            }
-        }
 
         static BlockingCollection<Action> StartCallbackThread()
         {

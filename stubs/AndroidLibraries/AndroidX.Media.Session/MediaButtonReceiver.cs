@@ -18,7 +18,7 @@ namespace AndroidX.Media.Session
         {
             var intent = new Intent(Intent.ActionMediaButton);
             intent.PutExtra(MediaSession.MediaButtonActionExtra, action);
-            var receiver = System.AppDomain.CurrentDomain.GetAssemblies().SelectMany(LoadableTypes).FirstOrDefault(type =>
+            var receiver = global::Android.Runtime.AppTypes.All.FirstOrDefault(type =>
                 typeof(BroadcastReceiver).IsAssignableFrom(type) && !type.IsAbstract &&
                 type.GetCustomAttributes(typeof(global::Android.App.IntentFilterAttribute), false).Cast<global::Android.App.IntentFilterAttribute>()
                     .Any(filter => filter.Actions.Contains(Intent.ActionMediaButton)));
@@ -27,12 +27,6 @@ namespace AndroidX.Media.Session
                 intent.SetComponent(new ComponentName(context, receiver));
             }
             return global::Android.App.PendingIntent.GetBroadcast(context, (int)action, intent, global::Android.App.PendingIntentFlags.Immutable);
-        }
-
-        static System.Type[] LoadableTypes(System.Reflection.Assembly assembly)
-        {
-            try { return assembly.GetTypes(); }
-            catch (System.Reflection.ReflectionTypeLoadException e) { return e.Types.Where(type => type != null).ToArray(); }
         }
     }
 }

@@ -18,17 +18,12 @@ namespace Android.Content.Res
 
         static (Assembly, string) FindName(int id, string kind)
         {
-            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
+            foreach (var type in Android.Runtime.AppTypes.All.Where(t => t.Name == kind && t.DeclaringType?.Name == "Resource"))
             {
-                Type[] types;
-                try { types = assembly.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-                foreach (var type in types.Where(t => t.Name == kind && t.DeclaringType?.Name == "Resource"))
-                {
-                    var field = type.GetFields(BindingFlags.Public | BindingFlags.Static)
-                        .FirstOrDefault(f => f.IsLiteral && f.FieldType == typeof(int) && (int)f.GetRawConstantValue() == id);
-                    if (field != null)
-                        return (assembly, field.Name);
-                }
+                var field = type.GetFields(BindingFlags.Public | BindingFlags.Static)
+                    .FirstOrDefault(f => f.IsLiteral && f.FieldType == typeof(int) && (int)f.GetRawConstantValue() == id);
+                if (field != null)
+                    return (type.Assembly, field.Name);
             }
             throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
         }

@@ -16,20 +16,15 @@ namespace Android.Content.Res
         /// <summary>Returns 0 when no Resource class declares the name.</summary>
         public int GetIdentifier(string name, string defType, string defPackage)
         {
-            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            foreach (Type type in Android.Runtime.AppTypes.All)
             {
-                Type[] types;
-                try { types = assembly.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types; }
-                foreach (Type type in types)
+                if (type.Name != "Resource" || type.IsNested)
+                    continue;
+                foreach (Type nested in type.GetNestedTypes())
                 {
-                    if (type == null || type.Name != "Resource" || type.IsNested)
-                        continue;
-                    foreach (Type nested in type.GetNestedTypes())
-                    {
-                        if (string.Equals(nested.Name, defType, StringComparison.OrdinalIgnoreCase)
-                            && nested.GetField(name, BindingFlags.Public | BindingFlags.Static) is FieldInfo field && field.FieldType == typeof(int))
-                            return (int)field.GetValue(null);
-                    }
+                    if (string.Equals(nested.Name, defType, StringComparison.OrdinalIgnoreCase)
+                        && nested.GetField(name, BindingFlags.Public | BindingFlags.Static) is FieldInfo field && field.FieldType == typeof(int))
+                        return (int)field.GetValue(null);
                 }
             }
             return 0;
