@@ -47,7 +47,7 @@ namespace Wellelor.Tests.App
             var service = host.Service;
             var notifications = (NotificationManager)host.Application.GetSystemService(global::Android.Content.Context.NotificationService);
             Notification Posted() => notifications.Posted.TryGetValue(1, out var posted) ? posted : null;
-            WaitFor(() => service.IsForeground && service.ForegroundNotification == Posted() && Posted()?.ContentTitle == "Highway Song", "the foreground notification");
+            WaitFor(() => service.IsForeground && service.ForegroundId == 1 && Posted()?.ContentTitle == "Highway Song", "the foreground notification");
             Assert.Equal(new[] { "Stop", "Skip" }, Posted().Actions.Select(action => action.Title));
             Assert.Equal("cyrodorMusic", Posted().ChannelId);
 

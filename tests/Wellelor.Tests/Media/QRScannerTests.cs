@@ -59,7 +59,7 @@ namespace Wellelor.Tests.Media
 
         QRCodeScannerBehaviorAndroid Scanner(IUIThreadQueue queue)
         {
-            var permission = new RequestPermission(new ActivityService { Activity = new HostActivity() });
+            var permission = new RequestPermission(new ActivityService { Activity = new Wellelor.Android.MainActivity() });
             var behavior = new QRCodeScannerBehaviorAndroid(queue, permission) { Delegate = this };
             behavior.OnCreate();
             return behavior;

@@ -30,13 +30,13 @@ namespace Wellelor.Tests.UI
             container.Register<IActivityMonitor, ActivityMonitor>();
             container.Register<IAppBackgroundManager, AppBackgroundManager>();
             var app = new App();
-            var activity = new HostActivity();
+            var activity = new Wellelor.Android.MainActivity();
             var changes = new List<bool>();
             container.GetService<IAppBackgroundManager>().IsInBackgroundChanged += (s, inBackground) => changes.Add(inBackground);
 
             app.SetCurrentActivity(activity);
             Assert.Same(activity, container.GetService<IActivityService>().Activity);
-            app.RemoveCurrentActivity(new HostActivity());
+            app.RemoveCurrentActivity(new Wellelor.Android.MainActivity());
             app.CheckForBackgroundApplication();
             app.RemoveCurrentActivity(activity);
             app.CheckForBackgroundApplication();

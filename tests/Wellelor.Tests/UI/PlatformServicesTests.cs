@@ -75,7 +75,7 @@ namespace Wellelor.Tests.UI
             using var ui = new UIThreadQueue();
             var monitor = new ActivityMonitor(new ActivityService());
             var presenter = new AndroidDialogPresenter(ui, monitor);
-            var activity = new HostActivity();
+            var activity = new Wellelor.Android.MainActivity();
             var dialogs = new List<AndroidSystemDialog>();
             for (int i = 0; i < 6; i++)
             {
@@ -106,7 +106,7 @@ namespace Wellelor.Tests.UI
         [Fact]
         public void EmailIsSentThroughAChooserWithAddressesSubjectAndBody()
         {
-            var activity = new HostActivity();
+            var activity = new Wellelor.Android.MainActivity();
             var monitor = new ActivityMonitor(new ActivityService()) { CurrentActivity = activity };
             using var ui = new UIThreadQueue();
             var sender = new EmailSenderAndroid(monitor, new AndroidDialogPresenter(ui, monitor));
@@ -128,7 +128,7 @@ namespace Wellelor.Tests.UI
         [Fact]
         public void SharedUrlGoesToAChooserAndTheChosenAppIsReported()
         {
-            var activity = new HostActivity();
+            var activity = new Wellelor.Android.MainActivity();
             var service = new ActivityService { Activity = activity };
             string chosen = null;
             Action<string> onDone = name => chosen = name;
@@ -151,7 +151,7 @@ namespace Wellelor.Tests.UI
         [Fact]
         public void UrlsAndTheStoreOpenWithViewIntents()
         {
-            var activity = new HostActivity();
+            var activity = new Wellelor.Android.MainActivity();
             var opener = new UrlOpenerAndroid(new ActivityService { Activity = activity });
 
             opener.OpenUrl("https://example.org");
@@ -167,7 +167,7 @@ namespace Wellelor.Tests.UI
         [Fact]
         public void PermissionCallbackRunsOnceTheRequestIsGranted()
         {
-            var activity = new HostActivity();
+            var activity = new Wellelor.Android.MainActivity();
             var permission = new RequestPermission(new ActivityService { Activity = activity });
             var granted = new ManualResetEventSlim();
             Assert.False(permission.HasPermission(PermissionType.Microphone));

@@ -85,7 +85,7 @@ namespace Wellelor.Tests.UI
         [Fact]
         public void RatingPromptShowsOnlyOnceEveryThresholdIsReached()
         {
-            var activity = new HostActivity();
+            var activity = new Wellelor.Android.MainActivity();
             var service = new ActivityService();
             var monitor = new ActivityMonitor(service) { CurrentActivity = activity };
             using var ui = new UIThreadQueue();
