@@ -46,7 +46,8 @@ namespace Communication.ErrorLogger
             this.serverConfig = instanceHolder.Hold<IServerConfig> (serverConfig);
             // The local shadows the field, which Init sets. For example, a production build with
             // Product "shop" posts to PROD_URL + "shop/error".
-            var serverUrl = (productionBuild.IsProductionBuild ? PROD_URL : STAGE_URL) + serverConfig.Product + "/error";
+            // A custom mobile API host, as AppServerFactory uses it, gets the reports at its "/logs/".
+            var serverUrl = (serverConfig.CustomMMAEnabled && serverConfig.ApiMMABase != "" ? serverConfig.ApiMMABase + "/logs/" : productionBuild.IsProductionBuild ? PROD_URL : STAGE_URL) + serverConfig.Product + "/error";
             var quickRetry = RetryFactory.CreatePhoenixLoggerRetryPolicy ();
             // Sends at most MAX_LOGS (15) reports per call, every DELAY (5000) ms. A failed batch
             // is not put back in the queue.

@@ -288,9 +288,6 @@ namespace Wellelor.Tests.Communication
         public async Task PhoenixLoggerPostsAFailedRequestReport()
         {
             await using var host = await CommunicationHost.StartAsync();
-            var logger = (PhoenixLogger)host.Get<IPhoenixLogger>();
-            logger.Init(host.Server.BaseUrl + "logs/MUSIC/error", System.Collections.Immutable.ImmutableDictionary<string, string>.Empty, 10);
-
             await host.LogOnDemoAsync();
 
             // A failed request reports itself through the request manager.
