@@ -63,12 +63,13 @@ namespace Wellelor.Tests.App
             Press("Play");
             WaitFor(() => Controller.PlaybackState?.State == PlaybackStateCode.Playing, "play again");
 
-            // Like and dislike from the car's custom actions go to the current track.
-            var player = AppHost.Get<IRemotePlayerManager>();
+            // Like and dislike from the car's custom actions go to the current track on the server.
+            var track = AppHost.Get<IRemotePlayerManager>().CurrentTrack.Id;
+            LikeStatus Held() => AppHost.Get<IQueries>().GetSongs(new[] { track }, null).Result().Result.Tracks.Single().LikeStatus;
             host.OnMain(() => Controller.GetTransportControls().SendCustomAction("CUSTOM_ACTION_LIKE", null));
-            WaitFor(() => player.TrackLikeStatus == RemoteLikeButtonState.Like, "liked");
+            WaitFor(() => Held() == LikeStatus.Liked, "liked");
             host.OnMain(() => Controller.GetTransportControls().SendCustomAction("CUSTOM_ACTION_UNLIKE", null));
-            WaitFor(() => player.TrackLikeStatus == RemoteLikeButtonState.Dislike, "disliked");
+            WaitFor(() => Held() == LikeStatus.Banned, "banned");
         }
     }
 }
