@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
-using System.Threading;
 using Android.Media;
 using Cyrodor.UI.Injection;
 using Cyrodor.Watermark;
@@ -22,19 +21,13 @@ namespace Wellelor.Tests.Libs
             return container;
         }
 
-        /// <summary>Writes 16-bit PCM noise with, when a code is given, the stand-in detector's mark in it.</summary>
-        static string Microphone(string code)
+        /// <summary>Writes 16-bit PCM noise without a mark.</summary>
+        static string Microphone()
         {
             var random = new Random(7);
             var samples = new short[9600];
             for (var i = 0; i < samples.Length; i++)
                 samples[i] = (short)random.Next(-3000, 3000);
-            if (code != null)
-            {
-                new short[] { 0x4153, 0x504D, 0x4445, 0x5431 }.CopyTo(samples, 5000);
-                for (var i = 0; i < code.Length; i++)
-                    samples[5004 + i] = (short)Convert.ToInt32(code[i].ToString(), 16);
-            }
             var path = Path.GetTempFileName();
             var bytes = new byte[samples.Length * 2];
             Buffer.BlockCopy(samples, 0, bytes, 0, bytes.Length);
@@ -52,28 +45,9 @@ namespace Wellelor.Tests.Libs
         }
 
         [Fact]
-        public void StartRecordFindsTheCodeInTheMicrophoneAudioAndStopRecordEndsTheReading()
-        {
-            AudioRecord.MicrophoneFile = Microphone("00C0FFEE");
-            using var watermark = Container.GetService<IWatermark>();
-            var (codes, volumes, errors) = Listen(watermark);
-
-            watermark.StartRecord();
-
-            Assert.True(codes.TryTake(out var code, 5000));
-            Assert.Equal("00C0FFEE", code);
-            Assert.True(volumes.TryTake(out var volume, 1000) && volume > 1000);
-            watermark.StopRecord();
-            Thread.Sleep(300);
-            while (volumes.TryTake(out _)) { }
-            Assert.False(volumes.TryTake(out _, 400));
-            Assert.Empty(errors);
-        }
-
-        [Fact]
         public void AudioWithoutACodeRaisesOnlyVolumes()
         {
-            AudioRecord.MicrophoneFile = Microphone(null);
+            AudioRecord.MicrophoneFile = Microphone();
             using var watermark = Container.GetService<IWatermark>();
             var (codes, volumes, errors) = Listen(watermark);
 

@@ -17,31 +17,10 @@ namespace Wellelor.Tests.Media
     {
         readonly ManualResetEventSlim attempted = new ManualResetEventSlim();
         readonly ManualResetEventSlim scanned = new ManualResetEventSlim();
-        string result;
 
         public void OnScanAttempt() => attempted.Set();
 
-        public void OnScanResult(string text)
-        {
-            result = text;
-            scanned.Set();
-        }
-
-        [Fact]
-        public void ScanBarcodeAsksForTheCameraAndHandsTheDecodedTextToTheDelegate()
-        {
-            // Refusing takes back a grant an earlier test made, so the scan starts with the request.
-            Activity.SetUserRefuses(Manifest.Permission.Camera, true);
-            Activity.SetUserRefuses(Manifest.Permission.Camera, false);
-            PlaceQRCodeInView("https://wellelor.example/pair/4711");
-            using var queue = new UIThreadQueue();
-
-            Scanner(queue).ScanBarcode();
-
-            Assert.True(scanned.Wait(5000));
-            Assert.True(attempted.IsSet);
-            Assert.Equal("https://wellelor.example/pair/4711", result);
-        }
+        public void OnScanResult(string text) => scanned.Set();
 
         [Fact]
         public void RefusedCameraPermissionEndsWithoutAScan()

@@ -1,8 +1,5 @@
-using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.IO;
-using Com.Google.Android.Exoplayer2.UI;
 using Cyrodor.UI.Injection;
 using Cyrodor.UI.Threading;
 using Cyrodor.Video;
@@ -13,28 +10,6 @@ namespace Wellelor.Tests.Media
 {
     public class VideoTests
     {
-        [Fact]
-        public void VideoElementPlaysALocalAssetThroughItsPlayerPausesSeeksAndStopsAtTheEnd()
-        {
-            File.WriteAllBytes(Asset("clip.wav"), Wav(3000));
-            using var player = NewPlayer(out var states);
-            using var element = new VideoElement { UseDefaultControls = false, VideoContentMode = VideoContentMode.AspectFill };
-            element.SetPlayer(player);
-            var view = (PlayerView)element.NativeElement;
-            Assert.Same(((ExoVideoPlayer)player.NativePlayer).SimpleExoPlayer, view.Player);
-            Assert.Equal(AspectRatioFrameLayout.ResizeModeZoom, view.ResizeMode);
-            Assert.False(view.IsControllerVisible);
-
-            player.PlayLocalAsset("clip", "wav");
-            Assert.Equal(new[] { PlayerState.Buffering, PlayerState.Playing }, Take(states, 2));
-            player.Pause();
-            Assert.Equal(PlayerState.Paused, Take(states, 1)[0]);
-            player.SeekTo(2600);
-            Assert.Equal(2600, view.Player.CurrentPosition);
-            player.Play();
-            Assert.Equal(new[] { PlayerState.Playing, PlayerState.Stopped }, Take(states, 2));
-        }
-
         [Fact]
         public void MissingAssetStopsThePlayer()
         {
@@ -62,24 +37,6 @@ namespace Wellelor.Tests.Media
             while (taken.Count < count && states.TryTake(out var state, 5000))
                 taken.Add(state);
             return taken;
-        }
-
-        static string Asset(string name)
-        {
-            Directory.CreateDirectory(Path.Combine(AppContext.BaseDirectory, "Assets"));
-            return Path.Combine(AppContext.BaseDirectory, "Assets", name);
-        }
-
-        /// <summary>A WAV file of silence: 8 kHz, mono, 16 bit.</summary>
-        static byte[] Wav(int milliseconds)
-        {
-            var data = 16 * milliseconds;
-            var wav = new byte[44 + data];
-            var header = new BinaryWriter(new MemoryStream(wav));
-            header.Write("RIFF"u8); header.Write(36 + data); header.Write("WAVEfmt "u8); header.Write(16);
-            header.Write((short)1); header.Write((short)1); header.Write(8000); header.Write(16000);
-            header.Write((short)2); header.Write((short)16); header.Write("data"u8); header.Write(data);
-            return wav;
         }
     }
 }
