@@ -1,27 +1,29 @@
 using System;
-using System.Collections.Generic;
 using System.Threading.Tasks;
 using Communication;
-using Communication.AppServer;
 using Communication.Segment;
 using Communication.Wellelor;
 using Communication.Wellelor.Model;
 using Communication.Wellelor.Request.Parameters;
 using Android.App;
 using Android.Content;
+using Android.Runtime;
+using Cyrodor.UI.App;
 using Cyrodor.UI.Network;
 using Cyrodor.UI.Threading;
 using Cyrodor.UI.UserPreference;
 using Cyrodor.UI.Injection;
 using Cyrodor.UI.Utils;
+using Wellelor.Android;
 using Xunit;
 
 namespace Wellelor.Tests.Communication
 {
     /// <summary>
-    /// The server replacement on a free loopback port and a container set up as the app does: the
-    /// UI services, CommunicationFactory, then what the core registers (server config from the
-    /// environment, error notifier, build info, the Segment binding).
+    /// For the request rules, which need a fresh server (or a short session): the server replacement on
+    /// a free loopback port and a container with the UI services, CommunicationFactory and the app's
+    /// classes for what the core and the platform register (server config from the environment, error
+    /// notifier, build info, the app's Segment binding).
     /// </summary>
     sealed class CommunicationHost : IAsyncDisposable
     {
@@ -30,8 +32,6 @@ namespace Wellelor.Tests.Communication
         public WellelorBackEnd.WellelorServer Server { get; private set; }
 
         public SimpleContainer Container { get; private set; }
-
-        public RecordingSegmentBinding Segment { get; } = new RecordingSegmentBinding();
 
         public static async Task<CommunicationHost> StartAsync(long sessionDurationMs = 0)
         {
@@ -61,8 +61,7 @@ namespace Wellelor.Tests.Communication
             container.Register<IServerConfig>(() => serverConfig, Scope.ApplicationSingleton);
             container.Register<IErrorNotifier, ErrorNotifier>(Scope.ApplicationSingleton);
             container.Register<IProductionBuild>(() => new ProductionBuild { IsProductionBuild = true }, Scope.ApplicationSingleton);
-            container.Register<IAppServerHeaders, AppServerHeaders>(Scope.ApplicationSingleton);
-            container.Register<ISegmentLoggerImp>(() => host.Segment, Scope.ApplicationSingleton);
+            container.Register<ISegmentLoggerImp>(() => new SegmentLoggerAndroid(new AndroidApplicationContext(new WellelorApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer))), Scope.ApplicationSingleton);
             host.Container = container;
             return host;
         }
@@ -110,27 +109,5 @@ namespace Wellelor.Tests.Communication
         public PromiseFailedException(Error error) : base($"{error.ErrorType}: {error.Message}") => Error = error;
 
         public Error Error { get; }
-    }
-
-    /// <summary>The Segment platform binding: records each call instead of reaching the SDK.</summary>
-    sealed class RecordingSegmentBinding : ISegmentLoggerImp
-    {
-        public List<(string Call, string Name, List<ISegmentLogProperty> Properties)> Calls { get; } = new();
-
-        public string AppsFlyerId => "appsflyer-id";
-
-        public void Alias(string newID) => Calls.Add(("Alias", newID, null));
-
-        public void Flush() => Calls.Add(("Flush", null, null));
-
-        public void Identify(string userID, List<ISegmentLogProperty> traits) => Calls.Add(("Identify", userID, traits));
-
-        public void Initialize(string key, string proxyAddress, bool debugEnabled) => Calls.Add(("Initialize", key, null));
-
-        public void Reset() => Calls.Add(("Reset", null, null));
-
-        public void Screen(string screenID, List<ISegmentLogProperty> properties) => Calls.Add(("Screen", screenID, properties));
-
-        public void Track(string eventName, List<ISegmentLogProperty> properties) => Calls.Add(("Track", eventName, properties));
     }
 }

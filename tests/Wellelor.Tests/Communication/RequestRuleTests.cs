@@ -37,6 +37,23 @@ namespace Wellelor.Tests.Communication
         }
 
         [Fact]
+        public async Task AnExpiredSessionIsRefreshedBeforeTheNextCall_LogOffEndsIt()
+        {
+            await using var host = await CommunicationHost.StartAsync(sessionDurationMs: 1500);
+            var first = await host.LogOnDemoAsync();
+            await Task.Delay(1600);
+
+            await host.Get<IQueries>().GetGenres(null).Result();
+            var getSession = host.Get<IGetSession>();
+            var refreshed = getSession.SessionToken;
+            Assert.NotEqual(first.Token, refreshed);
+
+            await host.Get<ILogin>().LogOff().Result();
+            Assert.False(getSession.IsSessionValid);
+            Assert.False(host.Server.State.Sessions.ContainsKey(refreshed));
+        }
+
+        [Fact]
         public async Task ASessionEndedOnTheServerIsRefreshedAndTheRequestRetried()
         {
             await using var host = await CommunicationHost.StartAsync();
