@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Communication.AppServer;
+using Communication.Exceptions;
 using Communication.Wellelor;
 using Communication.Wellelor.Model;
 using Communication.Wellelor.Request.Parameters;
@@ -238,14 +239,15 @@ namespace Wellelor.Tests.App
         }
 
         [Fact]
-        public async Task AFailedRequestIsReportedToTheServer()
+        public async Task AFailedRequestKeepsItsErrorAndIsReportedToTheServer()
         {
             await LogOnDemo();
 
             // A failed request reports itself through the request manager to the app's error-report address.
             using var request = AppHost.Get<ITrackRequestFactory>().CreateTrackRequest("no-such-channel", AudioQuality.High, null, null);
-            await Assert.ThrowsAnyAsync<Exception>(() => request.GetTracks());
+            var failure = await Assert.ThrowsAsync<WellelorRequestException>(() => request.GetTracks());
 
+            Assert.Equal(new[] { "no-such-channel" }, Assert.IsType<InvalidChannelError>(failure.Error).ChannelIds);
             Eventually(state => state.ErrorReports.Any(r => r.Product == "MUSIC" && r.Json.Contains("TuneStation")));
         }
 
@@ -262,6 +264,7 @@ namespace Wellelor.Tests.App
             var sent = JObject.Parse(State.BatchLogEvents.Last());
             Assert.Equal("tune", (string)sent["eventType"]);
             Assert.False(string.IsNullOrEmpty((string)sent["sessionInfo"]["suid"]));
+            Assert.Equal("c-classic-rock", (string)sent["document"]["channelId"]);
         }
     }
 }

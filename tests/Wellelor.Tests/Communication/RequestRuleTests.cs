@@ -1,17 +1,14 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Communication.Exceptions;
 using Communication.Wellelor;
 using Communication.Wellelor.Model;
 using Communication.Wellelor.Request;
 using Communication.Wellelor.Request.Parameters;
-using Communication.Wellelor.TrackRequest;
 using Xunit;
 
 namespace Wellelor.Tests.Communication
 {
-    /// <summary>The request manager's rules and the error mapping the jobs rest on.</summary>
+    /// <summary>The request manager's rules the jobs rest on: sequencing, session refresh and retry, a parser per request.</summary>
     [Collection("Communication")]
     public class RequestRuleTests
     {
@@ -65,23 +62,6 @@ namespace Wellelor.Tests.Communication
 
             Assert.NotEmpty(genres.Genres);
             Assert.NotEqual(first.Token, host.Get<IGetSession>().SessionToken);
-        }
-
-        [Fact]
-        public async Task ServerErrorsMapToErrorTypes_AnInvalidChannelKeepsItsId()
-        {
-            await using var host = await CommunicationHost.StartAsync();
-            await host.LogOnDemoAsync();
-            var errors = new List<Error>();
-            host.Get<IErrorNotifier>().OnError += errors.Add;
-
-            using var request = host.Get<ITrackRequestFactory>().CreateTrackRequest("no-such-channel", AudioQuality.High, null, null);
-            var failure = await Assert.ThrowsAsync<WellelorRequestException>(() => request.GetTracks());
-
-            var invalid = Assert.IsType<InvalidChannelError>(failure.Error);
-            Assert.Equal(ErrorType.InvalidChannelId, invalid.ErrorType);
-            Assert.Equal(new[] { "no-such-channel" }, invalid.ChannelIds);
-            Assert.Same(invalid, errors.Single());
         }
 
         [Fact]

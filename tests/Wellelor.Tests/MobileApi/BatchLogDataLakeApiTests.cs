@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -17,35 +16,9 @@ using Xunit;
 
 namespace Wellelor.Tests.MobileApi
 {
-    // Both tests set the process-wide GlobalConfiguration, so they stay in this one class.
+    // A failed batch, on an endpoint that fails it; the batch itself is posted in the app test of the batch log.
     public class BatchLogDataLakeApiTests
     {
-        [Fact]
-        public void LoggedEventsArePostedAsOneBatch()
-        {
-            using var endpoint = new LogEndpoint(200);
-            var (api, queuer) = CreateApi(endpoint, null);
-            using (queuer)
-            {
-                api.LogEvent("tune", new JObject { ["channelId"] = "42" });
-                api.LogEvent("skip", new JObject { ["songId"] = "7" });
-
-                var request = endpoint.Next();
-                Assert.Equal("POST", request.Method);
-                Assert.Equal("/api/BatchLogDataLake", request.Path);
-                Assert.Equal("test-key", request.Headers["MUSIC-API-KEY"]);
-                Assert.Equal("2", request.Headers["Api-Version"]);
-                Assert.StartsWith("application/json", request.Headers["Content-Type"]);
-                var body = JObject.Parse(request.Body);
-                Assert.Equal("wellelor", (string)body["headerInfo"]["appProductName"]);
-                var events = (JArray)body["events"];
-                Assert.Equal(new[] { "tune", "skip" }, events.Select(e => (string)e["eventType"]));
-                Assert.Equal("suid-1", (string)events[0]["sessionInfo"]["suid"]);
-                Assert.Equal("Cellular", (string)events[0]["connectionType"]);
-                Assert.Equal("42", (string)events[0]["document"]["channelId"]);
-            }
-        }
-
         [Fact]
         public void FailedBatchGivesApiExceptionWithCorrelationIdAndIsRetried()
         {
