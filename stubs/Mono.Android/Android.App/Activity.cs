@@ -1,6 +1,7 @@
 // Stand-in for Android.App.Activity: records the activities it starts (with request codes), keeps
 // its requested orientation and window, and answers runtime-permission requests as a user who
 // grants them (unless told the user refuses one): the result arrives on the main looper through OnRequestPermissionsResult.
+// Its lifecycle callbacks are the system's to call, through Instrumentation.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -22,6 +23,13 @@ namespace Android.App
         public bool IsFinishing { get; private set; }
 
         public Android.Views.View ContentView { get; private set; }
+
+        // Protected in Android; internal too, so that Instrumentation can call them.
+        protected internal virtual void OnCreate(Android.OS.Bundle savedInstanceState) { }
+
+        protected internal virtual void OnResume() { }
+
+        protected internal virtual void OnPause() { }
 
         public virtual void SetContentView(Android.Views.View view)
         {
