@@ -1,8 +1,13 @@
 using System.Collections.Generic;
 using Android.App;
 using Android.Content.PM;
+using Android.OS;
+using Android.Views;
 using Com.Facebook;
+using Cyrodor.UI.App;
+using Cyrodor.UI.Injection;
 using Cyrodor.UI.Permission;
+using Cyrodor.UI.Widget;
 
 namespace Wellelor.Android
 {
@@ -31,6 +36,29 @@ namespace Wellelor.Android
             {
                 action(requestCode, permissions, grantResults);
             }
+        }
+
+        /// <summary>
+        /// Shows the layer service's main window, which holds the layers the app added at start.
+        /// </summary>
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            // The lists' cells all take view type 0 (ItemType's default); the loader row takes the next one.
+            CyrodorListAdapter.TypeCount = 1;
+            SetContentView((View)ServiceLocator.GetService<ILayerService>().MainWindow.NativeWindow);
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+            ServiceLocator.GetService<AndroidApplicationContext>().Application.SetCurrentActivity(this);
+        }
+
+        protected override void OnPause()
+        {
+            ServiceLocator.GetService<AndroidApplicationContext>().Application.RemoveCurrentActivity(this);
+            base.OnPause();
         }
     }
 }

@@ -43,7 +43,7 @@ namespace Cyrodor.UI.Property
             {
                 if (rootView == null)
                 {
-                    rootView = new FrameLayout(activityService.Activity);
+                    rootView = new FrameLayout(ServiceLocator.GetService<App.AndroidApplicationContext>());
                     AttachTo(activityService.Activity);
                 }
                 return rootView;
