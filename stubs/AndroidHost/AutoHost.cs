@@ -1,6 +1,7 @@
 // Stand-in for the Android host's part in starting the app and for Android Auto: creates the application
-// through its JNI constructor and calls OnCreate on the main thread, then binds the media browser service
-// as the car does, asks for the root and children, and sends commands through the media session.
+// through its JNI constructor and calls OnCreate on the main thread, starts the launcher activity, then
+// binds the media browser service as the car does, asks for the root and children, and sends commands
+// through the media session.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -20,6 +21,7 @@ namespace AndroidHost
 
         public WellelorApplication Application { get; private set; }
         public CyrodorMediaBrowserService Service { get; private set; }
+        public MainActivity Activity { get; private set; }
 
         /// <summary>Starts the app as the system does when its process starts.</summary>
         public static AutoHost Start()
@@ -31,6 +33,18 @@ namespace AndroidHost
                 host.Application.OnCreate();
             });
             return host;
+        }
+
+        /// <summary>Starts the launcher activity (the manifest's MAIN/LAUNCHER one) as the system does: created, then resumed.</summary>
+        public void Launch()
+        {
+            OnMain(() =>
+            {
+                var instrumentation = new Android.App.Instrumentation();
+                Activity = new MainActivity();
+                instrumentation.CallActivityOnCreate(Activity, null);
+                instrumentation.CallActivityOnResume(Activity);
+            });
         }
 
         /// <summary>Binds the media browser service, which the system creates and starts.</summary>

@@ -1,9 +1,12 @@
-// The Android host launcher: starts the app on the stand-in platform and browses and plays it as Android
-// Auto would, printing what comes back. Usage: AndroidHost [media id to play]
+// The Android host launcher: starts the app and its launcher screen on the stand-in platform and browses
+// and plays it as Android Auto would, printing what comes back. Usage: AndroidHost [media id to play]
 using System;
 using System.Linq;
 using System.Threading;
 using Android.Media;
+using Android.Views;
+using Cyrodor.UI.Monitor;
+using Cyrodor.UI.Widget;
 
 namespace AndroidHost
 {
@@ -13,6 +16,18 @@ namespace AndroidHost
         {
             var host = AutoHost.Start();
             Console.WriteLine("WellelorApplication.OnCreate done");
+
+            // The launcher screen, as the system starts it after the application: its content is the main window,
+            // whose first layer is the main layer with the main layout's views.
+            host.Launch();
+            host.OnMain(() =>
+            {
+                var current = ((IActivityMonitor)host.Application.Container.GetService(typeof(IActivityMonitor))).CurrentActivity;
+                var layout = ((ILayerService)host.Application.Container.GetService(typeof(ILayerService))).MainLayerLayout;
+                var mainLayer = (ViewGroup)((ViewGroup)current.ContentView).GetChildAt(0);
+                var views = Enumerable.Range(0, mainLayer.ChildCount).Select(i => mainLayer.GetChildAt(i).GetType().Name);
+                Console.WriteLine($"current activity: {current.GetType().Name}, main layout {layout.GetType().Name}: {string.Join(", ", views)}");
+            });
 
             // One service of each part, resolved from the container the app built.
             var services = new[]

@@ -11,8 +11,8 @@ namespace Wellelor.Tests.App
 {
     /// <summary>
     /// The app started once for this test process as the launcher starts it (AutoHost.Start: the
-    /// application's OnCreate on the main thread), against the server replacement on loopback, with
-    /// the launcher screen as the current activity, as the app's activities set it on resume.
+    /// application's OnCreate on the main thread, then AutoHost.Launch: the launcher screen created
+    /// and resumed), against the server replacement on loopback.
     /// </summary>
     internal static class AppHost
     {
@@ -21,13 +21,13 @@ namespace Wellelor.Tests.App
             Server = WellelorBackEnd.WellelorServer.Start();
             Environment.SetEnvironmentVariable("WELLELOR_API_BASE", Server.ApiBase);
             var started = AutoHost.Start();
-            started.OnMain(() => started.Application.SetCurrentActivity(Activity = new MainActivity()));
+            started.Launch();
             return started;
         });
 
         public static WellelorBackEnd.WellelorServer Server { get; private set; }
 
-        public static Activity Activity { get; private set; }
+        public static Activity Activity => Host.Activity;
 
         public static AutoHost Host => host.Value;
 

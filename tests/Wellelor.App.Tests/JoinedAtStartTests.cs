@@ -90,10 +90,8 @@ namespace Wellelor.Tests.App
         [Fact]
         public void TheIntroVideoPlaysBehindThePagesAndAPageBackgroundHidesIt()
         {
-            // As the main page lays out its layer; the intro is a sound-only clip here.
-            _ = AppHost.Container;
-            var layout = new WellelorMainLayerLayout();
-            AppHost.Host.OnMain(() => AppHost.Get<ILayerService>().SetMainLayout(layout, new UIForegroundWindow()));
+            // The main layout the app set at start; the intro is a sound-only clip here.
+            var layout = (WellelorMainLayerLayout)AppHost.Get<ILayerService>().MainLayerLayout;
             var clip = new System.Net.Http.HttpClient().GetByteArrayAsync(AppHost.Server.BaseUrl + "media/songs/intro.wav").Result;
             Directory.CreateDirectory(Path.Combine(AppContext.BaseDirectory, "Assets"));
             File.WriteAllBytes(Path.Combine(AppContext.BaseDirectory, "Assets", "intro.mp4"), clip);

@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Immutable;
 using System.Linq;
 using System.Threading;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Views;
 using Android.Widget;
+using Cyrodor.UI.Dialog;
 using Cyrodor.UI.Injection;
 using Cyrodor.UI.Widget;
 using FFImageLoading.Drawables;
@@ -57,7 +59,13 @@ namespace Wellelor.Tests.App
             imp.Element = item;
             var itemView = imp.GetNativeInterface<ISectionItemProperty>();
             itemView.Name = "Morning Jazz";
-            Assert.Equal("Morning Jazz", Assert.IsType<SectionItemAndroid>(item.NativeElement).Name);
+            itemView.ImageHeight = 100;
+            itemView.ImageUrl = AppHost.Server.BaseUrl + "media/img/channels/c-smooth-jazz.png";
+            var nativeItem = Assert.IsType<SectionItemAndroid>(item.NativeElement);
+            nativeItem.Measure(View.MeasureSpec.MakeMeasureSpec(300, MeasureSpecMode.Exactly), View.MeasureSpec.MakeMeasureSpec(400, MeasureSpecMode.Exactly));
+            Canvas itemCanvas = null;
+            Assert.True(SpinWait.SpinUntil(() => { nativeItem.Draw(itemCanvas = new Canvas()); return itemCanvas.DrawnBitmaps.Count == 1; }, 5000));
+            Assert.Equal(new[] { "Morning Jazz" }, itemCanvas.DrawnText);
 
             Assert.IsType<SectionChannelItemAndroid>(new SectionChannelItemElement().NativeElement);
 
@@ -69,6 +77,68 @@ namespace Wellelor.Tests.App
             var canvas = new Canvas();
             titleView.Draw(canvas);
             Assert.Equal(new[] { "Your mixes", "More" }, canvas.DrawnText);
+        }
+
+        [Fact]
+        public void AStyledDialogShowsInTheDialogLayerOfTheLauncherScreen()
+        {
+            var layer = AppHost.Get<ILayerService>().GetLayer(CustomDialog.LAYER_KEY);
+            var dialog = (CustomDialog)new StyledDialogBuilder().SetTitle("Remove download").SetMessage("The song stays in your library.").Build();
+
+            AppHost.Host.OnMain(() => AppHost.Get<IDialogPresenter>().Show(dialog));
+            AppHost.Host.OnMain(() => { });
+            Assert.Equal(Visibility.Visible, layer.Visibility);
+            Assert.Same(layer.NativeElement, ((View)((View)dialog.NativeElement).Parent).Parent);
+            Assert.Same(AppHost.Activity.ContentView, ((View)layer.NativeElement).Parent);
+            AppHost.Host.OnMain(dialog.Close);
+        }
+
+        private sealed class Song : ListItemData, ICellModel
+        {
+            public Song(string title) => PropertyValue = title;
+            public string PropertyName => "Title";
+            public string PropertyValue { get; }
+            public Action<object> SecondaryAction => null;
+        }
+
+        private sealed class SongCell : ICellController
+        {
+            private readonly TextElement title = new TextElement();
+            public ICellNativeView CellView { get; private set; }
+            public Action<ICellNativeView> OnCellClickAction { private get; set; }
+            public string Title => title.Text;
+            public void Create(int height, string cellType, ICellNativeView cellview = null)
+            {
+                var cell = new UICellElement(height);
+                cell.AddChild(title);
+                CellView = (ICellNativeView)cell.NativeElement;
+                CellView.CellController = this;
+            }
+            public void OnCellBeingReused() { }
+            public void OnCellClick() { }
+            public void SetCellModel(ICellModel cellModel) => title.Text = cellModel.PropertyValue;
+            public void Dispose() { }
+        }
+
+        [Fact]
+        public void APagedListKeepsEveryRowAfterAnUpdate()
+        {
+            var host = AppHost.Host;
+            var titles = new[] { "So What", "Blue in Green", "All Blues", "Milestones" };
+            var songs = titles.Select(title => (ICellModel)new Song(title)).ToList();
+            var list = new ListElement();
+            host.OnMain(() =>
+            {
+                list.SetAdapter(new ListAdapter(model => new SongCell(), model => 56) { PagingEnabled = true, HasNextPage = true });
+                list.UpdateData(songs.Take(3).ToImmutableList());
+            });
+            host.OnMain(() => list.UpdateData(songs.ToImmutableList()));
+            host.OnMain(() => { });
+
+            var listView = (ListView)list.NativeElement;
+            var rows = Enumerable.Range(0, listView.ChildCount).Select(i => ((ICellNativeView)listView.GetChildAt(i)).CellController).ToList();
+            Assert.Equal(titles, rows.OfType<SongCell>().Select(row => row.Title));
+            Assert.IsType<LoadingCellController>(rows.Last());
         }
 
         [Fact]

@@ -32,6 +32,7 @@ namespace Wellelor.Tests.App
 
             Assert.True(exitCode == 0, output);
             Assert.Contains("WellelorApplication.OnCreate done", output);
+            Assert.Contains("current activity: MainActivity, main layout WellelorMainLayerLayout: ConstraintLayout, ConstraintLayout, HeaderLayout\n", output);
             Assert.Contains("services resolved: 15/15\n", output);
             Assert.Contains("root: __ROOT__", output);
             Assert.Contains("tab __CHANNELS__: Channels", output);
