@@ -2,8 +2,10 @@ using System;
 using System.Linq;
 using System.Threading;
 using Android.App;
+using Android.Content;
 using Android.Media;
 using Android.Media.Session;
+using Android.Views;
 using Communication.Wellelor;
 using Wellelor.Core.PlayerHelper;
 using Xunit;
@@ -69,6 +71,26 @@ namespace Wellelor.Tests.App
             WaitFor(() => player.TrackLikeStatus == RemoteLikeButtonState.Like, "liked");
             host.OnMain(() => Controller.GetTransportControls().SendCustomAction("CUSTOM_ACTION_UNLIKE", null));
             WaitFor(() => player.TrackLikeStatus == RemoteLikeButtonState.Dislike, "disliked");
+        }
+
+        [Fact]
+        public void HardwareMediaKeysReachThePlayerThroughTheSessionsReceiver()
+        {
+            var host = AppHost.Host;
+            host.Connect();
+            Assert.NotEmpty(host.LoadChildren("__ROOT__", TimeSpan.FromSeconds(30)));
+            host.OnMain(() => Controller.GetTransportControls().PlayFromMediaId("c-smooth-jazz", null));
+            WaitFor(() => Controller.PlaybackState?.State == PlaybackStateCode.Playing && Title == "Blue Hour", "the channel plays");
+
+            // The system broadcasts a key to the receiver the app's session named for media buttons.
+            void Key(Keycode key) => host.OnMain(() => host.Application.SendBroadcast(new Intent(Intent.ActionMediaButton)
+                .SetComponent(MediaSession.MediaButtonSession.MediaButtonBroadcastReceiver).PutExtra(Intent.ExtraKeyEvent, new KeyEvent(KeyEventActions.Down, key))));
+            Key(Keycode.MediaNext);
+            WaitFor(() => Title == "Velvet", "next plays the next track");
+            Key(Keycode.MediaPause);
+            WaitFor(() => Controller.PlaybackState?.State != PlaybackStateCode.Playing, "pause");
+            Key(Keycode.MediaPlay);
+            WaitFor(() => Controller.PlaybackState?.State == PlaybackStateCode.Playing, "play again");
         }
     }
 }

@@ -3,6 +3,7 @@
 using System.Linq;
 using global::Android.Content;
 using global::Android.Media.Session;
+using global::Android.Views;
 
 namespace AndroidX.Media.Session
 {
@@ -13,11 +14,19 @@ namespace AndroidX.Media.Session
             MediaSession.MediaButtonSession?.SessionCallback?.OnMediaButtonEvent(intent);
         }
 
-        /// <summary>A broadcast of the button for a playback action, to the receiver the app's manifest declares for media buttons.</summary>
+        /// <summary>A broadcast of the key-down of the button for a playback action, to the receiver the app's manifest declares for media buttons.</summary>
         public static global::Android.App.PendingIntent BuildMediaButtonPendingIntent(Context context, long action)
         {
+            Keycode key = action switch
+            {
+                PlaybackState.ActionPlay => Keycode.MediaPlay,
+                PlaybackState.ActionPause => Keycode.MediaPause,
+                PlaybackState.ActionSkipToNext => Keycode.MediaNext,
+                PlaybackState.ActionStop => Keycode.MediaStop,
+                _ => 0
+            };
             var intent = new Intent(Intent.ActionMediaButton);
-            intent.PutExtra(MediaSession.MediaButtonActionExtra, action);
+            intent.PutExtra(Intent.ExtraKeyEvent, new KeyEvent(KeyEventActions.Down, key));
             var receiver = global::Android.Runtime.AppTypes.All.FirstOrDefault(type =>
                 typeof(BroadcastReceiver).IsAssignableFrom(type) && !type.IsAbstract &&
                 type.GetCustomAttributes(typeof(global::Android.App.IntentFilterAttribute), false).Cast<global::Android.App.IntentFilterAttribute>()

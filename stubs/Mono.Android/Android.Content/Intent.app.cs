@@ -1,4 +1,4 @@
-// Stand-in for android.content.Intent (the app's part): the component setter and long extras.
+// Stand-in for android.content.Intent (the app's part): the component setter.
 namespace Android.Content
 {
     public partial class Intent
@@ -8,7 +8,5 @@ namespace Android.Content
             Component = component;
             return this;
         }
-
-        public long GetLongExtra(string name, long defaultValue) => Extras.TryGetValue(name, out object value) && value is long l ? l : defaultValue;
     }
 }

@@ -21,7 +21,11 @@ namespace Android.Media.Session
         public PlaybackState PlaybackState { get; private set; }
 
         public void SetFlags(MediaSessionFlags flags) => Flags = flags;
-        public void SetCallback(Callback callback) => SessionCallback = callback;
+        public void SetCallback(Callback callback)
+        {
+            SessionCallback = callback;
+            callback.Session = this;
+        }
         /// <summary>The session media buttons go to: the last one that named its receiver.</summary>
         public static MediaSession MediaButtonSession { get; private set; }
 
@@ -60,9 +64,31 @@ namespace Android.Media.Session
             public virtual void OnSkipToNext() { }
             public virtual void OnStop() { }
 
+            internal MediaSession Session { get; set; }
+
+            /// <summary>
+            /// The key-down of a media button intent's key event, when the published state allows its
+            /// action (play/pause: play or pause as the state is playing or not).
+            /// </summary>
             public virtual bool OnMediaButtonEvent(global::Android.Content.Intent mediaButtonIntent)
             {
-                switch (mediaButtonIntent?.GetLongExtra(MediaButtonActionExtra, 0) ?? 0)
+                var key = mediaButtonIntent?.GetParcelableExtra(global::Android.Content.Intent.ExtraKeyEvent) as global::Android.Views.KeyEvent;
+                if (mediaButtonIntent?.Action != global::Android.Content.Intent.ActionMediaButton || key?.Action != global::Android.Views.KeyEventActions.Down)
+                    return false;
+                var state = Session?.PlaybackState;
+                long valid = state?.Actions ?? 0;
+                if (key.KeyCode == global::Android.Views.Keycode.MediaPlayPause && (valid & PlaybackState.ActionPlayPause) != 0)
+                    valid |= PlaybackState.ActionPlay | PlaybackState.ActionPause;
+                long action = key.KeyCode switch
+                {
+                    global::Android.Views.Keycode.MediaPlay => PlaybackState.ActionPlay,
+                    global::Android.Views.Keycode.MediaPause => PlaybackState.ActionPause,
+                    global::Android.Views.Keycode.MediaPlayPause => state?.State == PlaybackStateCode.Playing ? PlaybackState.ActionPause : PlaybackState.ActionPlay,
+                    global::Android.Views.Keycode.MediaNext => PlaybackState.ActionSkipToNext,
+                    global::Android.Views.Keycode.MediaStop => PlaybackState.ActionStop,
+                    _ => 0
+                };
+                switch (action & valid)
                 {
                     case PlaybackState.ActionPlay: OnPlay(); return true;
                     case PlaybackState.ActionPause: OnPause(); return true;
@@ -72,8 +98,5 @@ namespace Android.Media.Session
                 }
             }
         }
-
-        /// <summary>The extra of a media button intent naming the playback action of its key.</summary>
-        public const string MediaButtonActionExtra = "android.media.session.extra.ACTION";
     }
 }
