@@ -89,8 +89,10 @@ namespace GooglePlayBilling
         public void ConsumeAsync(ConsumeParams consumeParams, IConsumeResponseListener listener)
         {
             int removed;
+            // Play refuses to consume a subscription: it stays owned, to be acknowledged.
             lock (Owned)
-                removed = connected ? Owned.RemoveAll(p => p.PurchaseToken == consumeParams.PurchaseToken) : 0;
+                removed = connected ? Owned.RemoveAll(p => p.PurchaseToken == consumeParams.PurchaseToken
+                    && !Catalog.Any(d => d.ProductType == "subs" && p.Products.Contains(d.ProductId))) : 0;
             Answer(() => listener.OnConsumeResponse(new BillingResult(removed > 0 ? BillingResponseCode.Ok : BillingResponseCode.ItemNotOwned), consumeParams.PurchaseToken),
                 () => listener.OnConsumeResponse(Disconnected(), consumeParams.PurchaseToken));
         }

@@ -36,11 +36,11 @@ namespace Wellelor.Tests.Libs
         }
 
         static Task<ValidationResult> Validate(IProduct product, string signedData, string signature) =>
-            Task.FromResult(signedData.Contains("\"productId\":\"coins\"") && signature != null ? ValidationResult.Success : ValidationResult.Error);
+            Task.FromResult((signedData.Contains("\"productId\":\"coins\"") || signedData.Contains("\"productId\":\"premium\"")) && signature != null ? ValidationResult.Success : ValidationResult.Error);
 
-        static async Task<PaymentArgs> Buy(IPaymentManager payment, bool userPays)
+        static async Task<PaymentArgs> Buy(IPaymentManager payment, bool userPays, string productId = "coins")
         {
-            var product = (await payment.LoadProducts(new[] { "coins" }, false)).ProductList.Single();
+            var product = (await payment.LoadProducts(new[] { productId }, productId == "premium")).ProductList.Single();
             var completed = new TaskCompletionSource<PaymentArgs>();
             payment.PurchaseCompletedEvent += args => completed.TrySetResult(args);
             BillingClient.UserPays = userPays;
@@ -78,7 +78,7 @@ namespace Wellelor.Tests.Libs
             Assert.Equal(PaymentError.None, args.PaymentError);
             Assert.Equal("coins", args.ProductId);
             Assert.Contains("purchaseToken", args.PurchaseData);
-            Assert.Empty(BillingClient.Owned);
+            Assert.DoesNotContain(BillingClient.Owned, purchase => purchase.Products.Contains("coins"));
         }
 
         [Fact]
@@ -93,15 +93,20 @@ namespace Wellelor.Tests.Libs
         }
 
         [Fact]
-        public async Task RestoreWithNoPurchasesHasNothingToRestore()
+        public async Task RestoreFindsNothingThenABoughtSubscription()
         {
             using var payment = Container.GetService<IPaymentManager>();
-            var restored = new TaskCompletionSource<RestoreSubscriptionArgs>();
-            payment.RestorePurchaseCompletedEvent += args => restored.TrySetResult(args);
+            async Task<RestoreCompletedType> Restore()
+            {
+                var restored = new TaskCompletionSource<RestoreSubscriptionArgs>();
+                payment.RestorePurchaseCompletedEvent += args => restored.TrySetResult(args);
+                payment.RestoreSubscription(Validate);
+                return (await restored.Task.WaitAsync(System.TimeSpan.FromSeconds(5))).RestoreType;
+            }
 
-            payment.RestoreSubscription(Validate);
-
-            Assert.Equal(RestoreCompletedType.NothingToRestore, (await restored.Task.WaitAsync(System.TimeSpan.FromSeconds(5))).RestoreType);
+            Assert.Equal(RestoreCompletedType.NothingToRestore, await Restore());
+            Assert.Equal(PaymentError.None, (await Buy(payment, userPays: true, "premium")).PaymentError);
+            Assert.Equal(RestoreCompletedType.Success, await Restore());
         }
     }
 }
