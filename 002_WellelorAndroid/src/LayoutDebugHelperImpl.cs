@@ -6,6 +6,7 @@ using System.Text;
 using Android.Views;
 using Android.Widget;
 using Wellelor.Core.Service;
+using Cyrodor.UI.Logging;
 using Cyrodor.UI.Property.Interface;
 using Cyrodor.UI.Widget;
 
@@ -45,6 +46,7 @@ namespace Wellelor.Android
                 sb.AppendLine();
                 PrintLayoutStructureInternal(sb, nativeElement as global::Android.Views.View, showAdvancedDebugInfo);
                 sb.AppendLine();
+                Logs.Debug(sb.ToString(), "wellelor_ui");
             }
         }
 

@@ -29,7 +29,7 @@ namespace Wellelor.Android.Legacy
     void RemoveAllCyrodorDisposableFromView(View view)
     {
       if (view is ViewGroup groupView)
-        for (var i = 0; i < groupView.ChildCount; ++i)
+        for (var i = groupView.ChildCount - 1; i >= 0; --i)
         {
           var child = groupView.GetChildAt(i);
           RemoveAllCyrodorDisposableFromView(child);
