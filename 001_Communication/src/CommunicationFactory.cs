@@ -5,6 +5,7 @@ using Communication.Wellelor.Model;
 using Communication.Wellelor.Request;
 using Communication.Wellelor.TrackRequest;
 using Communication.Segment;
+using Communication.Service;
 using Cyrodor.UI.Injection;
 
 namespace Communication
@@ -43,6 +44,8 @@ namespace Communication
       // The lambda captures the container so the parser factory can resolve services from it
       // later.
       container.Register<IParserFactory>(() => new SimpleParserFactory(container), Scope.Singleton);
+
+      container.Register<IAdvertisingInfo, AdvertisingInfo>(Scope.Singleton);
     }
   }
 }

@@ -1,0 +1,6 @@
+namespace Communication.Service
+{
+    public interface IAdvertisingInfo
+    {
+    }
+}
