@@ -39,7 +39,10 @@ namespace Wellelor.Tests.App
             Assert.Contains("    open __GENRE__/g-rock: Rock", output);
             Assert.Contains("    play c-classic-rock: Classic Rock", output);
             Assert.Contains("play c-classic-rock\n", output);
-            Assert.Contains("state: Playing\ntitle: Highway Song\nartist: The Rollers", output);
+            // Line by line: the app's logs, written from other threads, may come between them.
+            Assert.Contains("state: Playing\n", output);
+            Assert.Contains("title: Highway Song\n", output);
+            Assert.Contains("artist: The Rollers", output);
         }
 
         [Fact]
@@ -54,7 +57,9 @@ namespace Wellelor.Tests.App
             Assert.Equal(1, exitCode);
             Assert.Contains("root: __ROOT__", output);
             Assert.DoesNotContain("tab ", output);
-            Assert.Contains("nothing to play\nstate: Paused\ntitle: Something went wrong", output);
+            Assert.Contains("nothing to play\n", output);
+            Assert.Contains("state: Paused\n", output);
+            Assert.Contains("title: Something went wrong", output);
         }
     }
 }
