@@ -5,6 +5,7 @@ using Android.App;
 using Android.Media;
 using Android.Media.Session;
 using Communication.Wellelor;
+using Wellelor.Core.Constant;
 using Wellelor.Core.PlayerHelper;
 using Xunit;
 
@@ -29,6 +30,29 @@ namespace Wellelor.Tests.App
             var root = AppHost.Host.Connect();
             Assert.Equal("__ROOT__", root.RootId);
             Assert.True(root.Extras.GetBoolean("android.media.browse.AUTO_TABS_OPT_IN_HINT"));
+        }
+
+        [Fact]
+        public void TheServerCountsSkipsAndTheSeventhOfSixIsRefused()
+        {
+            var host = AppHost.Host;
+            host.Connect();
+            Assert.NotEmpty(host.LoadChildren("__ROOT__", TimeSpan.FromSeconds(30)));
+            var player = AppHost.Get<IRemotePlayerManager>();
+            host.OnMain(() => Controller.GetTransportControls().PlayFromMediaId("c-classic-rock", null));
+            WaitFor(() => player.CurrentTrack != null && player.NbrAvailableSkip == 6, "the channel plays with 6 skips");
+            for (var left = 5; left >= 0; left--)
+            {
+                var playing = player.CurrentTrack;
+                host.OnMain(() => Controller.GetTransportControls().SkipToNext());
+                WaitFor(() => player.NbrAvailableSkip == left && player.CurrentTrack != playing, left + " skips left");
+            }
+            WaitFor(() => player.CanSkip == ButtonState.Invisible, "skipping is off");
+            var last = player.CurrentTrack;
+            host.OnMain(() => Controller.GetTransportControls().SkipToNext());
+            host.OnMain(() => Controller.GetTransportControls().SkipToNext());
+            Thread.Sleep(500);
+            Assert.Same(last, player.CurrentTrack);
         }
 
         [Fact]

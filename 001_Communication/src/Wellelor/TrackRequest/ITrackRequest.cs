@@ -10,7 +10,7 @@ namespace Communication.Wellelor.TrackRequest
 	/// </summary>
 	public interface ITrackRequest : IDisposable
 	{
-		Task<TuneSession> GetTracks();
+		Task<TuneSession> GetTracks(NextTrackAction action = NextTrackAction.Next);
 		AudioQuality AudioQuality { get; }
 		String ChannelId { get; }
 	}

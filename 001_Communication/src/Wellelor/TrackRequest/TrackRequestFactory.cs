@@ -59,7 +59,7 @@ namespace Communication.Wellelor.TrackRequest
 
 		public String ChannelId { get; }
 
-		public Task<TuneSession> GetTracks()
+		public Task<TuneSession> GetTracks(NextTrackAction action = NextTrackAction.Next)
 		{
 			Request.BaseRequest request;
 			if (tuneToken == null)
@@ -79,7 +79,7 @@ namespace Communication.Wellelor.TrackRequest
 				request = new GetNextTracks
 				{
 					TuneToken = tuneToken,
-					Action = NextTrackAction.Next,
+					Action = action,
 					DataOptions = nextDataOptions,
 					NextItemNbr = CommunicationConstants.NBR_NEXT_ITEMS,
 					PreviousItemNbr = CommunicationConstants.NBR_PREVIOUS_ITEMS,

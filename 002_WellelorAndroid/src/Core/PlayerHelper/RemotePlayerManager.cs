@@ -197,15 +197,10 @@ namespace Wellelor.Core.PlayerHelper
                 return;
             }
 
-            if (NbrAvailableSkip > 0)
-            {
-                NbrAvailableSkip--;
-            }
-
             // Skipping leaves the lineup as tuned; smart tune brings it back.
             lineupState = TunedState.Dirty;
             CanSmartTune = ButtonState.Visible;
-            _ = PlayNextAsync();
+            _ = PlayNextAsync(NextTrackAction.Skip);
         }
 
         public void SmartTune()
@@ -264,15 +259,16 @@ namespace Wellelor.Core.PlayerHelper
             return source.Task;
         }
 
-        private async Task PlayNextAsync()
+        /// <summary>A skip goes to the server, which counts it against the limit (or refuses it) and answers the skips left.</summary>
+        private async Task PlayNextAsync(NextTrackAction action = NextTrackAction.Next)
         {
             var request = trackRequest;
-            if (upcoming.Count == 0 && request != null)
+            if ((upcoming.Count == 0 || action == NextTrackAction.Skip) && request != null)
             {
                 TuneSession session;
                 try
                 {
-                    session = await request.GetTracks();
+                    session = await request.GetTracks(action);
                 }
                 catch (WellelorRequestException e)
                 {
