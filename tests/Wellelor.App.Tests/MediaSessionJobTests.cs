@@ -56,6 +56,20 @@ namespace Wellelor.Tests.App
         }
 
         [Fact]
+        public void TheSessionPublishesThePositionTheAudioReached()
+        {
+            var host = AppHost.Host;
+            host.Connect();
+            Assert.NotEmpty(host.LoadChildren("__ROOT__", TimeSpan.FromSeconds(30)));
+            var player = AppHost.Get<IRemotePlayerManager>();
+            host.OnMain(() => Controller.GetTransportControls().PlayFromMediaId("c-decades", null));
+            WaitFor(() => player.CurrentTrack?.Title == "Disco Ball" && player.CurrentTime >= TimeSpan.FromSeconds(1), "the audio advances");
+            // The skip refreshes the session (smart tune is offered) with the position reached.
+            host.OnMain(() => Controller.GetTransportControls().SkipToNext());
+            WaitFor(() => Controller.PlaybackState.Position >= 1000, "the session's position advances");
+        }
+
+        [Fact]
         public void PlayingPostsTheForegroundNotificationWhoseButtonsReachThePlayerThroughTheReceiver()
         {
             var host = AppHost.Host;

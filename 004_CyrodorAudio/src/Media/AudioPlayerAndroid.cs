@@ -27,6 +27,7 @@ namespace Cyrodor.Audio.Media
         private readonly ExoPlayerListener listener = new ExoPlayerListener();
         private readonly ProgressiveMediaSource.Factory mediaSourceFactory;
         private readonly object queueLock = new object();
+        private readonly System.Threading.Timer positionTimer;
         private ImmutableList<PlayableItem> queue = ImmutableList<PlayableItem>.Empty;
         /// <summary>
         /// The item prepared in the engine, null while none is.
@@ -44,6 +45,8 @@ namespace Cyrodor.Audio.Media
             listener.PlayerError += OnPlayerError;
             listener.TrackEnded += OnTrackEnded;
             player.AddListener(listener);
+            // ExoPlayer tells no position changes, so CurrentTime is raised each second.
+            positionTimer = new System.Threading.Timer(_ => OnPropertyChanged(nameof(CurrentTime)), null, 1000, 1000);
         }
 
         public event EventHandler<PlayableItem> Ended = (_, _) => { };
@@ -189,6 +192,7 @@ namespace Cyrodor.Audio.Media
 
         public void Dispose()
         {
+            positionTimer.Dispose();
             player.RemoveListener(listener);
             player.Release();
             listener.Dispose();
