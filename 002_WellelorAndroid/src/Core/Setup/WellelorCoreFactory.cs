@@ -44,8 +44,16 @@ namespace Wellelor.Core.Setup
             PaymentFactory.Setup(container);
             WatermarkFactory.Setup(container);
 
-            // The server addresses come from the environment (see ServerConfig).
-            container.Register<IServerConfig, ServerConfig>(Scope.ApplicationSingleton);
+            // The server addresses come from the environment (see ServerConfig); the device values are
+            // filled in once, at start, from the device services.
+            container.Register<IServerConfig>(() => new ServerConfig
+            {
+                DeviceId = container.GetService<IDeviceId>().GetId(),
+                DeviceModel = appParams.DeviceModel,
+                OsVersion = appParams.OsVersion,
+                SimCarrier = container.GetService<ISimInfo>().SimCarrier,
+                Language = appParams.LanguageCode
+            }, Scope.ApplicationSingleton);
             container.Register<IAppServerHeaders, AppServerHeaders>(Scope.ApplicationSingleton);
             container.Register<IErrorNotifier, ErrorNotifier>(Scope.ApplicationSingleton);
             container.Register<IAccount, Account>(Scope.ApplicationSingleton);
