@@ -313,6 +313,11 @@ namespace WellelorBackEnd
                     SetPlan(found, GSubscriptionPlan.Enum.basic, GSubscriptionType.Enum.none);
                 }
             }
+            if (r.pin_code_login_parameters != null)
+            {
+                // A pin code pairs the account with its operator as linking with the same code does.
+                Link(found, new LinkAccountRequest { pairing_code_login_parameters = new GPairingCodeLoginParameters { pairing_code = r.pin_code_login_parameters.pin_code } });
+            }
             return found;
         }
 
