@@ -23,6 +23,14 @@ namespace Wellelor.Tests.App
 
         private static void WaitFor(Func<bool> condition, string what) => Assert.True(SpinWait.SpinUntil(condition, 10000), what);
 
+        /// <summary>Plays a channel as the car does, once it has browsed the root.</summary>
+        private static void Play(string channel)
+        {
+            AppHost.Host.Connect();
+            Assert.NotEmpty(AppHost.Host.LoadChildren("__ROOT__", TimeSpan.FromSeconds(30)));
+            AppHost.Host.OnMain(() => Controller.GetTransportControls().PlayFromMediaId(channel, null));
+        }
+
         private static string Title => Controller.Metadata?.GetString(MediaMetadata.MetadataKeyTitle);
 
         [Fact]
@@ -38,10 +46,8 @@ namespace Wellelor.Tests.App
         public void TheServerCountsSkipsAndTheSeventhOfSixIsRefused()
         {
             var host = AppHost.Host;
-            host.Connect();
-            Assert.NotEmpty(host.LoadChildren("__ROOT__", TimeSpan.FromSeconds(30)));
             var player = AppHost.Get<IRemotePlayerManager>();
-            host.OnMain(() => Controller.GetTransportControls().PlayFromMediaId("c-classic-rock", null));
+            Play("c-classic-rock");
             WaitFor(() => player.CurrentTrack != null && player.NbrAvailableSkip == 6, "the channel plays with 6 skips");
             for (var left = 5; left >= 0; left--)
             {
@@ -61,10 +67,8 @@ namespace Wellelor.Tests.App
         public void TheSessionPublishesThePositionTheAudioReached()
         {
             var host = AppHost.Host;
-            host.Connect();
-            Assert.NotEmpty(host.LoadChildren("__ROOT__", TimeSpan.FromSeconds(30)));
             var player = AppHost.Get<IRemotePlayerManager>();
-            host.OnMain(() => Controller.GetTransportControls().PlayFromMediaId("c-decades", null));
+            Play("c-decades");
             WaitFor(() => player.CurrentTrack?.Title == "Disco Ball" && player.CurrentTime >= TimeSpan.FromSeconds(1), "the audio advances");
             // The skip refreshes the session (smart tune is offered) with the position reached.
             host.OnMain(() => Controller.GetTransportControls().SkipToNext());
@@ -75,9 +79,7 @@ namespace Wellelor.Tests.App
         public void PlayingPostsTheForegroundNotificationWhoseButtonsReachThePlayerThroughTheReceiver()
         {
             var host = AppHost.Host;
-            host.Connect();
-            Assert.NotEmpty(host.LoadChildren("__ROOT__", TimeSpan.FromSeconds(30)));
-            host.OnMain(() => Controller.GetTransportControls().PlayFromMediaId("c-classic-rock", null));
+            Play("c-classic-rock");
             WaitFor(() => Controller.PlaybackState?.State == PlaybackStateCode.Playing && Title == "Highway Song", "the channel plays");
             Assert.Equal("The Rollers", Controller.Metadata.GetString(MediaMetadata.MetadataKeyArtist));
             // The album cover from the server (1x1) replaces the 32x32 placeholder.
@@ -116,9 +118,7 @@ namespace Wellelor.Tests.App
         public void HardwareMediaKeysReachThePlayerThroughTheSessionsReceiver()
         {
             var host = AppHost.Host;
-            host.Connect();
-            Assert.NotEmpty(host.LoadChildren("__ROOT__", TimeSpan.FromSeconds(30)));
-            host.OnMain(() => Controller.GetTransportControls().PlayFromMediaId("c-smooth-jazz", null));
+            Play("c-smooth-jazz");
             WaitFor(() => Controller.PlaybackState?.State == PlaybackStateCode.Playing && Title == "Blue Hour", "the channel plays");
 
             // The system broadcasts a key to the receiver the app's session named for media buttons.
