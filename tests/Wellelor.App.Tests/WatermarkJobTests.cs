@@ -2,25 +2,15 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using Android.Media;
-using Cyrodor.UI.Injection;
 using Cyrodor.Watermark;
 using Xunit;
 using static Cyrodor.Watermark.WatermarkEnum;
 
-namespace Wellelor.Tests.Libs
+namespace Wellelor.Tests.App
 {
-    [Collection("UI")]
-    public class WatermarkTests
+    /// <summary>The watermark part's branches besides a found code (JoinedAtStartTests), on the app's container.</summary>
+    public class WatermarkJobTests
     {
-        static readonly IContainer Container = Setup();
-
-        static IContainer Setup()
-        {
-            var container = new SimpleContainer();
-            WatermarkFactory.Setup(container);
-            return container;
-        }
-
         /// <summary>Writes 16-bit PCM noise without a mark.</summary>
         static string Microphone()
         {
@@ -48,7 +38,7 @@ namespace Wellelor.Tests.Libs
         public void AudioWithoutACodeRaisesOnlyVolumes()
         {
             AudioRecord.MicrophoneFile = Microphone();
-            using var watermark = Container.GetService<IWatermark>();
+            using var watermark = AppHost.Get<IWatermark>();
             var (codes, volumes, errors) = Listen(watermark);
 
             watermark.StartRecord();
@@ -64,7 +54,7 @@ namespace Wellelor.Tests.Libs
         public void AnUninitialisedRecorderRaisesAudioRecorderFailed()
         {
             AudioRecord.MicrophoneFile = null;
-            using var watermark = Container.GetService<IWatermark>();
+            using var watermark = AppHost.Get<IWatermark>();
             var (codes, volumes, errors) = Listen(watermark);
 
             watermark.StartRecord();

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using Android.Content;
 using Android.Media;
 using Android.Views;
@@ -8,37 +10,27 @@ using Cyrodor.Audio.ButtonHandler;
 using Cyrodor.Audio.Media;
 using Cyrodor.Audio.Route;
 using Cyrodor.Audio.Session;
-using Cyrodor.UI.App;
-using Cyrodor.UI.Injection;
 using Xunit;
 
-namespace Wellelor.Tests.Libs
+namespace Wellelor.Tests.App
 {
-    [Collection("UI")]
-    public class AudioTests
+    /// <summary>The audio part's services from the app's container, each test on a player of its own (one per resolve).</summary>
+    public class AudioJobTests
     {
-        static readonly IContainer Container = Setup();
-
-        static IContainer Setup()
-        {
-            var container = new SimpleContainer();
-            container.Register(() => LibsHost.ApplicationContext, Scope.Singleton);
-            AudioFactory.Setup(container);
-            return container;
-        }
-
+        /// <summary>The server's song (silence) cut to a file of the given length, which its data chunk's size (at 40) gives.</summary>
         static PlayableItem Item(string name, int milliseconds)
         {
-            if (milliseconds > 0)
-                lock (LibsHost.Files)
-                    LibsHost.Files[name] = LibsHost.Wav(milliseconds);
-            return new PlayableItem { Id = name, Url = LibsHost.BaseUrl + name, PlayableItemType = PlayableItemType.Url };
+            var wav = new System.Net.Http.HttpClient().GetByteArrayAsync(AppHost.Server.BaseUrl + "media/songs/" + name).Result[..(44 + 16 * milliseconds)];
+            BitConverter.GetBytes(16 * milliseconds).CopyTo(wav, 40);
+            var path = Path.GetTempFileName();
+            File.WriteAllBytes(path, wav);
+            return new PlayableItem { Id = name, Url = path, PlayableItemType = PlayableItemType.Local };
         }
 
         [Fact]
         public void AQueuePlaysThroughRaisingEndedForEachItemInTurn()
         {
-            using var player = Container.GetService<IAudioPlayer>();
+            using var player = AppHost.Get<IAudioPlayer>();
             var ended = new BlockingCollection<PlayableItem>();
             player.Ended += (_, item) => ended.Add(item);
             PlayableItem first = Item("first.wav", 300), second = Item("second.wav", 200);
@@ -58,7 +50,7 @@ namespace Wellelor.Tests.Libs
         [Fact]
         public void ALoopingItemRestartsWithoutEnding()
         {
-            using var player = Container.GetService<IAudioPlayer>();
+            using var player = AppHost.Get<IAudioPlayer>();
             var ended = new BlockingCollection<PlayableItem>();
             player.Ended += (_, item) => ended.Add(item);
             var loop = Item("loop.wav", 150);
@@ -74,10 +66,10 @@ namespace Wellelor.Tests.Libs
         [Fact]
         public void AnHttpErrorRaisesErrorWithTheItem()
         {
-            using var player = Container.GetService<IAudioPlayer>();
+            using var player = AppHost.Get<IAudioPlayer>();
             var errors = new BlockingCollection<ErrorEvent>();
             player.Error += (_, error) => errors.Add(error);
-            var missing = Item("missing.wav", 0);
+            var missing = new PlayableItem { Id = "missing.wav", Url = AppHost.Server.BaseUrl + "media/missing.wav" };
             player.Add(missing);
 
             player.Play();
@@ -90,8 +82,8 @@ namespace Wellelor.Tests.Libs
         [Fact]
         public void FocusIsAskedOfTheSystemUntilGrantedAndItsLossIsReported()
         {
-            var focus = Container.GetService<IAudioFocusManager>();
-            var audioManager = (AudioManager)LibsHost.Application.GetSystemService(Context.AudioService);
+            var focus = AppHost.Get<IAudioFocusManager>();
+            var audioManager = (AudioManager)AppHost.Application.GetSystemService(Context.AudioService);
             var changes = new List<AudioFocusState>();
             focus.AudioFocusChanged += changes.Add;
 
@@ -112,22 +104,22 @@ namespace Wellelor.Tests.Libs
             var intent = new Intent(Intent.ActionMediaButton);
             intent.PutExtra(Intent.ExtraKeyEvent, new KeyEvent(KeyEventActions.Down, Keycode.MediaNext));
 
-            Assert.True(MediaButtonHandler.OnMediaButtonEvent(intent, LibsHost.Application, typeof(CommandReceiver)));
+            Assert.True(MediaButtonHandler.OnMediaButtonEvent(intent, AppHost.Application, typeof(CommandReceiver)));
             Assert.Equal("cyrodor.action.NEXT", CommandReceiver.Received);
-            Assert.False(MediaButtonHandler.OnMediaButtonEvent(new Intent(Intent.ActionMediaButton), LibsHost.Application, typeof(CommandReceiver)));
+            Assert.False(MediaButtonHandler.OnMediaButtonEvent(new Intent(Intent.ActionMediaButton), AppHost.Application, typeof(CommandReceiver)));
         }
 
         [Fact]
         public void UnpluggedHeadphonesRaiseBecameNoisyOnlyWhileEnabled()
         {
-            var detector = Container.GetService<IRouteChangeDetector>();
+            var detector = AppHost.Get<IRouteChangeDetector>();
             var changes = new List<RouteChangeType>();
             detector.MediaRouteChanged += changes.Add;
 
             detector.Enabled = true;
-            LibsHost.Application.SendBroadcast(new Intent(AudioManager.ActionAudioBecomingNoisy));
+            AppHost.Application.SendBroadcast(new Intent(AudioManager.ActionAudioBecomingNoisy));
             detector.Enabled = false;
-            LibsHost.Application.SendBroadcast(new Intent(AudioManager.ActionAudioBecomingNoisy));
+            AppHost.Application.SendBroadcast(new Intent(AudioManager.ActionAudioBecomingNoisy));
 
             Assert.Equal(new[] { RouteChangeType.BecameNoisy }, changes);
         }

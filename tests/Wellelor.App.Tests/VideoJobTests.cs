@@ -1,14 +1,12 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using Cyrodor.UI.Injection;
 using Cyrodor.UI.Threading;
 using Cyrodor.Video;
-using Wellelor.Tests.UI.Widgets;
 using Xunit;
 
-namespace Wellelor.Tests.Media
+namespace Wellelor.Tests.App
 {
-    public class VideoTests
+    public class VideoJobTests
     {
         [Fact]
         public void MissingAssetStopsThePlayer()
@@ -20,12 +18,10 @@ namespace Wellelor.Tests.Media
             Assert.Equal(new[] { PlayerState.Buffering, PlayerState.Stopped }, Take(states, 2));
         }
 
-        /// <summary>A player made on the toolkit the app starts (with the video element added), logging each State it reports.</summary>
+        /// <summary>A player on the app's UI queue (the app's start added the video element), logging each State it reports.</summary>
         static VideoPlayer NewPlayer(out BlockingCollection<PlayerState> states)
         {
-            WidgetHost.Start();
-            VideoFactory.Setup(WidgetHost.Container);
-            var player = new VideoPlayer(ServiceLocator.GetService<IUIThreadQueue>());
+            var player = new VideoPlayer(AppHost.Get<IUIThreadQueue>());
             var log = states = new BlockingCollection<PlayerState>();
             player.PropertyChanged += (sender, e) => log.Add(player.State);
             return player;

@@ -1,26 +1,19 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Android.App;
 using Cyrodor.Payment;
-using Cyrodor.UI.Injection;
 using Cyrodor.UI.Utils;
 using GooglePlayBilling;
 using Xunit;
 
-namespace Wellelor.Tests.Libs
+namespace Wellelor.Tests.App
 {
-    [Collection("UI")]
-    public class PaymentTests
+    /// <summary>Play billing through the app's payment manager, its flows launched on the app's launcher screen.</summary>
+    public class PaymentJobTests
     {
-        static readonly IContainer Container = Setup();
-
-        static IContainer Setup()
+        static PaymentJobTests()
         {
-            var container = new SimpleContainer();
-            container.Register<IActivityService, ActivityService>(Scope.Singleton);
-            PaymentFactory.Setup(container);
-            container.GetService<IActivityService>().Activity = new Activity();
+            // The store's products.
             BillingClient.Catalog.Add(new ProductDetails("coins", "inapp", "Coins", "100 coins",
                 new ProductDetails.OneTimePurchaseOfferDetails("€0.99", 990000, "EUR"), null));
             BillingClient.Catalog.Add(new ProductDetails("premium", "subs", "Premium", "All music", null,
@@ -32,7 +25,6 @@ namespace Wellelor.Tests.Libs
                         new ProductDetails.PricingPhase("€4.99", 4990000, "EUR", "P1M", 0, ProductDetails.RecurrenceMode.InfiniteRecurring),
                     }))
                 }));
-            return container;
         }
 
         static Task<ValidationResult> Validate(IProduct product, string signedData, string signature) =>
@@ -58,7 +50,7 @@ namespace Wellelor.Tests.Libs
         [Fact]
         public async Task ProductsLoadWithTheirPricesAndTrial()
         {
-            using var payment = Container.GetService<IPaymentManager>();
+            var payment = AppHost.Get<IPaymentManager>();
 
             var subscriptions = await payment.LoadProducts(new[] { "premium", "coins" }, true);
             var unknown = await payment.LoadProducts(new[] { "gold" }, false);
@@ -71,7 +63,7 @@ namespace Wellelor.Tests.Libs
         [Fact]
         public async Task APaidPurchaseIsValidatedAndConsumed()
         {
-            using var payment = Container.GetService<IPaymentManager>();
+            var payment = AppHost.Get<IPaymentManager>();
 
             var args = await Buy(payment, userPays: true);
 
@@ -84,7 +76,7 @@ namespace Wellelor.Tests.Libs
         [Fact]
         public async Task ACancelledPurchaseIsReportedAsCancelled()
         {
-            using var payment = Container.GetService<IPaymentManager>();
+            var payment = AppHost.Get<IPaymentManager>();
 
             var args = await Buy(payment, userPays: false);
 
@@ -95,7 +87,7 @@ namespace Wellelor.Tests.Libs
         [Fact]
         public async Task RestoreFindsNothingThenABoughtSubscription()
         {
-            using var payment = Container.GetService<IPaymentManager>();
+            var payment = AppHost.Get<IPaymentManager>();
             async Task<RestoreCompletedType> Restore()
             {
                 var restored = new TaskCompletionSource<RestoreSubscriptionArgs>();
