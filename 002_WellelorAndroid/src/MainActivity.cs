@@ -52,12 +52,18 @@ namespace Wellelor.Android
         protected override void OnResume()
         {
             base.OnResume();
-            ServiceLocator.GetService<AndroidApplicationContext>().Application.SetCurrentActivity(this);
+            var application = ServiceLocator.GetService<AndroidApplicationContext>().Application;
+            application.SetCurrentActivity(this);
+            // Back in the foreground: the app's only screen is current again.
+            application.CheckForBackgroundApplication();
         }
 
         protected override void OnPause()
         {
-            ServiceLocator.GetService<AndroidApplicationContext>().Application.RemoveCurrentActivity(this);
+            var application = ServiceLocator.GetService<AndroidApplicationContext>().Application;
+            application.RemoveCurrentActivity(this);
+            // With no activity current the app is in the background.
+            application.CheckForBackgroundApplication();
             base.OnPause();
         }
     }

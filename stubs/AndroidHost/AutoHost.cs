@@ -47,6 +47,12 @@ namespace AndroidHost
             });
         }
 
+        /// <summary>Pauses the launcher activity as the system does when the user leaves the app.</summary>
+        public void Pause() => OnMain(() => new Android.App.Instrumentation().CallActivityOnPause(Activity));
+
+        /// <summary>Resumes it as the system does when the user comes back.</summary>
+        public void Resume() => OnMain(() => new Android.App.Instrumentation().CallActivityOnResume(Activity));
+
         /// <summary>Binds the media browser service, which the system creates and starts.</summary>
         public MediaBrowserService.BrowserRoot Connect(string clientPackageName = AutoPackageName)
         {

@@ -26,16 +26,15 @@ namespace Wellelor.Tests.App
         private sealed class ScanResult : IQRScannerDelegate
         {
             public readonly TaskCompletionSource<string> Text = new TaskCompletionSource<string>();
-            public void OnScanAttempt() { }
+            public bool Attempted;
+            public void OnScanAttempt() => Attempted = true;
             public void OnScanResult(string text) => Text.TrySetResult(text);
         }
 
         [Fact]
-        public async Task QRScanAsksTheLauncherScreenForTheCameraAndReadsTheCode()
+        public async Task QRScanAsksTheLauncherScreenForTheCameraAndReadsTheCodeOnlyOnceTheUserAllowsIt()
         {
             _ = AppHost.Container;
-            global::Android.App.Activity.SetUserRefuses(global::Android.Manifest.Permission.Camera, true);
-            global::Android.App.Activity.SetUserRefuses(global::Android.Manifest.Permission.Camera, false);
             var matrix = new QRCodeWriter().encode("https://wellelor.example/pair/4711", BarcodeFormat.QR_CODE, 240, 240);
             var grey = new byte[matrix.Width * matrix.Height];
             for (var i = 0; i < grey.Length; i++)
@@ -45,7 +44,13 @@ namespace Wellelor.Tests.App
 
             var scanner = AppHost.Get<IQRCodeScannerBehavior>();
             scanner.Delegate = result;
+            global::Android.App.Activity.SetUserRefuses(global::Android.Manifest.Permission.Camera, true);
             AppHost.Host.OnMain(() => { scanner.OnCreate(); scanner.ScanBarcode(); });
+            Assert.False(result.Text.Task.Wait(500));
+            Assert.False(result.Attempted);
+
+            global::Android.App.Activity.SetUserRefuses(global::Android.Manifest.Permission.Camera, false);
+            AppHost.Host.OnMain(scanner.ScanBarcode);
 
             Assert.Equal("https://wellelor.example/pair/4711", await result.Text.Task.WaitAsync(TimeSpan.FromSeconds(10)));
         }

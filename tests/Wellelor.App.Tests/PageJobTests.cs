@@ -80,17 +80,27 @@ namespace Wellelor.Tests.App
         }
 
         [Fact]
-        public void AStyledDialogShowsInTheDialogLayerOfTheLauncherScreen()
+        public void AStyledDialogShowsInTheDialogLayerOfTheLauncherScreenAndTheQueuedSystemDialogThenOnTheScreen()
         {
             var layer = AppHost.Get<ILayerService>().GetLayer(CustomDialog.LAYER_KEY);
+            var presenter = AppHost.Get<IDialogPresenter>();
             var dialog = (CustomDialog)new StyledDialogBuilder().SetTitle("Remove download").SetMessage("The song stays in your library.").Build();
+            var delete = (AndroidSystemDialog)new SystemDialogBuilder().SetTitle("Delete playlist").SetMessage("This cannot be undone.")
+                .AddButton(new DialogButton("Delete", DialogButtonStyle.Destructive, null)).Build();
 
-            AppHost.Host.OnMain(() => AppHost.Get<IDialogPresenter>().Show(dialog));
+            AppHost.Host.OnMain(() => { presenter.Show(dialog); presenter.Show(delete); });
             AppHost.Host.OnMain(() => { });
             Assert.Equal(Visibility.Visible, layer.Visibility);
             Assert.Same(layer.NativeElement, ((View)((View)dialog.NativeElement).Parent).Parent);
             Assert.Same(AppHost.Activity.ContentView, ((View)layer.NativeElement).Parent);
+            Assert.False(delete.IsShowing);
+
             AppHost.Host.OnMain(dialog.Close);
+            AppHost.Host.OnMain(() => { });
+            Assert.Equal(Visibility.Invisible, layer.Visibility);
+            Assert.True(delete.IsShowing);
+            Assert.Same(AppHost.Activity, delete.Context);
+            AppHost.Host.OnMain(() => presenter.DismissCurrentDialog());
         }
 
         private sealed class Song : ListItemData, ICellModel
@@ -107,6 +117,7 @@ namespace Wellelor.Tests.App
             public ICellNativeView CellView { get; private set; }
             public Action<ICellNativeView> OnCellClickAction { private get; set; }
             public string Title => title.Text;
+            public string Clicked { get; private set; }
             public void Create(int height, string cellType, ICellNativeView cellview = null)
             {
                 var cell = new UICellElement(height);
@@ -115,21 +126,22 @@ namespace Wellelor.Tests.App
                 CellView.CellController = this;
             }
             public void OnCellBeingReused() { }
-            public void OnCellClick() { }
+            public void OnCellClick() => Clicked = Title;
             public void SetCellModel(ICellModel cellModel) => title.Text = cellModel.PropertyValue;
             public void Dispose() { }
         }
 
         [Fact]
-        public void APagedListKeepsEveryRowAfterAnUpdate()
+        public void APagedListAsksTheNextPageAndKeepsEveryRowAfterAnUpdate()
         {
             var host = AppHost.Host;
+            var pagesAsked = 0;
             var titles = new[] { "So What", "Blue in Green", "All Blues", "Milestones" };
             var songs = titles.Select(title => (ICellModel)new Song(title)).ToList();
             var list = new ListElement();
             host.OnMain(() =>
             {
-                list.SetAdapter(new ListAdapter(model => new SongCell(), model => 56) { PagingEnabled = true, HasNextPage = true });
+                list.SetAdapter(new ListAdapter(model => new SongCell(), model => 56) { PagingEnabled = true, HasNextPage = true, GetNextPage = () => pagesAsked++ });
                 list.UpdateData(songs.Take(3).ToImmutableList());
             });
             host.OnMain(() => list.UpdateData(songs.ToImmutableList()));
@@ -139,6 +151,11 @@ namespace Wellelor.Tests.App
             var rows = Enumerable.Range(0, listView.ChildCount).Select(i => ((ICellNativeView)listView.GetChildAt(i)).CellController).ToList();
             Assert.Equal(titles, rows.OfType<SongCell>().Select(row => row.Title));
             Assert.IsType<LoadingCellController>(rows.Last());
+            // Once for each time the loader row is shown.
+            Assert.Equal(2, pagesAsked);
+
+            listView.PerformItemClick(listView.GetChildAt(3), 3, 3);
+            Assert.Equal("Milestones", ((SongCell)rows[3]).Clicked);
         }
 
         [Fact]

@@ -6,5 +6,7 @@ namespace Android.App
         public virtual void CallActivityOnCreate(Activity activity, Android.OS.Bundle icicle) => activity.OnCreate(icicle);
 
         public virtual void CallActivityOnResume(Activity activity) => activity.OnResume();
+
+        public virtual void CallActivityOnPause(Activity activity) => activity.OnPause();
     }
 }
