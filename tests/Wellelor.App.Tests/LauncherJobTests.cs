@@ -6,6 +6,7 @@ using Cyrodor.UI.Dialog;
 using Cyrodor.UI.Email;
 using Cyrodor.UI.Monitor;
 using Cyrodor.UI.Network;
+using Cyrodor.UI.Rating;
 using Cyrodor.UI.Sharing;
 using Cyrodor.UI.Utils;
 using Xunit;
@@ -116,6 +117,33 @@ namespace Wellelor.Tests.App
             Assert.All(opened, i => Assert.Equal(Intent.ActionView, i.Action));
             Assert.Equal("https://example.org", opened[0].Data.ToString());
             Assert.Equal("market://details?id=com.cyrodor.wellelor", opened[1].Data.ToString());
+        }
+
+        [Fact]
+        public void RatingPromptShowsOnlyOnceEveryThresholdIsReached()
+        {
+            var presenter = AppHost.Get<IDialogPresenter>();
+            var rating = AppHost.Get<IAppRatingService>();
+            rating.Initialize(new AppRatingSettings { MinimumPoints = 10, MinimumLaunches = 2, MinimumDaysSinceFirstLaunch = 1 });
+
+            rating.AppLaunched();
+            rating.AppLaunched();
+            rating.AddPoints(10);
+            rating.StartReviewWorkflow();
+            Assert.False(presenter.IsPresentingDialog);
+
+            rating.SetFirstLaunch(DateTime.Now.AddDays(-2));
+            rating.SetPoints(9);
+            rating.StartReviewWorkflow();
+            Assert.False(presenter.IsPresentingDialog);
+
+            rating.AddPoints(1);
+            rating.StartReviewWorkflow();
+
+            Assert.True(presenter.IsPresentingDialog);
+            Assert.Equal(1, rating.GetAppRatingInfo().NumberOfAttempts);
+            Assert.Equal(2, rating.GetAppRatingInfo().NumberOfLaunches);
+            AppHost.Host.OnMain(() => presenter.DismissCurrentDialog());
         }
     }
 }

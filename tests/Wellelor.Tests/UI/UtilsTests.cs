@@ -2,14 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
-using Android.App;
-using Android.Content;
-using Cyrodor.UI.Dialog;
-using Cyrodor.UI.Monitor;
-using Cyrodor.UI.Network;
-using Cyrodor.UI.Rating;
 using Cyrodor.UI.Threading;
-using Cyrodor.UI.UserPreference;
 using Cyrodor.UI.Utils;
 using Xunit;
 
@@ -75,45 +68,6 @@ namespace Wellelor.Tests.UI
 
             Assert.True(done.Wait(5000));
             Assert.Equal(new[] { 0, 1, 2, 3, 4 }, log);
-        }
-
-        class ShowsSystemDialog : ISystemDialogBuilder
-        {
-            public IDialog Build(SystemDialogBuilder builder) => new AndroidSystemDialog(Application.Context);
-        }
-
-        [Fact]
-        public void RatingPromptShowsOnlyOnceEveryThresholdIsReached()
-        {
-            var activity = new Wellelor.Android.MainActivity();
-            var service = new ActivityService();
-            var monitor = new ActivityMonitor(service) { CurrentActivity = activity };
-            using var ui = new UIThreadQueue();
-            var presenter = new AndroidDialogPresenter(ui, monitor);
-            var preferences = new AndroidUserPreferences();
-            preferences.SetUserPreferences(Application.Context.GetSharedPreferences("ratingTest", FileCreationMode.Private));
-            SystemDialogBuilder.TestBuilder = new ShowsSystemDialog();
-            var rating = new AppRatingService(preferences, presenter, new AppRatingImplementerAndroid(new UrlOpenerAndroid(service)), new DefaultSystemTimeProvider());
-            rating.Initialize(new AppRatingSettings { MinimumPoints = 10, MinimumLaunches = 2, MinimumDaysSinceFirstLaunch = 1 });
-
-            rating.AppLaunched();
-            rating.AppLaunched();
-            rating.AddPoints(10);
-            rating.StartReviewWorkflow();
-            Assert.False(presenter.IsPresentingDialog);
-
-            rating.SetFirstLaunch(DateTime.Now.AddDays(-2));
-            rating.SetPoints(9);
-            rating.StartReviewWorkflow();
-            Assert.False(presenter.IsPresentingDialog);
-
-            rating.AddPoints(1);
-            rating.StartReviewWorkflow();
-            SystemDialogBuilder.TestBuilder = null;
-
-            Assert.True(presenter.IsPresentingDialog);
-            Assert.Equal(1, rating.GetAppRatingInfo().NumberOfAttempts);
-            Assert.Equal(2, rating.GetAppRatingInfo().NumberOfLaunches);
         }
     }
 }
