@@ -93,19 +93,22 @@ namespace Wellelor.Tests.App
         }
 
         [Fact]
-        public void TheIntroVideoPlaysBehindThePagesAndAPageBackgroundHidesIt()
+        public void TheIntroVideoPlaysBehindThePagesLoopsAndAPageBackgroundHidesIt()
         {
-            // The main layout the app set at start; the intro is a sound-only clip here.
+            // The main layout the app set at start, and the app's own intro asset (a 3 s clip).
             var layout = (WellelorMainLayerLayout)AppHost.Get<ILayerService>().MainLayerLayout;
-            var clip = new System.Net.Http.HttpClient().GetByteArrayAsync(AppHost.Server.BaseUrl + "media/songs/intro.wav").Result;
-            Directory.CreateDirectory(Path.Combine(AppContext.BaseDirectory, "Assets"));
-            File.WriteAllBytes(Path.Combine(AppContext.BaseDirectory, "Assets", "intro.mp4"), clip);
             var manager = AppHost.Get<IBackgroundManager>();
 
             AppHost.Host.OnMain(manager.PlayBackgroundVideo);
             var video = Assert.IsType<VideoElement>(layout.BackgroundContainer.GetChild(0));
             var player = ((Com.Google.Android.Exoplayer2.UI.PlayerView)video.NativeElement).Player;
             Assert.True(SpinWait.SpinUntil(() => player.PlaybackState == Com.Google.Android.Exoplayer2.ExoPlayer.StateReady && player.PlayWhenReady, 5000));
+            Assert.Equal(3000, player.Duration);
+            // Past its end the manager seeks back to 0 and the intro plays on.
+            Assert.True(SpinWait.SpinUntil(() => player.CurrentPosition >= 2500, 5000));
+            Assert.True(SpinWait.SpinUntil(() => player.CurrentPosition < 2000, 3000));
+            Assert.Equal(Com.Google.Android.Exoplayer2.ExoPlayer.StateReady, player.PlaybackState);
+            Assert.True(player.PlayWhenReady);
             AppHost.Host.OnMain(() => manager.SetBackground(Background.Movies));
             Assert.Equal(Cyrodor.UI.Property.Interface.Visibility.Gone, video.Visibility);
             Assert.False(player.PlayWhenReady);

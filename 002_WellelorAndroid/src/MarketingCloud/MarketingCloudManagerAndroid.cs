@@ -129,9 +129,9 @@ public static class MarketingCloudManagerAndroid
         // Each call replaces the pending key and task. Only the task current when the SDK becomes
         // ready is completed. A task replaced by a later call is not completed here.
         _contactKey = key;
-        _contactKeyTcs = new TaskCompletionSource<bool>();
+        var contactKeyTcs = _contactKeyTcs = new TaskCompletionSource<bool>();
         SFMCSdk.RequestSdk(new SdkReadyListenerForContactKey());
-        return _contactKeyTcs.Task;
+        return contactKeyTcs.Task;
     }
 
     /// <summary>

@@ -1,7 +1,8 @@
 // Stand-in for ExoPlayer 2.1x SimpleExoPlayer (and its Builder). A plain player: Prepare reads the
-// source through its data source (buffering), takes the duration from a WAV (RIFF PCM) header
-// and becomes ready; while ready and PlayWhenReady the position moves with real time, and at the
-// end the item repeats (repeat modes) or the player ends. Load failures go to OnPlayerError as
+// source through its data source (buffering), takes the duration from a WAV (RIFF PCM) header or
+// an MP4's mvhd box and becomes ready; while ready and PlayWhenReady the position moves with real
+// time, and at the end the item repeats (repeat modes) or the player ends; a seek from the end
+// makes it ready again. Load failures go to OnPlayerError as
 // source errors. As on Android, listeners are called one after another on one event thread,
 // never on the caller's thread.
 using System;
@@ -98,6 +99,8 @@ namespace Com.Google.Android.Exoplayer2
             {
                 Advance();
                 positionMs = durationMs > 0 ? Math.Clamp(position, 0, durationMs) : Math.Max(0, position);
+                if (state == ExoPlayer.StateEnded && positionMs < durationMs)
+                    SetState(ExoPlayer.StateReady);
                 Post(l => l.OnPositionDiscontinuity(Player.DiscontinuityReasonSeek));
                 Post(l => l.OnSeekProcessed());
             }
@@ -131,7 +134,7 @@ namespace Com.Google.Android.Exoplayer2
                 var buffer = new byte[8192];
                 for (int read; (read = dataSource.Read(buffer, 0, buffer.Length)) > 0;)
                     content.Write(buffer, 0, read);
-                var duration = WavDurationMs(content.ToArray()) ?? throw new UnrecognizedInputFormatException("None of the available extractors could read the stream.", source.Uri);
+                var duration = WavDurationMs(content.ToArray()) ?? Mp4DurationMs(content.ToArray()) ?? throw new UnrecognizedInputFormatException("None of the available extractors could read the stream.", source.Uri);
                 lock (gate)
                 {
                     if (loading != generation)
@@ -216,6 +219,33 @@ namespace Com.Google.Android.Exoplayer2
                 else if (id == "data" && byteRate > 0)
                     return size * 1000L / byteRate;
                 at += 8 + size + (size & 1);
+            }
+            return null;
+        }
+
+        /// <summary>The duration in an ISO media file's movie header (moov/mvhd), version 0 or 1.</summary>
+        static long? Mp4DurationMs(byte[] data)
+        {
+            static uint UInt32(byte[] d, int at) => (uint)(d[at] << 24 | d[at + 1] << 16 | d[at + 2] << 8 | d[at + 3]);
+            for (int at = 0, end = data.Length; at + 8 <= end;)
+            {
+                var size = (int)UInt32(data, at);
+                var type = System.Text.Encoding.ASCII.GetString(data, at + 4, 4);
+                if (size < 8 || at + size > end)
+                    return null;
+                if (type == "moov")
+                {
+                    (at, end) = (at + 8, at + size);
+                    continue;
+                }
+                if (type == "mvhd" && size >= 32)
+                {
+                    var v1 = data[at + 8] == 1;
+                    var timescale = UInt32(data, at + (v1 ? 28 : 20));
+                    var duration = v1 ? (long)UInt32(data, at + 32) << 32 | UInt32(data, at + 36) : UInt32(data, at + 24);
+                    return timescale > 0 ? duration * 1000 / timescale : null;
+                }
+                at += size;
             }
             return null;
         }
