@@ -6,6 +6,7 @@
 // source errors. As on Android, listeners are called one after another on one event thread,
 // never on the caller's thread.
 using System;
+using System.Buffers.Binary;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -134,7 +135,8 @@ namespace Com.Google.Android.Exoplayer2
                 var buffer = new byte[8192];
                 for (int read; (read = dataSource.Read(buffer, 0, buffer.Length)) > 0;)
                     content.Write(buffer, 0, read);
-                var duration = WavDurationMs(content.ToArray()) ?? Mp4DurationMs(content.ToArray()) ?? throw new UnrecognizedInputFormatException("None of the available extractors could read the stream.", source.Uri);
+                var data = content.ToArray();
+                var duration = WavDurationMs(data) ?? Mp4DurationMs(data) ?? throw new UnrecognizedInputFormatException("None of the available extractors could read the stream.", source.Uri);
                 lock (gate)
                 {
                     if (loading != generation)
@@ -226,10 +228,9 @@ namespace Com.Google.Android.Exoplayer2
         /// <summary>The duration in an ISO media file's movie header (moov/mvhd), version 0 or 1.</summary>
         static long? Mp4DurationMs(byte[] data)
         {
-            static uint UInt32(byte[] d, int at) => (uint)(d[at] << 24 | d[at + 1] << 16 | d[at + 2] << 8 | d[at + 3]);
             for (int at = 0, end = data.Length; at + 8 <= end;)
             {
-                var size = (int)UInt32(data, at);
+                var size = (int)BinaryPrimitives.ReadUInt32BigEndian(data.AsSpan(at));
                 var type = System.Text.Encoding.ASCII.GetString(data, at + 4, 4);
                 if (size < 8 || at + size > end)
                     return null;
@@ -241,8 +242,8 @@ namespace Com.Google.Android.Exoplayer2
                 if (type == "mvhd" && size >= 32)
                 {
                     var v1 = data[at + 8] == 1;
-                    var timescale = UInt32(data, at + (v1 ? 28 : 20));
-                    var duration = v1 ? (long)UInt32(data, at + 32) << 32 | UInt32(data, at + 36) : UInt32(data, at + 24);
+                    var timescale = BinaryPrimitives.ReadUInt32BigEndian(data.AsSpan(at + (v1 ? 28 : 20)));
+                    var duration = v1 ? (long)BinaryPrimitives.ReadUInt64BigEndian(data.AsSpan(at + 32)) : BinaryPrimitives.ReadUInt32BigEndian(data.AsSpan(at + 24));
                     return timescale > 0 ? duration * 1000 / timescale : null;
                 }
                 at += size;
