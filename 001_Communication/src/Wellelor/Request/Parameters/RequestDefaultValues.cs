@@ -303,6 +303,9 @@ namespace Communication.Wellelor.Request.Parameters
                     SortOrder = SortOrder.Descending,
                     SortCriteria = SortCriteria.NaturalOrder
                 };
+            // Default
+            defaultPaginatedListOption
+                = new PaginatedListOption();
             // CategoryFilterAndChannels
             defaultChannelFilterPaginatedListOption
                 = new PaginatedListOption
@@ -491,8 +494,8 @@ namespace Communication.Wellelor.Request.Parameters
         /// </summary>
         public PaginatedListOption DefaultPaginatedListOption
         {
-            // Unlike the other list options, this field is never given a value in the constructor,
-            // so the getter returns whatever the field holds by default.
+            // This field is given a plain PaginatedListOption in the constructor, with no values
+            // or DataOption set in this class.
             get
             {
                 return defaultPaginatedListOption;
