@@ -104,11 +104,11 @@ public class AdsConsentManagerAndroid : IAdsConsentManager
             CanChangeConsent = consentInformation.PrivacyOptionsRequirementStatus ==
                                ConsentInformationPrivacyOptionsRequirementStatus.Required;
             var parause = new ConsentRequestParameters.Builder().Build();
-            // The failure listener does nothing, so the initialize action does not run when the
-            // update fails.
+            // The failure listener runs the same completion, so the initialize action also runs
+            // when the update fails.
             consentInformation.RequestConsentInfoUpdate(activityService.Activity, parause,
                 new OnConsentInfoUpdateSuccessListener(activityService.Activity, showForm),
-                new OnConsentInfoUpdateFailureListener());
+                new OnConsentInfoUpdateFailureListener(showForm));
         }
     }
 
@@ -161,12 +161,20 @@ public class AdsConsentManagerAndroid : IAdsConsentManager
     private class OnConsentInfoUpdateFailureListener : Java.Lang.Object,
         IConsentInformationOnConsentInfoUpdateFailureListener
     {
+        private readonly Action initialize;
+
         public OnConsentInfoUpdateFailureListener()
         {
         }
 
+        public OnConsentInfoUpdateFailureListener(Action initialize)
+        {
+            this.initialize = initialize;
+        }
+
         public void OnConsentInfoUpdateFailure(FormError formError)
         {
+            initialize?.Invoke();
         }
     }
 }
