@@ -197,6 +197,8 @@ namespace Wellelor.Tests.App
             arrow.SelectedCell(second);
             Assert.Same(second, arrow.Parent);
             Assert.Equal(arrow.ComputeComponentPosition(new Rect(0, 0, 300, 100)).Top, arrow.AnimationRect.Top);
+            // Android 9 and later refuse a widening clip; the arrow still draws.
+            arrow.Draw(new Canvas(Bitmap.CreateBitmap(300, 100, Bitmap.Config.Argb8888)));
 
             var text = new CyrodorTextView(AppHost.Activity) { TextValue = "Sleep timer" };
             int clicks = 0;

@@ -1,6 +1,7 @@
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
+using Android.OS;
 using Android.Util;
 using Android.Views;
 using Android.Views.Animations;
@@ -130,10 +131,13 @@ public class PageIndicatorArrow : View, IPageIndicator, IArrowSelector, IRectAni
         path.Close();
         // Replace clipping widens the clip beyond the view's bounds, upward or downward, so the
         // arrow stays visible while it animates across rows.
-        Rect clipRect = AnimationRect.Top < 0
-            ? new Rect(0, AnimationRect.Top, canvas.Width, canvas.Height)
-            : new Rect(0, 0, canvas.Width, canvas.Height + AnimationRect.Bottom);
-        canvas.ClipRect(clipRect, Region.Op.Replace);
+        if (Build.VERSION.SdkInt < BuildVersionCodes.P)
+        {
+            Rect clipRect = AnimationRect.Top < 0
+                ? new Rect(0, AnimationRect.Top, canvas.Width, canvas.Height)
+                : new Rect(0, 0, canvas.Width, canvas.Height + AnimationRect.Bottom);
+            canvas.ClipRect(clipRect, Region.Op.Replace);
+        }
 
         canvas.DrawPath(path, paint);
         path.Dispose();

@@ -1,4 +1,4 @@
-// Stand-in for Android.Graphics.Canvas: its size (that of the bitmap it draws into), clipping and drawn bitmaps.
+// Stand-in for Android.Graphics.Canvas: its size (that of the bitmap it draws into), clipping (as Android 9 and later allow it) and drawn bitmaps.
 namespace Android.Graphics
 {
     public partial class Canvas
@@ -11,8 +11,11 @@ namespace Android.Graphics
         public System.Collections.Generic.List<Bitmap> DrawnBitmaps { get; } = new System.Collections.Generic.List<Bitmap>();
 
 
+        /// <summary>From Android 9 only Intersect and Difference may clip; other operations throw.</summary>
         public bool ClipRect(Rect rect, Region.Op op)
         {
+            if (op != Region.Op.Intersect && op != Region.Op.Difference && Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.P)
+                throw new Java.Lang.IllegalArgumentException("Invalid Region.Op - only INTERSECT and DIFFERENCE are allowed");
             ClipBounds = rect;
             return true;
         }
