@@ -103,6 +103,16 @@ public class CyrodorMediaBrowserService : MediaBrowserService
             mediaSessionUpdater.OnMediaSessionMetadataUpdated -= serviceHelper.OnMediaSessionMetadataUpdated;
         }
 
+        if (carManager != null) {
+            carManager.OnUpdateTabs -= OnUpdate;
+        }
+
+        if (remotePlayerManager != null) {
+            remotePlayerManager.OnSearchError -= ShowSearchError;
+            remotePlayerManager.LoadChannelCallback = null;
+            remotePlayerManager.OnError = null;
+        }
+
         // Drops a queued update that would otherwise run against disposed objects.
         uiThread?.Cancel(UpdateMediaSession);
 
@@ -171,6 +181,11 @@ public class CyrodorMediaBrowserService : MediaBrowserService
                 Message = "MediaBrowserService load childrend failed",
                 Info = $"{e.Message}  >>>  {e.StackTrace}"
             });
+            try {
+                result.SendResult(null);
+            } catch (Exception) {
+                // The result was already sent or could not be detached.
+            }
         }
     }
 
@@ -298,8 +313,8 @@ public class CyrodorMediaBrowserService : MediaBrowserService
                 continue;
 
             default:
-                // Unknown result codes throw; in OnLoadChildren this is caught and logged, and no
-                // result is sent.
+                // Unknown result codes throw; in OnLoadChildren this is caught and logged, and a
+                // null result is sent.
                 throw new ArgumentOutOfRangeException();
             }
         }
