@@ -112,6 +112,10 @@ namespace Wellelor.Tests.App
             AppHost.Host.OnMain(() => manager.SetBackground(Background.Movies));
             Assert.Equal(Cyrodor.UI.Property.Interface.Visibility.Gone, video.Visibility);
             Assert.False(player.PlayWhenReady);
+            // Leaving the app and coming back does not restart the hidden video.
+            AppHost.Host.Pause();
+            AppHost.Host.Resume();
+            Assert.False(player.PlayWhenReady);
             AppHost.Host.OnMain(manager.StopBackgroundVideo);
             Assert.Equal(0, layout.BackgroundContainer.ChildCount);
         }

@@ -270,12 +270,12 @@ public class AndroidBackgroundManager : IBackgroundManager, IDisposable
         if (videoElement != null)
         {
             // e is true when the app goes to the background. The player is paused there and
-            // resumed on return.
+            // resumed on return if the video is still shown.
             if (e)
             {
                 videoPlayer.Pause();
             }
-            else
+            else if (videoElement.Visibility == Visibility.Visible)
             {
                 videoPlayer.Play();
             }
