@@ -62,12 +62,13 @@ namespace Wellelor.Android.utilities
                 FillAfter = true
             };
 
+            var originalBottomMargin = (view.LayoutParameters as ViewGroup.MarginLayoutParams)?.BottomMargin;
             animation.AnimationEnd += (sender, args) =>
             {
                 if (useScaleAnimation) {
                     view.ScaleX = 1.0f;
                     view.ScaleY = 1.0f;
-                    ApplyValues(view, size, marginTop, marginBottom);
+                    ApplyValues(view, size, marginTop, marginBottom ?? originalBottomMargin);
                 }
 
                 view.RequestLayout();
@@ -187,7 +188,7 @@ namespace Wellelor.Android.utilities
 
                     if (newHeight != previousFrameSize.Height)
                     {
-                        previousFrameSize = new Size(newWidth, newHeight); ;
+                        previousFrameSize = new Size(previousFrameSize.Width, newHeight); ;
                         view.LayoutParameters!.Height = newHeight;
                         changed = true;
                     }
