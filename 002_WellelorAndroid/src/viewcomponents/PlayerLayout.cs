@@ -79,6 +79,10 @@ namespace Wellelor.Android.viewcomponents
                     ((View)this.layer.GestureRoot.NativeElement).DispatchTouchEvent(e);
                 }
             }
+            else if (e.Action == MotionEventActions.Down)
+            {
+                this.isDown = false;
+            }
 
             // Returning false on Down makes Android stop sending the rest of that gesture, which
             // lets touches outside the player pass to views below.
