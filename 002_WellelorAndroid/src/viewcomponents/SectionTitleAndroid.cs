@@ -114,7 +114,7 @@ namespace Wellelor.Android.viewcomponents
             {
                 var viewMoreTop = (this.Height - this.viewMoreHeigth + this.PaddingTop) / 2;
                 int arrowSize = ARROW_ICON.Bounds.Right - ARROW_ICON.Bounds.Left;
-                var right = -this.PaddingRight - arrowSize;
+                var right = arrowSize - this.PaddingLeft;
                 // The translations are relative: each one undoes the previous offset, moving from
                 // the title origin to the view-more origin and then to the icon origin.
                 canvas.Translate(-this.PaddingLeft - right - SPACING_MORE_ARROW, -titleTop + viewMoreTop);
