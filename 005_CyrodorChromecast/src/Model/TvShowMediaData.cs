@@ -31,12 +31,12 @@ namespace Cyrodor.Chromecast.Model
 
             if (this.ReleaseDate.HasValue)
             {
-                rawMetadata.Add(MetadataKey.ReleaseDate, this.ReleaseDate.Value.ToString(CultureInfo.CurrentCulture));
+                rawMetadata.Add(MetadataKey.ReleaseDate, this.ReleaseDate.Value.ToString("o", CultureInfo.InvariantCulture));
             }
 
             if (this.BroadcastDate.HasValue)
             {
-                rawMetadata.Add(MetadataKey.BroadcastDate, this.BroadcastDate.Value.ToString(CultureInfo.CurrentCulture));
+                rawMetadata.Add(MetadataKey.BroadcastDate, this.BroadcastDate.Value.ToString("o", CultureInfo.InvariantCulture));
             }
 
             if (!string.IsNullOrEmpty(this.Title))
