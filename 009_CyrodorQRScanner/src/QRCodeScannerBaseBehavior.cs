@@ -169,7 +169,16 @@ namespace Cyrodor.QRScanner
             //We need to wait that the Camera preview is really rendered before doing an autofocus
             this.UIThread.PostDelayed(this.AutoFocus, 500);
 
-            String result = await this.Scanner.Scan();
+            String result = null;
+
+            try
+            {
+                result = await this.Scanner.Scan();
+            }
+            catch (Exception)
+            {
+                // A failed scan yields no result.
+            }
 
             //Once the scan is done, we don't need anymore of the autofocus. Remove any pending AutoFocus call.
             this.UIThread.Cancel(this.AutoFocus);

@@ -50,6 +50,12 @@ namespace Wellelor.Tests.App
             Assert.False(result.Attempted);
 
             global::Android.App.Activity.SetUserRefuses(global::Android.Manifest.Permission.Camera, false);
+            // While another app holds the camera the scan ends without a result; once it lets go, the next scan reads.
+            var held = Camera.Open();
+            AppHost.Host.OnMain(scanner.ScanBarcode);
+            Assert.True(SpinWait.SpinUntil(() => result.Attempted, 5000));
+            Assert.False(result.Text.Task.Wait(500));
+            held.Release();
             AppHost.Host.OnMain(scanner.ScanBarcode);
 
             Assert.Equal("https://wellelor.example/pair/4711", await result.Text.Task.WaitAsync(TimeSpan.FromSeconds(10)));

@@ -1,7 +1,7 @@
 // Stand-in for Android.Hardware.Camera (the preview-frame camera API a barcode scanner reads).
 // The lens sees a scene the host (or a test) places in view as an 8-bit grey image; while the
 // preview runs, every frame (NV21: that image as the Y plane, neutral chroma) goes to the preview
-// callback on the camera's own thread. Autofocus always succeeds.
+// callback on the camera's own thread. Autofocus always succeeds. One client holds it at a time.
 using System;
 using System.Threading;
 
@@ -12,6 +12,7 @@ namespace Android.Hardware
         static readonly object gate = new object();
         static byte[] scene = new byte[0];
         static int sceneWidth, sceneHeight;
+        static Camera opened;
         IPreviewCallback previewCallback;
         Timer preview;
 
@@ -28,7 +29,16 @@ namespace Android.Hardware
             }
         }
 
-        public static Camera Open() => new Camera();
+        /// <summary>One client at a time: opening a camera that another holder has not released throws.</summary>
+        public static Camera Open()
+        {
+            lock (gate)
+            {
+                if (opened != null)
+                    throw new Java.Lang.RuntimeException("Fail to connect to camera service");
+                return opened = new Camera();
+            }
+        }
 
         public Parameters GetParameters()
         {
@@ -55,6 +65,11 @@ namespace Android.Hardware
         {
             StopPreview();
             previewCallback = null;
+            lock (gate)
+            {
+                if (opened == this)
+                    opened = null;
+            }
         }
 
         void DeliverFrame()
