@@ -52,9 +52,12 @@ namespace Cyrodor.UI.Animation
                 valueAnimator.Cancel();
                 // Cancel runs first, so the listener is still alive to post the cancelled end
                 // action. Only then are the listeners disposed and removed.
-                foreach (var listener in valueAnimator.Listeners)
+                if (valueAnimator.Listeners != null)
                 {
-                    listener.Dispose();
+                    foreach (var listener in valueAnimator.Listeners)
+                    {
+                        listener.Dispose();
+                    }
                 }
                 valueAnimator.RemoveAllListeners();
                 valueAnimator.Dispose();
