@@ -300,11 +300,11 @@ namespace Cyrodor.UI.Dialog
         /// The text field value is delivered before the button callback, and only for non-cancel
         /// buttons.
         /// </summary>
-        private void InputActionWrapper(Action callback, SystemDialogBuilder builder)
+        private void InputActionWrapper(Action callback, SystemDialogBuilder builder, EditTextElement dialogEditText)
         {
-            if (editText != null)
+            if (dialogEditText != null)
             {
-                builder.TextField?.ActionOnCompletion?.Invoke(editText.Text);
+                builder.TextField?.ActionOnCompletion?.Invoke(dialogEditText.Text);
             }
 
             callback?.Invoke();
@@ -312,6 +312,7 @@ namespace Cyrodor.UI.Dialog
 
         private ButtonElement MakeButton(DialogButton button, SystemDialogBuilder builder, UIElement container, IDialog dialog)
         {
+            var dialogEditText = editText;
             var buttonView = new ButtonElement(buttonStyle)
             {
                 Height = BUTTON_HEIGHT,
@@ -332,7 +333,7 @@ namespace Cyrodor.UI.Dialog
                 dialog.Close();
                 if (button.Style != DialogButtonStyle.Cancel)
                 {
-                    InputActionWrapper(button.Callback, builder);
+                    InputActionWrapper(button.Callback, builder, dialogEditText);
                 }
                 else
                 {
