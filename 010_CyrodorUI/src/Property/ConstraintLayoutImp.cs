@@ -31,6 +31,7 @@ namespace Cyrodor.UI.Property
                 // MatchConstraint lets the constraints set the size. ConstrainedHeight keeps the
                 // view within those constraints.
                 case SizeMode.None:
+                    lp.MatchConstraintDefaultHeight = ConstraintLayout.LayoutParams.MatchConstraintSpread;
                     lp.Height = ConstraintLayout.LayoutParams.MatchConstraint;
                     lp.ConstrainedHeight = true;
                     break;
@@ -54,6 +55,7 @@ namespace Cyrodor.UI.Property
                     }
                     else
                     {
+                        lp.MatchConstraintDefaultHeight = ConstraintLayout.LayoutParams.MatchConstraintPercent;
                         lp.MatchConstraintPercentHeight = heightPercent;
                         lp.Height = ConstraintLayout.LayoutParams.MatchConstraint;
                         lp.ConstrainedHeight = true;
@@ -110,6 +112,7 @@ namespace Cyrodor.UI.Property
             switch (widthMode)
             {
                 case SizeMode.None:
+                    lp.MatchConstraintDefaultWidth = ConstraintLayout.LayoutParams.MatchConstraintSpread;
                     lp.Width = ConstraintLayout.LayoutParams.MatchConstraint;
                     lp.ConstrainedWidth = true;
                     break;
@@ -132,6 +135,7 @@ namespace Cyrodor.UI.Property
                     }
                     else
                     {
+                        lp.MatchConstraintDefaultWidth = ConstraintLayout.LayoutParams.MatchConstraintPercent;
                         lp.MatchConstraintPercentWidth = widthPercent;
                         lp.Width = ConstraintLayout.LayoutParams.MatchConstraint;
                         lp.ConstrainedWidth = true;

@@ -34,6 +34,8 @@ namespace AndroidX.ConstraintLayout.Widget
             public const int Unset = -1;
             public const int ParentId = 0;
             public const int MatchConstraint = 0;
+            public const int MatchConstraintSpread = 0;
+            public const int MatchConstraintPercent = 2;
             public const int Horizontal = 0;
             public const int Vertical = 1;
             public const int ChainSpread = 0;
@@ -51,6 +53,7 @@ namespace AndroidX.ConstraintLayout.Widget
                     StartToStart = s.StartToStart; StartToEnd = s.StartToEnd; EndToStart = s.EndToStart; EndToEnd = s.EndToEnd;
                     HorizontalBias = s.HorizontalBias; VerticalBias = s.VerticalBias;
                     ConstrainedWidth = s.ConstrainedWidth; ConstrainedHeight = s.ConstrainedHeight;
+                    MatchConstraintDefaultWidth = s.MatchConstraintDefaultWidth; MatchConstraintDefaultHeight = s.MatchConstraintDefaultHeight;
                     MatchConstraintPercentWidth = s.MatchConstraintPercentWidth; MatchConstraintPercentHeight = s.MatchConstraintPercentHeight;
                     MatchConstraintMinWidth = s.MatchConstraintMinWidth; MatchConstraintMaxWidth = s.MatchConstraintMaxWidth;
                     MatchConstraintMinHeight = s.MatchConstraintMinHeight; MatchConstraintMaxHeight = s.MatchConstraintMaxHeight;
@@ -77,6 +80,8 @@ namespace AndroidX.ConstraintLayout.Widget
             public float VerticalBias { get; set; } = 0.5f;
             public bool ConstrainedWidth { get; set; }
             public bool ConstrainedHeight { get; set; }
+            public int MatchConstraintDefaultWidth { get; set; } = MatchConstraintSpread;
+            public int MatchConstraintDefaultHeight { get; set; } = MatchConstraintSpread;
             public float MatchConstraintPercentWidth { get; set; } = 1f;
             public float MatchConstraintPercentHeight { get; set; } = 1f;
             public int MatchConstraintMinWidth { get; set; }
