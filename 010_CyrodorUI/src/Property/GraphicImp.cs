@@ -111,6 +111,10 @@ namespace Cyrodor.UI.Property
             // The drawable exists from construction, so values set before the element are kept and
             // show once it becomes the background here.
             SetDrawable();
+            if (CornerRadius > 0f && CornersWithRadius != Corners.None)
+            {
+                ApplyCornerRadius();
+            }
         }
 
         #region Private Methods
