@@ -87,8 +87,8 @@ namespace Cyrodor.UI.Widget
                 // Example: recycler 1000 px, item 300 px gives 3 items. min(3 * 2, 6) = 6, and a
                 // max velocity of 8000 gives a step of 1333, so a 4000 fling moves 3 items. With
                 // no child the previous step is kept.
-                int maxSkipStep = (int)System.Math.Floor(recyclerDimension / (float)firstViewSize);
-                this.maxFlingStep = this.recyclerView.MaxFlingVelocity / System.Math.Min(maxSkipStep * MAX_RECYCLER_DIMENSION_SKIP, MAX_TARGET_POSITION_SKIP);
+                int maxSkipStep = firstViewSize > 0 ? (int)System.Math.Floor(recyclerDimension / (float)firstViewSize) : 0;
+                this.maxFlingStep = maxSkipStep > 0 ? this.recyclerView.MaxFlingVelocity / System.Math.Min(maxSkipStep * MAX_RECYCLER_DIMENSION_SKIP, MAX_TARGET_POSITION_SKIP) : 0;
             }
 
             // A zero step falls back to a quarter of the max velocity. Backward flings and zero
