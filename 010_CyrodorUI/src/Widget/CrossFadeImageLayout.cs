@@ -40,10 +40,12 @@ namespace Cyrodor.UI.Widget
 
         public CrossFadeImageLayout(Context context) : base(context)
         {
+            SetWillNotDraw(false);
         }
 
         public CrossFadeImageLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
+            SetWillNotDraw(false);
         }
 
         /// <summary>

@@ -180,6 +180,12 @@ namespace Android.Views
 
         public virtual void Draw(Canvas canvas) => OnDraw(canvas);
 
+        bool willNotDraw;
+
+        public void SetWillNotDraw(bool willNotDraw) => this.willNotDraw = willNotDraw;
+
+        public bool WillNotDraw() => willNotDraw;
+
         protected virtual void OnDraw(Canvas canvas) { }
 
         protected virtual void OnAttachedToWindow() { }
