@@ -133,8 +133,8 @@ namespace Cyrodor.UI.Widget
             get
             {
                 var maxLines = textView.MaxLines;
-                // 0 is treated as no line limit.
-                return maxLines != 0 ? maxLines : int.MaxValue;
+                // 0 or -1 (height limited in pixels) is treated as no line limit.
+                return maxLines > 0 ? maxLines : int.MaxValue;
             }
         }
 
