@@ -13,8 +13,8 @@ namespace Cyrodor.UI.Widget
     public class CyrodorMultilineStackView : FrameLayout
     {
         /// <summary>
-        /// Measuring sets this to the tallest child of the line being built. Layout reads whatever
-        /// the last measure left in it.
+        /// Measuring sets this to the tallest child of the line being built. Layout tracks its own
+        /// line heights.
         /// </summary>
         private int mHeight;
 
@@ -39,6 +39,7 @@ namespace Cyrodor.UI.Widget
             int left = 0;
             int top = parentTop;
             int currentLine = 1;
+            int lineHeight = 0;
 
             for (int i = 0; i < ChildCount; i++)
             {
@@ -61,11 +62,13 @@ namespace Cyrodor.UI.Widget
                     }
                         
                     left = 0;
-                    top += mHeight + GetPixels(LineSpacing);
+                    top += lineHeight + GetPixels(LineSpacing);
+                    lineHeight = 0;
                 }
 
                 // Only the left padding offsets x. Child margins are not added to the position.
                 child.Layout(left + PaddingLeft, top, left + PaddingLeft + width, top + height);
+                lineHeight = Math.Max(lineHeight, height);
                 left += width + GetPixels(InteritemSpacing);
             }
         }
@@ -124,22 +127,23 @@ namespace Cyrodor.UI.Widget
             // Exactly keeps the given height, AtMost shrinks to the content, and Unspecified uses
             // the content. For example, two lines of 40 px with LineSpacing 8 dp at density 2 give
             // y 56 and height 96.
+            // Padding is added only to a non-zero height, so an empty stack measures 0 tall. In
+            // Exactly mode the given size already includes the padding.
+            int contentHeight = y + mHeight;
+            contentHeight += contentHeight > 0 ? (PaddingTop + PaddingBottom) : 0;
             MeasureSpecMode heightMode = MeasureSpec.GetMode(heightMeasureSpec);
             if (heightMode == MeasureSpecMode.AtMost)
             {
-                if (y + mHeight < availableHeight)
+                if (contentHeight < availableHeight)
                 {
-                    availableHeight = y + mHeight;
+                    availableHeight = contentHeight;
                 }
             }
             else if (heightMode == MeasureSpecMode.Unspecified)
             {
-                availableHeight = y + mHeight;
+                availableHeight = contentHeight;
             }
 
-            // Padding is added only to a non-zero height, so an empty stack measures 0 tall. In
-            // Exactly mode the padding is added on top of the given size.
-            availableHeight += availableHeight > 0 ? (PaddingTop + PaddingBottom) : 0;
             SetMeasuredDimension(availableWidth, availableHeight);
         }
 
