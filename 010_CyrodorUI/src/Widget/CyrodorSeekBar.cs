@@ -165,8 +165,8 @@ namespace Cyrodor.UI.Widget
             if (IsTouching || ShowScrubber)
             {
                 // halfHeight is the integer half of ScrubberSize (7 gives 3). Example: track width
-                // 200 at 50% gives (200 - 7) * 0.5 + 3 = 99.5.
-                float cx = ((trackArea.Right - trackArea.Left - ScrubberSize) * percentTrackMinimum) + halfHeight;
+                // 200 at 50% with left 0 gives 0 + (200 - 7) * 0.5 + 3 = 99.5.
+                float cx = trackArea.Left + ((trackArea.Right - trackArea.Left - ScrubberSize) * percentTrackMinimum) + halfHeight;
                 canvas.DrawCircle(cx, trackArea.Top + (trackArea.Height() / 2),  halfHeight, MinimumTrackPaint);
             }
         }
