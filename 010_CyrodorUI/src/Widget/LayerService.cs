@@ -100,6 +100,11 @@ namespace Cyrodor.UI.Widget
             MainLayerLayout?.Header?.Dispose();
             MainLayerLayout?.ViewContainer.Dispose();
             MainLayerLayout = null;
+            if (MainLayer != null)
+            {
+                MainWindow.RemoveLayer(MainLayer);
+            }
+
             MainLayer?.Dispose();
             MainLayer = null;
         }
