@@ -39,8 +39,9 @@ namespace Cyrodor.UI.Widget
 
         public void LoadAnimation(LottieAnimationElement lottieAnimationElement, string animation)
         {
-            // Each load creates a new view and adds it to the element's native ViewGroup. Only the
-            // newest one is kept and driven by the other methods.
+            // Each load removes the previous view and adds a new one to the element's native
+            // ViewGroup. Only the newest one is kept and driven by the other methods.
+            RemoveAnimationView();
             animationView = new LottieAnimationView(context);
             animationView.SetScaleType(ImageView.ScaleType.FitCenter);
             ((ViewGroup)lottieAnimationElement.NativeElement).AddView(animationView);
@@ -49,6 +50,7 @@ namespace Cyrodor.UI.Widget
 
         public void LoadAnimationFromUrl(LottieAnimationElement lottieAnimationElement, string url)
         {
+            RemoveAnimationView();
             animationView = new LottieAnimationView(context);
             animationView.SetScaleType(ImageView.ScaleType.FitCenter);
             ((ViewGroup)lottieAnimationElement.NativeElement).AddView(animationView);
@@ -72,6 +74,18 @@ namespace Cyrodor.UI.Widget
         public void StopAnimation()
         {
             animationView?.PauseAnimation();
+        }
+
+        private void RemoveAnimationView()
+        {
+            if (animationView == null)
+            {
+                return;
+            }
+
+            animationView.CancelAnimation();
+            (animationView.Parent as ViewGroup)?.RemoveView(animationView);
+            animationView = null;
         }
     }
 }

@@ -24,5 +24,7 @@ namespace Com.Airbnb.Lottie
         }
 
         public void PauseAnimation() => IsAnimating = false;
+
+        public void CancelAnimation() => IsAnimating = false;
     }
 }
