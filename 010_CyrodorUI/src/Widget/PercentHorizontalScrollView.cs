@@ -60,7 +60,7 @@ namespace Cyrodor.UI.Widget
         [Export("generateDefaultLayoutParams")]
         protected FrameLayout.LayoutParams GenerateDefaultLayoutParams()
         {
-            return new PercentFrameLayout.LayoutParams(Context, null);
+            return new PercentFrameLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
         }
 
         protected override void OnLayout(bool changed, int l, int t, int r, int b)
