@@ -42,6 +42,7 @@ namespace Cyrodor.UI.Widget
 
             View firstChild = this.GetChildAt(0);
             int firstChildPosition = GetChildLayoutPosition(firstChild);
+            StoreChildSizes();
             // A first child partly scrolled off the left sits at a negative X; negating it adds
             // the hidden part, e.g. X of -30 plus widths 100 and 120 before it gives 250.
             int scrollOffset = (int)(-firstChild.GetX());
@@ -66,6 +67,7 @@ namespace Cyrodor.UI.Widget
 
             View firstChild = this.GetChildAt(0);
             int firstChildPosition = GetChildLayoutPosition(firstChild);
+            StoreChildSizes();
             int scrollOffset = (int)(-firstChild.GetY());
             
             for (int i = 0; i < firstChildPosition; i++)
@@ -85,6 +87,11 @@ namespace Cyrodor.UI.Widget
         {
             // Sizes are read after the base layout so each child has its final measured size.
             base.OnLayout(changed, l, t, r, b);
+            StoreChildSizes();
+        }
+
+        private void StoreChildSizes()
+        {
             for (var i = 0; i < this.ChildCount; i++)
             {
                 var child = this.GetChildAt(i);
