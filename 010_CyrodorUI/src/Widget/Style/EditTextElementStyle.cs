@@ -65,6 +65,11 @@ namespace Cyrodor.UI.Widget.Style
             editTextImp.AllCaps = this.AllCaps;
 
             editTextImp.AllowOnlyAlphanumericCharacters = this.AllowOnlyAlphanumericCharacters;
+
+            editTextImp.LineBreak = this.LineBreak;
+            editTextImp.Lines = this.Lines;
+            editTextImp.AdjustFontSizeToWidth = this.AdjustFontSizeToWidth;
+            editTextImp.MinimumScalingFactor = this.MinimumScalingFactor;
         }
 
         #endregion
