@@ -29,6 +29,8 @@ namespace Cyrodor.UI.Widget.Style
 			seekBarImplementor.MinimumTrackColor = MinimumTrackColor;
 			seekBarImplementor.MaximumTrackColor = MaximumTrackColor;
 			seekBarImplementor.BufferingTrackColor = BufferingTrackColor;
+			seekBarImplementor.BarHeight = BarHeight;
+			seekBarImplementor.ScrubberSize = ScrubberSize;
 		}
 	}
 }
