@@ -100,9 +100,13 @@ namespace Cyrodor.UI.Widget
         protected override void RemovedChild(IUIElement element)
         {
             // Set while the paired spacer is being removed. If that nested removal calls back into
-            // this hook, the call returns at once.
+            // this hook, the call only drops a removed first spacer and then returns.
             if (this.processingRemove)
+            {
+                if (element == this.firstSpacingView)
+                    this.firstSpacingView = null;
                 return;
+            }
 
             base.RemovedChild(element);
             if (this.spacingViewIndexToRemove != null)
@@ -123,7 +127,10 @@ namespace Cyrodor.UI.Widget
 
             // Once empty, the next added child must not get a leading spacer.
             if (this.ChildCount == 0)
+            {
                 this.lastElementAdded = null;
+                this.firstSpacingView = null;
+            }
         }
 
         protected override void SetElementLayoutImp(IUIElement element)
