@@ -78,6 +78,12 @@ public class Watermark : IWatermark
             quitThread = true;
             autoResetEvent.Set();
 
+            // Wait for the thread to end its session and release the recorder and detector
+            if (recordThread != null && Thread.CurrentThread != recordThread)
+            {
+                recordThread.Join();
+            }
+
             // Dispose of the AutoResetEvent
             if (autoResetEvent != null)
             {
