@@ -29,9 +29,7 @@ namespace Cyrodor.Chromecast.Model
 
             if (this.ReleaseDate.HasValue)
             {
-                // Dates are written with the current culture, so the same date can come out
-                // differently on devices in different locales.
-                rawMetadata.Add(MetadataKey.ReleaseDate, this.ReleaseDate.Value.ToString(CultureInfo.CurrentCulture));
+                rawMetadata.Add(MetadataKey.ReleaseDate, this.ReleaseDate.Value.ToString("o", CultureInfo.InvariantCulture));
             }
 
             if (!string.IsNullOrEmpty(this.Artist))

@@ -30,8 +30,7 @@ namespace Cyrodor.Chromecast.Model
 
             if (this.ReleaseDate.HasValue)
             {
-                // Formatted with the current culture, so the text varies between locales.
-                rawMetadata.Add(MetadataKey.ReleaseDate, this.ReleaseDate.Value.ToString(CultureInfo.CurrentCulture));
+                rawMetadata.Add(MetadataKey.ReleaseDate, this.ReleaseDate.Value.ToString("o", CultureInfo.InvariantCulture));
             }
 
             if (!string.IsNullOrEmpty(this.Title))

@@ -30,8 +30,7 @@ namespace Cyrodor.Chromecast.Model
 
             if (this.CreationDate.HasValue)
             {
-                // Formatted with the current culture, so the text varies between locales.
-                rawMetadata.Add(MetadataKey.CreationDate, this.CreationDate.Value.ToString(CultureInfo.CurrentCulture));
+                rawMetadata.Add(MetadataKey.CreationDate, this.CreationDate.Value.ToString("o", CultureInfo.InvariantCulture));
             }
 
             if (!string.IsNullOrEmpty(this.Title))
@@ -61,13 +60,12 @@ namespace Cyrodor.Chromecast.Model
 
             if (this.LocationLatitude.HasValue)
             {
-                // Culture-dependent output: 48.5 becomes "48,5" on a comma-decimal locale.
-                rawMetadata.Add(MetadataKey.LocationLatitude, this.LocationLatitude.Value.ToString(CultureInfo.CurrentCulture));
+                rawMetadata.Add(MetadataKey.LocationLatitude, this.LocationLatitude.Value.ToString(CultureInfo.InvariantCulture));
             }
 
             if (this.LocationLongitude.HasValue)
             {
-                rawMetadata.Add(MetadataKey.LocationLongitude, this.LocationLongitude.Value.ToString(CultureInfo.CurrentCulture));
+                rawMetadata.Add(MetadataKey.LocationLongitude, this.LocationLongitude.Value.ToString(CultureInfo.InvariantCulture));
             }
 
             return rawMetadata;
