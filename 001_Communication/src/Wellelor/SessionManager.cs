@@ -1332,7 +1332,7 @@ namespace Communication.Wellelor
             Promise<Session, Error> ret = new Promise<Session, Error>();
             // Both variants are built the same way. The flag decides only which request type is
             // queued.
-            var request = usePriotaryCall ? new PriorityLoginRefresh() : new LoginRefresh() as LoginRefresh;
+            var request = usePriotaryCall ? new PriorityLoginRefresh() : new LoginRefresh();
             request.OldToken = Session.Token;
             request.Language = serverConfig.Language;
             // NewSession is true when the previous session was ended first, and false for a plain

@@ -69,7 +69,7 @@ namespace Wellelor.Android.Legacy
 
     public void SetTitle(string title)
     {
-      var   textView = new CyrodorTextView((Context)activityService.Activity)
+      var   textView = new CyrodorTextView(activityService.Activity)
       {
         Text = title
       };
@@ -91,7 +91,7 @@ namespace Wellelor.Android.Legacy
     TimePickerDialog CreateTimePicker()
     {
       // The dialog starts at 00:01 in 24-hour mode.
-      return new TimePickerDialog(new ContextThemeWrapper((Context)activityService.Activity, 16973934), (sender, args) =>
+      return new TimePickerDialog(new ContextThemeWrapper(activityService.Activity, 16973934), (sender, args) =>
       {
         // TimerSetDelegate must be set before the user confirms, because it is invoked without a
         // null check. For example 2:15 gives 135 minutes.

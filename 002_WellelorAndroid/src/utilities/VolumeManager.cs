@@ -18,8 +18,7 @@ public class VolumeManager
         int currentVolume = audioManager.GetStreamVolume(streamType);
         int maxVolume = audioManager.GetStreamMaxVolume(streamType);
 
-        float volumeRatio = (float) currentVolume / (float) maxVolume;
-        return volumeRatio;
+        return (float) currentVolume / maxVolume;
     }
 
     /// <summary>

@@ -166,7 +166,7 @@ namespace Wellelor.Android.viewcomponents
         {
             // Needs an activity to exist the first time this type is used; otherwise the static
             // initialization fails for the life of the process.
-            res = ((Context)ServiceLocator.GetService<IActivityService>().Activity).Resources;
+            res = ServiceLocator.GetService<IActivityService>().Activity.Resources;
 
             TEXT_PADDING_RIGHT = (int)AndroidUtils.ConvertDpToPixels(8);
             MENU_ICON_PADDING_TOP = (int)AndroidUtils.ConvertDpToPixels(2);

@@ -204,7 +204,7 @@ namespace Wellelor.Android.viewcomponents
                 Density = Resources.System.DisplayMetrics.Density,
             };
             VIEW_MORE_PAINT.SetTypeface(moreFont.ToNative());
-            var res = ((Context)ServiceLocator.GetService<IActivityService>().Activity).Resources;
+            var res = ServiceLocator.GetService<IActivityService>().Activity.Resources;
             ARROW_ICON = res.GetDrawable(2131230892, null);
             ARROW_ICON.SetBounds(0, 0, ARROW_ICON.IntrinsicWidth, ARROW_ICON.IntrinsicHeight);
         }

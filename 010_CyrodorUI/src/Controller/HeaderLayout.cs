@@ -46,7 +46,7 @@ namespace Cyrodor.UI.Controller
                 // Each assignment adds a 1-pixel-wide, full-height view to the right container.
                 RightView.AddView(new View(Context)
                 {
-                    Id = unchecked((int)0x7FFFFFF5)
+                    Id = 0x7FFFFFF5
                 }, new ViewGroup.LayoutParams(1, ViewGroup.LayoutParams.MatchParent));
             }
         }

@@ -12,26 +12,26 @@ namespace Cyrodor.UI.Extension
         {
             // Values not listed below return ConstraintSet.ParentId. Start and End follow the
             // layout direction, while Left and Right are fixed sides.
-            int nativeConstraintSide = (int)ConstraintSet.ParentId;
+            int nativeConstraintSide = ConstraintSet.ParentId;
             switch (constraintSide)
             {
                 case ConstraintSide.Bottom:
-                    nativeConstraintSide = (int)ConstraintSet.Bottom;
+                    nativeConstraintSide = ConstraintSet.Bottom;
                     break;
                 case ConstraintSide.End:
-                    nativeConstraintSide = (int)ConstraintSet.End;
+                    nativeConstraintSide = ConstraintSet.End;
                     break;
                 case ConstraintSide.Start:
-                    nativeConstraintSide = (int)ConstraintSet.Start;
+                    nativeConstraintSide = ConstraintSet.Start;
                     break;
                 case ConstraintSide.Left:
-                    nativeConstraintSide = (int)ConstraintSet.Left;
+                    nativeConstraintSide = ConstraintSet.Left;
                     break;
                 case ConstraintSide.Right:
-                    nativeConstraintSide = (int)ConstraintSet.Right;
+                    nativeConstraintSide = ConstraintSet.Right;
                     break;
                 case ConstraintSide.Top:
-                    nativeConstraintSide = (int)ConstraintSet.Top;
+                    nativeConstraintSide = ConstraintSet.Top;
                     break;
             }
 

@@ -39,7 +39,7 @@ namespace Java.Interop
         public JniArgumentValue(long value) { this.value = value; }
         public JniArgumentValue(float value) { this.value = BitConverter.SingleToInt32Bits(value); }
         public JniArgumentValue(double value) { this.value = BitConverter.DoubleToInt64Bits(value); }
-        public JniArgumentValue(IntPtr value) { this.value = (long)value; }
+        public JniArgumentValue(IntPtr value) { this.value = value; }
     }
 
     public sealed class JniType

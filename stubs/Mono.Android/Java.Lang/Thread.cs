@@ -5,7 +5,7 @@ namespace Java.Lang
     {
         readonly System.Threading.Thread thread;
 
-        public Thread() : this((string)null) { }
+        public Thread() : this(null) { }
 
         public Thread(string name)
         {
