@@ -103,10 +103,10 @@ public class AdsConsentManagerAndroid : IAdsConsentManager
             // showForm runs.
             CanChangeConsent = consentInformation.PrivacyOptionsRequirementStatus ==
                                ConsentInformationPrivacyOptionsRequirementStatus.Required;
-            var parause = new ConsentRequestParameters.Builder().Build();
+            var parameters = new ConsentRequestParameters.Builder().Build();
             // The failure listener runs the same completion, so the initialize action also runs
             // when the update fails.
-            consentInformation.RequestConsentInfoUpdate(activityService.Activity, parause,
+            consentInformation.RequestConsentInfoUpdate(activityService.Activity, parameters,
                 new OnConsentInfoUpdateSuccessListener(activityService.Activity, showForm),
                 new OnConsentInfoUpdateFailureListener(showForm));
         }

@@ -115,9 +115,9 @@ namespace Cyrodor.Audio.Media
                 {
                     error.Url = dsException.DataSpec.Uri.ToString();
                 }
-                else if (playbackException.SourceException is UnrecognizedInputFormatException unrs)
+                else if (playbackException.SourceException is UnrecognizedInputFormatException unrecognizedFormat)
                 {
-                    error.Url = unrs.Uri.ToString();
+                    error.Url = unrecognizedFormat.Uri.ToString();
                     // A stream in a format no extractor reads will never play, so it is marked
                     // unavailable over the earlier LoadFailure.
                     error.ErrorType = AudioErrorType.DataUnavailable;
