@@ -112,10 +112,10 @@ public class PageIndicatorArrow : View, IPageIndicator, IArrowSelector, IRectAni
     protected override void OnAttachedToWindow()
     {
         base.OnAttachedToWindow();
-        // -1 is MatchParent, so the view covers the whole row and OnDraw can position the arrow
+        // MatchParent, so the view covers the whole row and OnDraw can position the arrow
         // itself.
-        LayoutParameters.Height = -1;
-        LayoutParameters.Width = -1;
+        LayoutParameters.Height = ViewGroup.LayoutParams.MatchParent;
+        LayoutParameters.Width = ViewGroup.LayoutParams.MatchParent;
     }
 
     protected override void OnDraw(Canvas canvas)

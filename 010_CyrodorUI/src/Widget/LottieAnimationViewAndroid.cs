@@ -62,9 +62,9 @@ namespace Cyrodor.UI.Widget
             if (loop)
             {
                 animationView.RepeatMode = LottieDrawable.Restart;
-                // -1 repeats forever, restarting from the beginning. Without loop, the repeat
+                // Infinite repeats forever, restarting from the beginning. Without loop, the repeat
                 // settings are left as they were.
-                animationView.RepeatCount = -1;
+                animationView.RepeatCount = LottieDrawable.Infinite;
             }
 
             // Throws if no animation has been loaded. StopAnimation does nothing in that case.
