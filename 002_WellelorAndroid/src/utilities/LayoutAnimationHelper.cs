@@ -188,13 +188,13 @@ namespace Wellelor.Android.utilities
 
                     if (newHeight != previousFrameSize.Height)
                     {
-                        previousFrameSize = new Size(previousFrameSize.Width, newHeight); ;
+                        previousFrameSize = new Size(previousFrameSize.Width, newHeight);
                         view.LayoutParameters!.Height = newHeight;
                         changed = true;
                     }
                     if (newWidth != previousFrameSize.Width)
                     {
-                        previousFrameSize = new Size(newWidth, newHeight); ;
+                        previousFrameSize = new Size(newWidth, newHeight);
                         view.LayoutParameters!.Width = newWidth;
                         changed = true;
                     }
