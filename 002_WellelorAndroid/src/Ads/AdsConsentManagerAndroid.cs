@@ -163,10 +163,6 @@ public class AdsConsentManagerAndroid : IAdsConsentManager
     {
         private readonly Action initialize;
 
-        public OnConsentInfoUpdateFailureListener()
-        {
-        }
-
         public OnConsentInfoUpdateFailureListener(Action initialize)
         {
             this.initialize = initialize;
