@@ -127,16 +127,18 @@ namespace Wellelor.Android.viewcomponents
 				try
 				{
 					var image = await task;
+					Task update = null;
 					lock (imageLock)
 					{
 						// A response that is no longer current is discarded, but the drawable is
-						// still released below.
+						// still released below, once the blur no longer reads its bitmap.
 						if (currentLoaderTask == task)
 						{
-							UpdateBackground(((BitmapDrawable)image).Bitmap);
+							update = UpdateBackground(((BitmapDrawable)image).Bitmap);
 						}
 					}
 
+					if (update != null) await update;
 					image.SetNoLongerDisplayed();
 				}
 				catch (Exception)
@@ -150,7 +152,7 @@ namespace Wellelor.Android.viewcomponents
 			SetCurrentImage(defaultPlayerBg, false);
 		}
 
-		private async void UpdateBackground(Bitmap bitmap)
+		private async Task UpdateBackground(Bitmap bitmap)
 		{
 			var uiThread = ServiceLocator.GetService<IUIThreadQueue>();
 			if (disposed) return;
