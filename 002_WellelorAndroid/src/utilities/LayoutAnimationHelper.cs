@@ -156,10 +156,10 @@ namespace Wellelor.Android.utilities
                         size.Value.Height - originalSize.Height);
 
                     // Scale deltas are relative to the original layout size; for example, going
-                    // from 200 to 300 wide gives 0.5, ending at scale 1.5. A size of zero divides
-                    // by zero.
-                    deltaScaleX = deltaSize.Value.Width * 1f / originalSize.Width;
-                    deltaScaleY = deltaSize.Value.Height * 1f / originalSize.Height;
+                    // from 200 to 300 wide gives 0.5, ending at scale 1.5. A side of size zero
+                    // can't be scaled, so it keeps its scale until the end applies the new size.
+                    deltaScaleX = originalSize.Width != 0 ? deltaSize.Value.Width * 1f / originalSize.Width : 0;
+                    deltaScaleY = originalSize.Height != 0 ? deltaSize.Value.Height * 1f / originalSize.Height : 0;
                 }
 
                 // Margin deltas exist only when the layout params carry margins; otherwise margin
