@@ -5,7 +5,8 @@ namespace Cyrodor.UI.Device
     public interface ISimInfo : IDisposable
     {
         /// <summary>
-        /// The carrier name, or null when none is reported.
+        /// Name of the carrier of the SIM card.
+        /// Null when none is reported.
         /// </summary>
         string SimCarrier { get; }
     }
